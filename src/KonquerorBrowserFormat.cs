@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+
+internal sealed class KonquerorBrowserFormat : BrowserBase
+{
+    private BackgroundTask exporter = new DefaultBookmarkExporter();
+    private ImportTaskBase importTask = new XbelImportTask();
+
+    public KonquerorBrowserFormat()
+    {
+    }
+
+    public override ImportTaskBase GetImportOptions()
+    {
+        return this.importTask;
+    }
+
+    public override BackgroundTask GetExporter()
+    {
+        return this.exporter;
+    }
+
+    public override string GetBrowserName()
+    {
+        return "Konqueror";
+    }
+
+    public override string GetProductName()
+    {
+        return "Konqueror";
+    }
+
+    public override string GetDisplayName()
+    {
+        return string.Format(StringResources.smethod_7("125"), this.GetProductName());
+    }
+
+    public override string GetImportLabel()
+    {
+        return string.Format(StringResources.smethod_7("127"), this.GetDisplayName());
+    }
+
+    public override List<string> GetDefaultPaths()
+    {
+        string path = null;
+        try
+        {
+            if (Environment.OSVersion.Platform == PlatformID.MacOSX)
+            {
+                path = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".kde/share/apps/konqueror/bookmarks.xml");
+            }
+            else if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                path = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".kde/share/apps/konqueror/bookmarks.xml");
+            }
+            else
+            {
+                path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @".kde\share\apps\konqueror\bookmarks.xml");
+            }
+            if (!(string.IsNullOrEmpty(path) || !File.Exists(path)))
+            {
+                List<string> list = new List<string>();
+                list.Add(path);
+                return list;
+            }
+        }
+        catch (Exception)
+        {
+        }
+        return new List<string>();
+    }
+
+    public override string GetExportLabel()
+    {
+        return string.Format(StringResources.smethod_7("128"), this.GetDisplayName());
+    }
+
+    public override string GetWebsite()
+    {
+        return null;
+    }
+
+    public override Image GetIcon()
+    {
+        return IconResources.smethod_28();
+    }
+
+    public override string GetFileFilter()
+    {
+        return string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.smethod_7("129"));
+    }
+
+    public override BookmarkFormat GetSourceKind()
+    {
+        return BookmarkFormat.File;
+    }
+
+    public override bool CanImport()
+    {
+        return true;
+    }
+
+    public override bool CanExport()
+    {
+        return true;
+    }
+
+    public override bool SupportsFolders()
+    {
+        return true;
+    }
+
+    public override bool SupportsDescriptions()
+    {
+        return true;
+    }
+
+    public override bool SupportsDates()
+    {
+        return true;
+    }
+
+    public override bool SupportsIds()
+    {
+        return false;
+    }
+
+    public override bool SupportsSorting()
+    {
+        return false;
+    }
+
+    public override bool SupportsNesting()
+    {
+        return true;
+    }
+
+    public override bool IsCustomizable()
+    {
+        return false;
+    }
+
+    public override bool RequiresFile()
+    {
+        return false;
+    }
+
+    public override bool HasSeparators()
+    {
+        return false;
+    }
+}

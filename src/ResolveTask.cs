@@ -1,0 +1,264 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.Transmute.Bookmarks.Porting;
+
+/// <summary>
+/// Sorts a document's bookmark tree in place on a background worker, one folder at a time.
+/// </summary>
+internal sealed class ResolveTask : TaskBase
+{
+    private PlaceDocumentArgs sSorter;
+    private Dictionary<IBookmarkNode, int> suOriginalPositions;
+
+    public ResolveTask()
+    {
+    }
+
+    public ResolveTask(PlaceDocumentArgs sorter)
+    {
+        sSorter = sorter;
+    }
+
+    protected PlaceDocumentArgs GetOptions() { return sSorter; }
+
+    protected void SetOptions(PlaceDocumentArgs sorter)
+    {
+        sSorter = sorter;
+    }
+
+    protected Dictionary<IBookmarkNode, int> GetPositions()
+    {
+        return suOriginalPositions;
+    }
+
+    protected void SetPositions(Dictionary<IBookmarkNode, int> originalPositions)
+    {
+        suOriginalPositions = originalPositions;
+    }
+
+
+    /// <summary>
+    /// The argument must be a PlaceDocumentArgs with both a document and a place; otherwise
+    /// ArgumentNullException is thrown. When type, bookmark and folder orders are all None, the
+    /// tree is left untouched.
+    /// </summary>
+    protected override void backgroundWorker_0_DoWork(object sender, DoWorkEventArgs e)
+    {
+        SetOptions(e.Argument as PlaceDocumentArgs);
+
+        if (GetOptions() != null && GetOptions().GetDocument() != null && GetOptions().GetPlace() != null)
+        {
+            if (GetOptions().GetPlace().TypeSortOrder == SortTypeKind.None && GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.None && GetOptions().GetPlace().FolderSortOrder == SortItemKind.None)
+                return;
+
+            // A fresh map per run means Reversed uses the indices of this run's starting order.
+            SetPositions(new Dictionary<IBookmarkNode, int>());
+
+            // An explicit stack walks the tree without recursion. Each folder is sorted once,
+            // before its subfolders.
+            Stack<Folder> FolderCollection = new Stack<Folder>();
+            FolderCollection.Push(GetOptions().GetDocument().RootNode());
+
+            while (FolderCollection.Count > 0)
+            {
+                Folder folder = FolderCollection.Pop();
+
+                // Bubble sort with n passes over adjacent pairs, swapping when Compare returns
+                // true. Pairs where Compare returns false keep their relative order.
+                for (int i = 0; i < folder.ChildNodes().Count; i++)
+                {
+                    for (int j = 0; j < folder.ChildNodes().Count - 1; j++)
+                    {
+                        if (Compare(folder.ChildNodes()[j], folder.ChildNodes()[j + 1]))
+                        {
+                            // The swap is a remove followed by a reinsert one slot later.
+                            IBookmarkNode isNode = folder.ChildNodes()[j];
+                            folder.ChildNodes().RemoveAt(j);
+                            folder.ChildNodes().Insert(j + 1, isNode);
+                        }
+                    }
+                }
+
+                // Subfolders are queued only after this folder's order is final.
+                foreach (IBookmarkNode _node in folder.ChildNodes())
+                {
+                    Folder _folder = _node as Folder;
+
+                    if (_folder != null)
+                    {
+                        FolderCollection.Push(_folder);
+                    }
+                }
+            }
+        }
+        else
+            throw new ArgumentNullException();
+    }
+
+    /// <summary>
+    /// Returns true when sObject1 must move after sObject2. The type rule wins first, then
+    /// AllSortOrder for any pair. Otherwise the bookmark or folder order applies only when both
+    /// nodes share that type.
+    /// </summary>
+    private bool Compare(IBookmarkNode sObject1, IBookmarkNode sObject2)
+    {
+        //First populate the original positions
+        if (!GetPositions().ContainsKey(sObject1) && sObject1.ParentNode() != null && sObject1.ParentNode().ChildNodes() != null && sObject1.ParentNode().ChildNodes().Contains(sObject1))
+        {
+            GetPositions()[sObject1] = sObject1.ParentNode().ChildNodes().IndexOf(sObject1);
+        }
+
+        if (!GetPositions().ContainsKey(sObject2) && sObject2.ParentNode() != null && sObject2.ParentNode().ChildNodes() != null && sObject2.ParentNode().ChildNodes().Contains(sObject2))
+        {
+            GetPositions()[sObject2] = sObject2.ParentNode().ChildNodes().IndexOf(sObject2);
+        }
+
+
+
+
+        //First check if we should sort by object type
+        if (sObject1 is Bookmark && sObject2 is Folder && GetOptions().GetPlace().TypeSortOrder == SortTypeKind.FoldersFirst)
+            return true;
+
+        if (sObject1 is Folder && sObject2 is Bookmark && GetOptions().GetPlace().TypeSortOrder == SortTypeKind.BookmarksFirst)
+            return true;
+
+
+
+        //Now we check by order
+        if (GetOptions().GetPlace().AllSortOrder != SortItemKind.None)
+        {
+            bool final = false;
+
+            if (GetOptions().GetPlace().AllSortOrder == SortItemKind.Name)
+                final = (String.Compare(sObject1.Text(), sObject2.Text(), true) > 0);
+            else if (GetOptions().GetPlace().AllSortOrder == SortItemKind.Created)
+            {
+                // Undated items sink to the end. [undated, dated] swaps, while [dated, undated]
+                // stays.
+                if (!sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                    final = false;
+                else if (sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                    final = false;
+                else if (!sObject1.Created().HasValue && sObject2.Created().HasValue)
+                    final = true;
+                else
+                    final = (DateTime.Compare(sObject1.Created().Value, sObject2.Created().Value) > 0);
+            }
+            else if (GetOptions().GetPlace().AllSortOrder == SortItemKind.LastModified)
+            {
+                if (!sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                    final = false;
+                else if (sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                    final = false;
+                else if (!sObject1.Modified().HasValue && sObject2.Modified().HasValue)
+                    final = true;
+                else
+                    final = (DateTime.Compare(sObject1.Modified().Value, sObject2.Modified().Value) > 0);
+            }
+            else if (GetOptions().GetPlace().AllSortOrder == SortItemKind.Reversed)
+            {
+                // This swaps when the first node started earlier, so starting positions 0,1,2 end
+                // as 2,1,0.
+                if (GetPositions()[sObject1] < GetPositions()[sObject2])
+                    final = true;
+                else
+                    final = false;
+            }
+
+            // The flag inverts the whole result, so undated items then come first.
+            if (GetOptions().GetPlace().AllSortOrderReversed == true)
+                final = !final;
+
+            return final;
+        }
+        else if (GetOptions().GetPlace().BookmarkSortOrder != SortItemKind.None && sObject1 is Bookmark && sObject2 is Bookmark)
+        {
+            bool final = false;
+
+            if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.Name)
+                final = (String.Compare(sObject1.Text(), sObject2.Text(), true) > 0);
+            else if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.Created)
+            {
+                if (!sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                    final = false;
+                else if (sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                    final = false;
+                else if (!sObject1.Created().HasValue && sObject2.Created().HasValue)
+                    final = true;
+                else
+                    final = (DateTime.Compare(sObject1.Created().Value, sObject2.Created().Value) > 0);
+            }
+            else if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.LastModified)
+            {
+                if (!sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                    final = false;
+                else if (sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                    final = false;
+                else if (!sObject1.Modified().HasValue && sObject2.Modified().HasValue)
+                    final = true;
+                else
+                    final = (DateTime.Compare(sObject1.Modified().Value, sObject2.Modified().Value) > 0);
+            }
+            else if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.Reversed)
+            {
+                if (GetPositions()[sObject1] < GetPositions()[sObject2])
+                    final = true;
+                else
+                    final = false;
+            }
+
+            if (GetOptions().GetPlace().BookmarkSortOrderReversed == true)
+                final = !final;
+
+            return final;
+        }
+        else if (GetOptions().GetPlace().FolderSortOrder != SortItemKind.None && sObject1 is Folder && sObject2 is Folder)
+        {
+            bool final = false;
+
+            if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.Name)
+                final = (String.Compare(sObject1.Text(), sObject2.Text(), true) > 0);
+            else if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.Created)
+            {
+                if (!sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                    final = false;
+                else if (sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                    final = false;
+                else if (!sObject1.Created().HasValue && sObject2.Created().HasValue)
+                    final = true;
+                else
+                    final = (DateTime.Compare(sObject1.Created().Value, sObject2.Created().Value) > 0);
+            }
+            else if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.LastModified)
+            {
+                if (!sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                    final = false;
+                else if (sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                    final = false;
+                else if (!sObject1.Modified().HasValue && sObject2.Modified().HasValue)
+                    final = true;
+                else
+                    final = (DateTime.Compare(sObject1.Modified().Value, sObject2.Modified().Value) > 0);
+            }
+            else if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.Reversed)
+            {
+                if (GetPositions()[sObject1] < GetPositions()[sObject2])
+                    final = true;
+                else
+                    final = false;
+            }
+
+            if (GetOptions().GetPlace().FolderSortOrderReversed == true)
+                final = !final;
+
+            return final;
+        }
+
+
+        // False leaves the pair in place.
+        return false;
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+internal sealed class ToolbarButton : ToolStripButton, ISplitItem
+{
+	public ToolbarButton()
+	{
+	}
+}
