@@ -194,29 +194,29 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
         this.SetBookmarkRoots(CreateEmptyDocument());
         if (this.GetBookmarkRoots() == null)
         {
-            throw new Exception(StringResources.smethod_7("305"));
+            throw new Exception(StringResources.GetString("305"));
         }
         // The document must hold at least the checksum, roots and version entries built by
         // CreateEmptyDocument.
         if (this.GetBookmarkRoots().Count < 3)
         {
-            throw new Exception(StringResources.smethod_7("305"));
+            throw new Exception(StringResources.GetString("305"));
         }
         //Continue format 1 (all revisions).
         if (this.GetBookmarkRoots().ContainsKey("version") && String.Compare(this.GetBookmarkRoots()["version"].ToString(), "1", true) == 0)
         {
             if (!this.GetBookmarkRoots().ContainsKey("checksum"))
             {
-                throw new Exception(StringResources.smethod_7("305"));
+                throw new Exception(StringResources.GetString("305"));
             }
             if (!this.GetBookmarkRoots().ContainsKey("roots"))
             {
-                throw new Exception(StringResources.smethod_7("305"));
+                throw new Exception(StringResources.GetString("305"));
             }
             JsonObject d = this.GetBookmarkRoots()["roots"] as JsonObject;
             if (d == null)
             {
-                throw new Exception(StringResources.smethod_7("305"));
+                throw new Exception(StringResources.GetString("305"));
             }
 
             //Export bookmarks document.
@@ -237,7 +237,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
         }
         else
         {
-            throw new Exception(StringResources.smethod_7("306"));
+            throw new Exception(StringResources.GetString("306"));
         }
 
         //Complete export/fingerprint generation.

@@ -147,41 +147,41 @@ public sealed class CollectionPropertyView : UserControl
 		// the count text without a full refresh.
 		UpdateSelectionSummary();
 
-		this.uxItemNameLabel.Text = StringResources.smethod_7("2001");
+		this.uxItemNameLabel.Text = StringResources.GetString("2001");
 		this.uxItemNameEdit.method_2();
 
-		this.uxItemUrlLabel.Text = StringResources.smethod_7("2002");
+		this.uxItemUrlLabel.Text = StringResources.GetString("2002");
 		this.uxItemUrlEdit.method_2();
 
-		this.uxItemRatingLabel.Text = StringResources.smethod_7("2003");
-		this.uxItemRatingValue.ClearText = StringResources.smethod_7("2140");
+		this.uxItemRatingLabel.Text = StringResources.GetString("2003");
+		this.uxItemRatingValue.ClearText = StringResources.GetString("2140");
 		this.uxItemRatingEdit.method_2();
 
-		this.uxItemTagsLabel.Text = StringResources.smethod_7("2004");
+		this.uxItemTagsLabel.Text = StringResources.GetString("2004");
 		this.uxItemTagsEdit.method_2();
 
-		this.uxItemKeywordsLabel.Text = StringResources.smethod_7("2005");
+		this.uxItemKeywordsLabel.Text = StringResources.GetString("2005");
 		this.uxItemKeywordsEdit.method_2();
 
-		this.uxItemDescriptionLabel.Text = StringResources.smethod_7("2006");
+		this.uxItemDescriptionLabel.Text = StringResources.GetString("2006");
 		this.uxItemDescriptionEdit.method_2();
 
-		this.uxItemNotesLabel.Text = StringResources.smethod_7("2007");
+		this.uxItemNotesLabel.Text = StringResources.GetString("2007");
 		this.uxItemNotesEdit.method_2();
 
-		this.uxItemCreatedLabel.Text = StringResources.smethod_7("2008");
+		this.uxItemCreatedLabel.Text = StringResources.GetString("2008");
 		this.uxItemCreatedEdit.method_2();
 
-		this.uxItemModifiedLabel.Text = StringResources.smethod_7("2009");
+		this.uxItemModifiedLabel.Text = StringResources.GetString("2009");
 		this.uxItemModifiedEdit.method_2();
 
-		this.uxItemVisitedLabel.Text = StringResources.smethod_7("2010");
+		this.uxItemVisitedLabel.Text = StringResources.GetString("2010");
 		this.uxItemVisitedEdit.method_2();
 
-		this.uxItemVisitsLabel.Text = StringResources.smethod_7("2011");
+		this.uxItemVisitsLabel.Text = StringResources.GetString("2011");
 		this.uxItemVisitsEdit.method_2();
 
-		this.uxItemValidatedLabel.Text = StringResources.smethod_7("2012");
+		this.uxItemValidatedLabel.Text = StringResources.GetString("2012");
 		this.uxItemValidatedEdit.method_2();
 
 		// This must run after every label text is set, because the widths come from the translated
@@ -411,11 +411,11 @@ public sealed class CollectionPropertyView : UserControl
 		{
 			// "N0" adds group separators from the current culture, so 1200 might appear as
 			// "1,200".
-			selectedItemsText.Append(String.Format(StringResources.smethod_7("2032"), nodesCount.ToString("N0")));
+			selectedItemsText.Append(String.Format(StringResources.GetString("2032"), nodesCount.ToString("N0")));
 		}
 		else
 		{
-			selectedItemsText.Append(String.Format(StringResources.smethod_7("2033"), nodesCount.ToString("N0")));
+			selectedItemsText.Append(String.Format(StringResources.GetString("2033"), nodesCount.ToString("N0")));
 		}
 
 		// A zero selection shows only the total, with no parentheses. Only kinds with a count
@@ -439,11 +439,11 @@ public sealed class CollectionPropertyView : UserControl
 
 				if(bookmarksCount == 1)
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2034"), bookmarksCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2034"), bookmarksCount.ToString("N0")));
 				}
 				else
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2035"), bookmarksCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2035"), bookmarksCount.ToString("N0")));
 				}
 			}
 
@@ -460,11 +460,11 @@ public sealed class CollectionPropertyView : UserControl
 
 				if(foldersCount == 1)
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2036"), foldersCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2036"), foldersCount.ToString("N0")));
 				}
 				else
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2037"), foldersCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2037"), foldersCount.ToString("N0")));
 				}
 			}
 
@@ -481,11 +481,11 @@ public sealed class CollectionPropertyView : UserControl
 
 				if(separatorsCount == 1)
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2038"), separatorsCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2038"), separatorsCount.ToString("N0")));
 				}
 				else
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2039"), separatorsCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2039"), separatorsCount.ToString("N0")));
 				}
 			}
 
@@ -502,11 +502,11 @@ public sealed class CollectionPropertyView : UserControl
 
 				if(linksCount == 1)
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2040"), linksCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2040"), linksCount.ToString("N0")));
 				}
 				else
 				{
-					selectedItemsText.Append(String.Format(StringResources.smethod_7("2041"), linksCount.ToString("N0")));
+					selectedItemsText.Append(String.Format(StringResources.GetString("2041"), linksCount.ToString("N0")));
 				}
 			}
 

@@ -47,10 +47,10 @@ internal sealed partial class EditActivityDialog : Form
     #region Methods
     private void ApplyResources()
     {
-        this.Text = string.Format(StringResources.smethod_7("200"), AppInfo.ProductName());
+        this.Text = string.Format(StringResources.GetString("200"), AppInfo.ProductName());
 
-        this.uxOK.Text = StringResources.smethod_7("201");
-        this.uxCancel.Text = StringResources.smethod_7("202");
+        this.uxOK.Text = StringResources.GetString("201");
+        this.uxCancel.Text = StringResources.GetString("202");
     }
     public static Int32 GetCurrentMode()
     {
@@ -178,7 +178,7 @@ internal sealed partial class EditActivityDialog : Form
         Control activityEditorEx = null;
 
         if (expressMode == true) {
-            this.uxMode.Text = StringResources.smethod_7("204");
+            this.uxMode.Text = StringResources.GetString("204");
 
             SimpleActivityEditor ae = new SimpleActivityEditor();
             ae.Dock = DockStyle.Fill;
@@ -196,7 +196,7 @@ internal sealed partial class EditActivityDialog : Form
             this.SetActivityEditor(ae);
         }
         else {
-            this.uxMode.Text = StringResources.smethod_7("203");
+            this.uxMode.Text = StringResources.GetString("203");
 
             AdvancedActivityEditor ea = new AdvancedActivityEditor();
             ea.Dock = DockStyle.Fill;

@@ -62,7 +62,7 @@ internal sealed class FileLicenseProvider : LicenseProvider
 			// licence.
 			if (allowExceptions)
 			{
-				throw new LicenseException(type, instance, StringResources.smethod_7("333"));
+				throw new LicenseException(type, instance, StringResources.GetString("333"));
 			}
 		}
 		return null;

@@ -76,7 +76,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 				JsonObject document = serializer.method_3(jsonReader) as JsonObject;
 				if (document == null)
 				{
-					throw new Exception(StringResources.smethod_7("305"));
+					throw new Exception(StringResources.GetString("305"));
 				}
 				// The top JSON object is the existing root and is locked. Its children are created
 				// as new folders and bookmarks beneath it.

@@ -34,12 +34,12 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
 
     public override string GetDisplayName()
     {
-        return string.Format(StringResources.smethod_7("125"), this.GetProductName());
+        return string.Format(StringResources.GetString("125"), this.GetProductName());
     }
 
     public override string GetImportLabel()
     {
-        return string.Format(StringResources.smethod_7("127"), this.GetDisplayName());
+        return string.Format(StringResources.GetString("127"), this.GetDisplayName());
     }
 
     public override List<string> GetDefaultPaths()
@@ -74,7 +74,7 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
 
     public override string GetExportLabel()
     {
-        return string.Format(StringResources.smethod_7("128"), this.GetDisplayName());
+        return string.Format(StringResources.GetString("128"), this.GetDisplayName());
     }
 
     public override string GetWebsite()
@@ -89,7 +89,7 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
 
     public override string GetFileFilter()
     {
-        return string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.smethod_7("129"));
+        return string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.GetString("129"));
     }
 
     public override BookmarkFormat GetSourceKind()

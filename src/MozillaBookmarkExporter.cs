@@ -83,7 +83,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         this.CreateRootFolders(out this.rootFolder, out menuFolder, out toolbarFolder, out this.tagsFolder, out unsortedFolder);
         if (this.GetRootFolder() == null)
         {
-            throw new Exception(StringResources.smethod_7("305"));
+            throw new Exception(StringResources.GetString("305"));
         }
         // Each root collection is optional. A missing one leaves its container in the output with
         // an empty children array.

@@ -55,7 +55,7 @@ internal sealed class PreviewForm : Form
         this.InitializeComponent();
         this.ApplyLocalization();
 
-        this.Text = String.Format(StringResources.smethod_7("500"), AppInfo.ProductName());
+        this.Text = String.Format(StringResources.GetString("500"), AppInfo.ProductName());
 
         this.uxSourceLocation.Text = sourcePlace.ToString();
         toolTip.SetToolTip(uxSourceLocation, sourcePlace.ToString());
@@ -68,13 +68,13 @@ internal sealed class PreviewForm : Form
 
     private void ApplyLocalization()
     {
-        this.uxSkipPreviews.Text = StringResources.smethod_7("501");
+        this.uxSkipPreviews.Text = StringResources.GetString("501");
 
-        this.uxSourceLabel.Text = StringResources.smethod_7("205") + ": ";
-        this.uxTargetLabel.Text = StringResources.smethod_7("206") + ": ";
+        this.uxSourceLabel.Text = StringResources.GetString("205") + ": ";
+        this.uxTargetLabel.Text = StringResources.GetString("206") + ": ";
 
-        this.uxOK.Text = StringResources.smethod_7("201");
-        this.uxCancel.Text = StringResources.smethod_7("202");
+        this.uxOK.Text = StringResources.GetString("201");
+        this.uxCancel.Text = StringResources.GetString("202");
     }
 
     public bool IsSkipPreviewsChecked()

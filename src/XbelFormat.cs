@@ -21,17 +21,17 @@ internal sealed class XbelFormat : BrowserBase
 
     public override string DisplayName()
     {
-        return String.Format(StringResources.smethod_7("125"), FormatName());
+        return String.Format(StringResources.GetString("125"), FormatName());
     }
 
     public override string SaveDialogTitle()
     {
-        return String.Format(StringResources.smethod_7("127"), DisplayName());
+        return String.Format(StringResources.GetString("127"), DisplayName());
     }
 
     public override string OpenDialogTitle()
     {
-        return String.Format(StringResources.smethod_7("128"), DisplayName());
+        return String.Format(StringResources.GetString("128"), DisplayName());
     }
 
     public override string DefaultExtension()
@@ -55,7 +55,7 @@ internal sealed class XbelFormat : BrowserBase
     }
     public override string FileFilter()
     {
-        return String.Format("{0} (*.xml)|*.xml|{0} (*.xbel)|*.xbel|{1} (*.*)|*.*", DisplayName(), StringResources.smethod_7("129"));
+        return String.Format("{0} (*.xml)|*.xml|{0} (*.xbel)|*.xbel|{1} (*.*)|*.*", DisplayName(), StringResources.GetString("129"));
     }
     public override BookmarkFormat GetImportFlags()
     {
