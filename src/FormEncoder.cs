@@ -80,7 +80,7 @@ internal static class FormEncoder
         {
             httpForm.Append("--").AppendLine(boundary);
 
-            if (parameter.GetKind() == EntryKind.file)
+            if (parameter.GetKind() == EntryKind.WithNote)
             {
                 httpForm.AppendLine(string.Format("Content-Disposition: file; name=\"{0}\"; filename=\"{1}\"", parameter.GetKey(), parameter.GetNote()));
                 httpForm.AppendLine("Content-Type: text/html; charset=utf-8");
