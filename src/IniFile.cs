@@ -18,7 +18,7 @@ internal sealed partial class IniFile
 	/// lines/characters with a single new line character for our reader
 	/// </summary>
 	private static readonly Regex s_regexClean =
-		new Regex(@"(\s*;[\d\D]*?\r?\n)+|\r?\n(\s*\r?\n)*",
+		new Regex(@"(^\s*;[\d\D]*?\r?\n)+|\r?\n(\s*\r?\n)*",
 			RegexOptions.Compiled | RegexOptions.Multiline);
 
 	/// <summary>
@@ -32,7 +32,7 @@ internal sealed partial class IniFile
                 )
                 |
                 (?<IsKeyValue>
-                    ^\s*(?<Key>[^(\s*\=\s*)]+)?\s*\=\s*(?<Value>[\d\D]*)$
+                    ^\s*(?<Key>[^=]+?)?\s*\=\s*(?<Value>[\d\D]*)$
                 )",
 			RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
 
