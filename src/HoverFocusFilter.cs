@@ -25,7 +25,7 @@ internal sealed class HoverFocusFilter : IMessageFilter
             GetCursorPos(ref p);
             if (((p.X > rectangle.X) && (p.X < (rectangle.X + rectangle.Width))) && ((p.Y > rectangle.Y) && (p.Y < (rectangle.Y + rectangle.Height))))
             {
-                SendMessage((int) this.control.Handle, message.Msg, (int) message.WParam, (int) message.LParam);
+                SendMessage((int) this.control.Handle, message.Msg, (int) (long) message.WParam, (int) (long) message.LParam);
                 return true;
             }
         }

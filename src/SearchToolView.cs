@@ -853,37 +853,37 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
             case ComparisonOperator2.Is:
                 // Dates are compared by exact DateTime equality, so an Is match needs the same
                 // time of day as well as the same date.
-                if (searchValue == searchTerm.GetOperand().GetDate().Value)
+                if (searchValue == searchTerm.GetOperand().GetTimestamp().Value)
                 {
                     foundMatch = true;
                 }
                 break;
             case ComparisonOperator2.Not:
-                if (searchValue != searchTerm.GetOperand().GetDate().Value)
+                if (searchValue != searchTerm.GetOperand().GetTimestamp().Value)
                 {
                     foundMatch = true;
                 }
                 break;
             case ComparisonOperator2.LessThan:
-                if (searchValue.HasValue && searchValue < searchTerm.GetOperand().GetDate().Value)
+                if (searchValue.HasValue && searchValue < searchTerm.GetOperand().GetTimestamp().Value)
                 {
                     foundMatch = true;
                 }
                 break;
             case ComparisonOperator2.LessThanOrEqual:
-                if (searchValue.HasValue && searchValue <= searchTerm.GetOperand().GetDate().Value)
+                if (searchValue.HasValue && searchValue <= searchTerm.GetOperand().GetTimestamp().Value)
                 {
                     foundMatch = true;
                 }
                 break;
             case ComparisonOperator2.GreaterThan:
-                if (searchValue.HasValue && searchValue > searchTerm.GetOperand().GetDate().Value)
+                if (searchValue.HasValue && searchValue > searchTerm.GetOperand().GetTimestamp().Value)
                 {
                     foundMatch = true;
                 }
                 break;
             case ComparisonOperator2.GreaterThanOrEqual:
-                if (searchValue.HasValue && searchValue >= searchTerm.GetOperand().GetDate().Value)
+                if (searchValue.HasValue && searchValue >= searchTerm.GetOperand().GetTimestamp().Value)
                 {
                     foundMatch = true;
                 }

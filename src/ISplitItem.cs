@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the toolbar items that can stand in a split toolbar: SplitButtonItem and ToolbarButton.
+/// </summary>
+internal interface ISplitItem
+{
+}
