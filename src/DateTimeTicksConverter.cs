@@ -12,7 +12,7 @@ internal sealed class DateTimeTicksConverter : ValueConverter
 
     public override void WriteJson(JsonWriter writer, object value)
     {
-        long ticks = JsonHelper.ConvertDateTimeToTicks((DateTime)value);
+        long ticks = JsonHelper.ToUnixMilliseconds((DateTime)value);
         writer.WriteRawValue("@" + ticks.ToString(null, CultureInfo.InvariantCulture) + "@");
     }
 
@@ -20,7 +20,7 @@ internal sealed class DateTimeTicksConverter : ValueConverter
     {
         string text = (string)reader.GetValue();
         text = text.Substring(1, text.Length - 2);
-        return JsonHelper.ConvertTicksToDateTime(Convert.ToInt64(text));
+        return JsonHelper.FromUnixMilliseconds(Convert.ToInt64(text));
     }
 
     public override bool CanConvert(Type objectType)
