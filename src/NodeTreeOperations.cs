@@ -21,7 +21,7 @@ static class NodeTreeOperations
 		/// <returns>
 		/// The copied node.
 		/// </returns>
-		public static IBookmarkNode AppendCopy (
+		public static IBookmarkNode ExtractChild (
 			IBookmarkContainer container,
 			IBookmarkNode node
 		) {
@@ -44,7 +44,7 @@ static class NodeTreeOperations
 				return returnValue;
 			}
 			return null;
-		} // AppendCopy(IBookmarkContainer, IBookmarkNode)
+		} // ExtractChild(IBookmarkContainer, IBookmarkNode)
 	
 		/// <summary>
 		/// Replaces the given node with a copy.
@@ -61,7 +61,7 @@ static class NodeTreeOperations
 		/// <returns>
 		/// Returns the node that has replaced the original node object.
 		/// </returns>
-		public static IBookmarkNode ReplaceWithCopy (
+		public static IBookmarkNode InsertChild (
 			IBookmarkContainer container,
 			IBookmarkNode original,
 			IBookmarkNode replacement
@@ -100,7 +100,7 @@ static class NodeTreeOperations
 				return newNode;
 			}
 			return null;
-		} // ReplaceWithCopy(IBookmarkContainer, IBookmarkNode, IBookmarkNode)
+		} // InsertChild(IBookmarkContainer, IBookmarkNode, IBookmarkNode)
 	
 		/// <summary>
 		/// Copies the specified node, adding it to the end of the given node collection.
@@ -114,11 +114,11 @@ static class NodeTreeOperations
 		/// <returns>
 		/// Returns the copied node.
 		/// </returns>
-		public static IBookmarkNode AppendClone (
+		public static IBookmarkNode AddChild (
 			IBookmarkContainer container,
 			IBookmarkNode node
 		) {
-			// Unlike AppendCopy, node need not belong to container, so nodes can be copied in from
+			// Unlike ExtractChild, node need not belong to container, so nodes can be copied in from
 			// anywhere.
 			if (node != null && container.GetChildren() != null)
 			{
@@ -132,7 +132,7 @@ static class NodeTreeOperations
 				return returnValue;
 			}
 			return null;
-		} // AppendClone(IBookmarkContainer, IBookmarkNode)
+		} // AddChild(IBookmarkContainer, IBookmarkNode)
 
 		/// <summary>
 		/// The reordering itself is done by ListReorderer.ShiftEarlier. Every node it returns is
@@ -273,7 +273,7 @@ static class NodeTreeOperations
 		/// <param name="node">
 		/// The node to delete from its node collection.
 		/// </param>
-		public static void DeleteItem (
+		public static void RemoveChild (
 			IBookmarkContainer container,
 			IBookmarkNode node
 		) {
@@ -292,7 +292,7 @@ static class NodeTreeOperations
 					node.SetChange (ModificationAction.Delete);
 				}
 			}
-		} // DeleteItem(IBookmarkContainer, IBookmarkNode)
+		} // RemoveChild(IBookmarkContainer, IBookmarkNode)
 
 		/// <summary>
 		/// Marks the node to be detached and ignored from the structure.
@@ -321,7 +321,7 @@ static class NodeTreeOperations
 		} // DetachItem(IBookmarkContainer, IBookmarkNode)
 
 		/// <summary>
-		/// Performs the same operation as <see cref="NodeTreeOperations.DeleteItem"/> but
+		/// Performs the same operation as <see cref="NodeTreeOperations.RemoveChild"/> but
 		/// without requiring a node collection.
 		/// </summary>
 		/// <param name="node">
@@ -331,7 +331,7 @@ static class NodeTreeOperations
 		{
 			if (node != null)
 			{
-				// Same Create-to-Detach rule as DeleteItem, without checking membership in a
+				// Same Create-to-Detach rule as RemoveChild, without checking membership in a
 				// container. Null is ignored.
 				if (node.GetChange() == ModificationAction.Create)
 				{
@@ -482,7 +482,7 @@ static class NodeTreeOperations
 			return returnValue;
 		}
 		
-		public static Node CloneSubtree (
+		public static Node MoveChild (
 			IBookmarkContainer container,
 			IBookmarkNode node,
 			bool uniqueTitles
@@ -494,6 +494,24 @@ static class NodeTreeOperations
 			{
 				DeleteOrDetach (node);
 				return NodeTreeOperations.CopyTree (container, node, true, uniqueTitles);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Finds the direct child folder of container with the given name; null if there is none.
+		/// </summary>
+		public static Folder FindFolder (
+			IBookmarkContainer container,
+			string name
+		) {
+			foreach (IBookmarkNode child in container.GetChildren())
+			{
+				Folder folder = child as Folder;
+				if (folder != null && string.Equals (folder.GetName(), name))
+				{
+					return folder;
+				}
 			}
 			return null;
 		}

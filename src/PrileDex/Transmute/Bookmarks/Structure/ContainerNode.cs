@@ -228,7 +228,7 @@ namespace PrileDex.Transmute.Bookmarks.Structure
 
     public void MoveChild (IBookmarkNode node)
     {
-      NodeTreeOperations.MoveChild(this, node);
+      NodeTreeOperations.MoveChild(this, node, false);
     }
 
     public IBookmarkNode ExtractChild (IBookmarkNode node)
