@@ -112,8 +112,8 @@ internal sealed class TransmuteLicense : License
     {
         DSAParameters dsaParameters = new DsaKeyBuilder(IntegrityCheckData.smethod_1(), true).method_4();
         CspParameters cspParameters = new CspParameters();
-        cspParameters.ProviderType = CryptoSettings.int_0;
-        cspParameters.KeyNumber = CryptoSettings.int_2;
+        cspParameters.ProviderType = CryptoSettings.FirstValue;
+        cspParameters.KeyNumber = CryptoSettings.ThirdValue;
         // True when any of the lowest three bits of the edition value is set. It is recomputed on
         // every call, even when verification fails.
         limited = System.Convert.ToBoolean((int)edition & 7);
