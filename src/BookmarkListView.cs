@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.TransmutePro;
 using PrileDex.TransmutePro.Views.Collection;
 using Folder = PrileDex.Transmute.Bookmarks.Structure.Folder;
 
@@ -173,31 +174,31 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         // Disable events for existing source.
         if (_source != null)
         {
-            _source.RemoveOpened(Source_Opened);
-            _source.RemoveClosed(Source_Closed);
-            _source.RemoveReloaded(Source_Reloaded);
-            _source.RemoveNodeAdded(Source_NodeAdded);
-            _source.RemoveNodeRemoved(Source_NodeRemoved);
-            _source.RemoveNodeChanged(Source_NodeChanged);
-            _source.RemoveNodeMoved(Source_NodeMoved);
-            _source.RemoveInformation(Source_Information);
-            _source.RemoveWarning(Source_Warning);
-            _source.RemoveError(Source_Error);
+            _source.RemoveOpenedHandler(Source_Opened);
+            _source.RemoveClosedHandler(Source_Closed);
+            _source.RemoveReloadedHandler(Source_Reloaded);
+            _source.RemoveNodeAddedHandler(Source_NodeAdded);
+            _source.RemoveNodeRemovedHandler(Source_NodeRemoved);
+            _source.RemoveNodeUpdatedHandler(Source_NodeChanged);
+            _source.RemoveNodeMovedHandler(Source_NodeMoved);
+            _source.RemoveInformationHandler(Source_Information);
+            _source.RemoveWarningHandler(Source_Warning);
+            _source.RemoveErrorHandler(Source_Error);
         }
 
         // Enable events on new source.
         if (source != null)
         {
-            source.AddOpened(Source_Opened);
-            source.AddClosed(Source_Closed);
-            source.AddReloaded(Source_Reloaded);
-            source.AddNodeAdded(Source_NodeAdded);
-            source.AddNodeRemoved(Source_NodeRemoved);
-            source.AddNodeChanged(Source_NodeChanged);
-            source.AddNodeMoved(Source_NodeMoved);
-            source.AddInformation(Source_Information);
-            source.AddWarning(Source_Warning);
-            source.AddError(Source_Error);
+            source.AddOpenedHandler(Source_Opened);
+            source.AddClosedHandler(Source_Closed);
+            source.AddReloadedHandler(Source_Reloaded);
+            source.AddNodeAddedHandler(Source_NodeAdded);
+            source.AddNodeRemovedHandler(Source_NodeRemoved);
+            source.AddNodeUpdatedHandler(Source_NodeChanged);
+            source.AddNodeMovedHandler(Source_NodeMoved);
+            source.AddInformationHandler(Source_Information);
+            source.AddWarningHandler(Source_Warning);
+            source.AddErrorHandler(Source_Error);
         }
 
         _source = source;
@@ -205,7 +206,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         // is open.
         RequestReload();
 
-        if (LicenseManager.UsageMode != LicenseUsageMode.Designtime && _source != null && _source.IsOpen())
+        if (LicenseManager.UsageMode != LicenseUsageMode.Designtime && _source != null && _source.IsLoaded())
         {
             LoadItems();
         }
@@ -223,16 +224,16 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         {
             if (_imageProvider != null)
             {
-                _imageProvider.RemoveImagesCleared(ImageProvider_ImagesCleared);
-                _imageProvider.RemoveImagesChanged(ImageProvider_ImagesChanged);
+                _imageProvider.RemoveImagesResetHandler(ImageProvider_ImagesCleared);
+                _imageProvider.RemoveImagesChangedHandler(ImageProvider_ImagesChanged);
             }
             SmallImageList = null;
             LargeImageList = null;
         }
         else
         {
-            imageProvider.AddImagesCleared(ImageProvider_ImagesCleared);
-            imageProvider.AddImagesChanged(ImageProvider_ImagesChanged);
+            imageProvider.AddImagesResetHandler(ImageProvider_ImagesCleared);
+            imageProvider.AddImagesChangedHandler(ImageProvider_ImagesChanged);
             SmallImageList = imageProvider.GetSmallImageList();
             LargeImageList = imageProvider.GetLargeImageList();
         }
@@ -904,9 +905,9 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                                   : String.Empty;
             SetSubItemValue(li, "modified", modified);
 
-            dateTime = bookmark.GetValidated();
+            dateTime = bookmark.GetValidationSucceeded();
             string validity = dateTime.HasValue
-                                  ? bookmark.GetValidated().Value.ToLocalTime().ToString(
+                                  ? bookmark.GetValidationSucceeded().Value.ToLocalTime().ToString(
                                       "yyyy'-'MM'-'dd HH':'mm':'ss")
                                   : String.Empty;
             SetSubItemValue(li, "validity", validity);
@@ -1246,7 +1247,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                     var bookmarks = new List<Node> { li.GetNode() };
                     var properties = new Dictionary<PropertyKey, object>();
                     properties.Add(PropertyKey.Name, e.Label);
-                    GetSource().SetProperties(bookmarks, properties, SaveOptions.None);
+                    GetSource().UpdateNodes(bookmarks, properties, SaveOptions.None);
 
                     // The edit is always cancelled, even after a rename. The item's text is only
                     // rewritten by UpdateItem, for instance when the source reports the node as
@@ -1285,7 +1286,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
             return;
         }
 
-        RequestReload();
+        Reload();
     }
 
     private void Source_NodeAdded(object sender, NodeEventArgs e)
@@ -2039,7 +2040,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
     {
         try
         {
-            GetSource().Add(GetDraggedNodes(), (Folder)GetDropTarget(), SaveOptions.None);
+            GetSource().CopyNodes(GetDraggedNodes(), (Folder)GetDropTarget(), SaveOptions.None);
         }
         catch (Exception ex)
         {
@@ -2055,7 +2056,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
     {
         try
         {
-            GetSource().Move(GetDraggedNodes(), (Folder)GetDropTarget(), SaveOptions.None);
+            GetSource().MoveNodes(GetDraggedNodes(), (Folder)GetDropTarget(), SaveOptions.None);
         }
         catch (Exception ex)
         {
@@ -2139,7 +2140,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
             {
                 try
                 {
-                    GetSource().Add(nodes, folder, SaveOptions.None);
+                    GetSource().CopyNodes(nodes, folder, SaveOptions.None);
                     pasted = true;
                 }
                 catch (PlaceholderException ex)
@@ -2197,7 +2198,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         var nodes = GetSelectedNodes();
         try
         {
-            GetSource().Delete(nodes, SaveOptions.None);
+            GetSource().DeleteNodes(nodes, SaveOptions.None);
         }
         catch (Exception ex)
         {
@@ -2264,7 +2265,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                 bookmark.SetName(uri.ToString());
                 bookmark.SetUri(uri);
                 nodes.Add(bookmark);
-                return GetSource().Add(nodes, folder, SaveOptions.None);
+                return GetSource().CopyNodes(nodes, folder, SaveOptions.None);
             }
         }
         return null;
@@ -2392,7 +2393,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                 var folder = new Folder();
                 folder.SetName(StringResources.GetString("2027"));
                 nodes.Add(folder);
-                List<Node> added = GetSource().Add(nodes, parent, SaveOptions.None);
+                List<Node> added = GetSource().CopyNodes(nodes, parent, SaveOptions.None);
                 if (added != null && added.Count != 0)
                 {
                     // The rename starts only if an item for the new node is already listed. That
@@ -2445,7 +2446,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                 // renaming it.
                 bookmark.SetUri(null);
                 nodes.Add(bookmark);
-                List<Node> added = GetSource().Add(nodes, parent, SaveOptions.None);
+                List<Node> added = GetSource().CopyNodes(nodes, parent, SaveOptions.None);
                 if (added != null && added.Count != 0)
                 {
                     List<NodeListItem> items = FindItemsFor(added[0], true);
@@ -2724,13 +2725,13 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                     }
                     if (e.Effect == DragDropEffects.Copy)
                     {
-                        GetSource().Add(nodes, folder, SaveOptions.None);
+                        GetSource().CopyNodes(nodes, folder, SaveOptions.None);
                         return;
                     }
                     // Move or All moves. Any other effect, including None, does nothing.
                     if (e.Effect == DragDropEffects.Move || e.Effect == DragDropEffects.All)
                     {
-                        GetSource().Move(nodes, folder, SaveOptions.None);
+                        GetSource().MoveNodes(nodes, folder, SaveOptions.None);
                         return;
                     }
                 }
@@ -2809,7 +2810,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                         bookmark.SetName(name ?? uri.ToString());
                         bookmark.SetUri(uri);
                         nodes.Add(bookmark);
-                        GetSource().Add(nodes, folder, SaveOptions.None);
+                        GetSource().CopyNodes(nodes, folder, SaveOptions.None);
                     }
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using PrileDex.TransmutePro;
 
 internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 	private IBookmarkSource bookmarkSource;
@@ -149,7 +150,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 		} else {
 			provider.AddImagesResetHandler(new EventHandler(OnImagesReset));
 			provider.AddImagesChangedHandler(new EventHandler(OnImagesChanged));
-			ImageList=(provider.GetImageList());
+			ImageList=(provider.GetSmallImageList());
 		}
 		this.imageProvider=provider;
 	}
@@ -242,7 +243,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 			Invoke(new MethodInvoker(() => { OnImagesChanged(sender, e); }));
 			return;
 		}
-		ImageList=(GetImageProvider().GetImageList());
+		ImageList=(GetImageProvider().GetSmallImageList());
 	}
 
 	protected HoverFocusFilter GetMessageFilter() {
@@ -1024,7 +1025,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 				List<PrileDex.Transmute.Bookmarks.Structure.Node> list = new List<PrileDex.Transmute.Bookmarks.Structure.Node>();
 				PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark = new PrileDex.Transmute.Bookmarks.Structure.Bookmark();
 				bookmark.SetName(url.ToString());
-				bookmark.SetUrl(url);
+				bookmark.SetUri(url);
 				list.Add(bookmark);
 				return GetStore().CopyNodes(list, folder, SaveOptions.None);
 			}
@@ -1269,7 +1270,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 							List<PrileDex.Transmute.Bookmarks.Structure.Node> list = new List<PrileDex.Transmute.Bookmarks.Structure.Node>();
 							PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark = new PrileDex.Transmute.Bookmarks.Structure.Bookmark();
 							bookmark.SetName(title ?? url.ToString());
-							bookmark.SetUrl(url);
+							bookmark.SetUri(url);
 							list.Add(bookmark);
 							GetStore().CopyNodes(list, folder, SaveOptions.None);
 						}

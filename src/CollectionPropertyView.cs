@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.TransmutePro;
 
 public sealed class CollectionPropertyView : UserControl
 {
@@ -106,22 +107,22 @@ public sealed class CollectionPropertyView : UserControl
 		// unsubscribes it and then subscribes it once more, so nothing is doubled.
 		if(this.collection != null)
 		{
-			this.collection.imethod_10(new EventHandler(this.OnSourceUpdated));
-			this.collection.imethod_12(new EventHandler(this.OnSourceRefreshed));
-			this.collection.imethod_16(new EventHandler(this.OnSourceReset));
-			this.collection.imethod_20(new EventHandler<NodeEventArgs>(this.OnNodeInserted));
-			this.collection.imethod_22(new EventHandler<NodeEventArgs>(this.OnNodeUpdated));
-			this.collection.imethod_24(new EventHandler<NodeEventArgs>(this.OnNodeDeleted));
+			this.collection.RemoveReloadedHandler(new EventHandler(this.OnSourceUpdated));
+			this.collection.RemoveRefreshedHandler(new EventHandler(this.OnSourceRefreshed));
+			this.collection.RemoveClearedHandler(new EventHandler(this.OnSourceReset));
+			this.collection.RemoveNodeAddedHandler(new EventHandler<NodeEventArgs>(this.OnNodeInserted));
+			this.collection.RemoveNodeUpdatedHandler(new EventHandler<NodeEventArgs>(this.OnNodeUpdated));
+			this.collection.RemoveNodeRemovedHandler(new EventHandler<NodeEventArgs>(this.OnNodeDeleted));
 		}
 
 		if(collection != null)
 		{
-			collection.imethod_9(new EventHandler(this.OnSourceUpdated));
-			collection.imethod_11(new EventHandler(this.OnSourceRefreshed));
-			collection.imethod_15(new EventHandler(this.OnSourceReset));
-			collection.imethod_19(new EventHandler<NodeEventArgs>(this.OnNodeInserted));
-			collection.imethod_21(new EventHandler<NodeEventArgs>(this.OnNodeUpdated));
-			collection.imethod_23(new EventHandler<NodeEventArgs>(this.OnNodeDeleted));
+			collection.AddReloadedHandler(new EventHandler(this.OnSourceUpdated));
+			collection.AddRefreshedHandler(new EventHandler(this.OnSourceRefreshed));
+			collection.AddClearedHandler(new EventHandler(this.OnSourceReset));
+			collection.AddNodeAddedHandler(new EventHandler<NodeEventArgs>(this.OnNodeInserted));
+			collection.AddNodeUpdatedHandler(new EventHandler<NodeEventArgs>(this.OnNodeUpdated));
+			collection.AddNodeRemovedHandler(new EventHandler<NodeEventArgs>(this.OnNodeDeleted));
 		}
 
 		this.collection = collection;
@@ -148,41 +149,41 @@ public sealed class CollectionPropertyView : UserControl
 		UpdateSelectionSummary();
 
 		this.uxItemNameLabel.Text = StringResources.GetString("2001");
-		this.uxItemNameEdit.method_2();
+		this.uxItemNameEdit.ApplyLocalizedText();
 
 		this.uxItemUrlLabel.Text = StringResources.GetString("2002");
-		this.uxItemUrlEdit.method_2();
+		this.uxItemUrlEdit.ApplyLocalizedText();
 
 		this.uxItemRatingLabel.Text = StringResources.GetString("2003");
 		this.uxItemRatingValue.ClearText = StringResources.GetString("2140");
-		this.uxItemRatingEdit.method_2();
+		this.uxItemRatingEdit.ApplyLocalizedText();
 
 		this.uxItemTagsLabel.Text = StringResources.GetString("2004");
-		this.uxItemTagsEdit.method_2();
+		this.uxItemTagsEdit.ApplyLocalizedText();
 
 		this.uxItemKeywordsLabel.Text = StringResources.GetString("2005");
-		this.uxItemKeywordsEdit.method_2();
+		this.uxItemKeywordsEdit.ApplyLocalizedText();
 
 		this.uxItemDescriptionLabel.Text = StringResources.GetString("2006");
-		this.uxItemDescriptionEdit.method_2();
+		this.uxItemDescriptionEdit.ApplyLocalizedText();
 
 		this.uxItemNotesLabel.Text = StringResources.GetString("2007");
-		this.uxItemNotesEdit.method_2();
+		this.uxItemNotesEdit.ApplyLocalizedText();
 
 		this.uxItemCreatedLabel.Text = StringResources.GetString("2008");
-		this.uxItemCreatedEdit.method_2();
+		this.uxItemCreatedEdit.ApplyLocalizedText();
 
 		this.uxItemModifiedLabel.Text = StringResources.GetString("2009");
-		this.uxItemModifiedEdit.method_2();
+		this.uxItemModifiedEdit.ApplyLocalizedText();
 
 		this.uxItemVisitedLabel.Text = StringResources.GetString("2010");
-		this.uxItemVisitedEdit.method_2();
+		this.uxItemVisitedEdit.ApplyLocalizedText();
 
 		this.uxItemVisitsLabel.Text = StringResources.GetString("2011");
-		this.uxItemVisitsEdit.method_2();
+		this.uxItemVisitsEdit.ApplyLocalizedText();
 
 		this.uxItemValidatedLabel.Text = StringResources.GetString("2012");
-		this.uxItemValidatedEdit.method_2();
+		this.uxItemValidatedEdit.ApplyLocalizedText();
 
 		// This must run after every label text is set, because the widths come from the translated
 		// texts.
@@ -240,7 +241,7 @@ public sealed class CollectionPropertyView : UserControl
 
 		// Only nodes in the current selection cause a refresh. Contains uses List<Node> equality,
 		// which is reference equality unless Node overrides Equals.
-		if(e.method_0() != null && GetNodes() != null && GetNodes().Contains(e.method_0()))
+		if(e.GetNode() != null && GetNodes() != null && GetNodes().Contains(e.GetNode()))
 		{
 			RefreshValues();
 		}
@@ -255,7 +256,7 @@ public sealed class CollectionPropertyView : UserControl
 			return;
 		}
 
-		if(e.method_0() != null && GetNodes() != null && GetNodes().Contains(e.method_0()))
+		if(e.GetNode() != null && GetNodes() != null && GetNodes().Contains(e.GetNode()))
 		{
 			RefreshValues();
 		}
@@ -270,7 +271,7 @@ public sealed class CollectionPropertyView : UserControl
 			return;
 		}
 
-		if(e.method_0() != null && GetNodes() != null && GetNodes().Contains(e.method_0()))
+		if(e.GetNode() != null && GetNodes() != null && GetNodes().Contains(e.GetNode()))
 		{
 			RefreshValues();
 		}
@@ -566,7 +567,7 @@ public sealed class CollectionPropertyView : UserControl
 
 				if(editItem != null)
 				{
-					editItem.method_13();
+					editItem.DiscardEdit();
 				}
 			}
 		}
@@ -584,9 +585,9 @@ public sealed class CollectionPropertyView : UserControl
 			{
 				Dictionary<PropertyKey, object> properties = new Dictionary<PropertyKey, object>();
 
-				properties.Add(PropertyKey.Icon, uxIcon.method_0());
+				properties.Add(PropertyKey.Icon, uxIcon.GetImage());
 
-				GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+				GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 			}
 			catch(Exception ex)
 			{
@@ -604,7 +605,7 @@ public sealed class CollectionPropertyView : UserControl
 
 	private void ResetItemIcon()
 	{
-		uxIcon.method_10();
+		uxIcon.ClearImage();
 
 		uxIcon.Enabled = false;
 	}
@@ -654,7 +655,7 @@ public sealed class CollectionPropertyView : UserControl
 				// Separators, and links without a bookmark or folder target, disable the selector.
 				if(firstSelectedItemBookmark == null && firstSelectedItemFolder == null)
 				{
-					uxIcon.method_10();
+					uxIcon.ClearImage();
 
 					uxIcon.Enabled = false;
 
@@ -662,9 +663,9 @@ public sealed class CollectionPropertyView : UserControl
 				}
 				else if(firstSelectedItemBookmark != null)
 				{
-					if(firstSelectedItemBookmark.method_6() != null)
+					if(firstSelectedItemBookmark.GetIcon() != null)
 					{
-						firstSelectedItemIcon = firstSelectedItemBookmark.method_6();
+						firstSelectedItemIcon = firstSelectedItemBookmark.GetIcon();
 					}
 					else
 					{
@@ -680,7 +681,7 @@ public sealed class CollectionPropertyView : UserControl
 					firstSelectedItemIcon = ImageResources.GetClosedFolderImage();
 				}
 
-				uxIcon.method_12(firstSelectedItemIcon, null);
+				uxIcon.SetImage(firstSelectedItemIcon, null);
 				uxIcon.Enabled = true;
 
 				return;
@@ -703,7 +704,7 @@ public sealed class CollectionPropertyView : UserControl
 
 		// The value is saved only if the edit item reports a commit. In either case the row is
 		// reloaded from the nodes afterwards, which throws away any text that was not saved.
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -716,7 +717,7 @@ public sealed class CollectionPropertyView : UserControl
 					// One call writes the value to every selected node at once. A failure is
 					// reported in a message box, and the row then shows whatever the source now
 					// holds.
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -788,7 +789,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemURL();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -798,7 +799,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.URL, uxItemUrlValue.Text);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -877,9 +878,9 @@ public sealed class CollectionPropertyView : UserControl
 							// This comparison runs on the formatted string from
 							// Bookmark.smethod_0, not on the raw value of method_2, so two raw
 							// values that format to the same text are treated as equal.
-							firstSelectedItemURL = Bookmark.smethod_0(firstSelectedItemAsBookmark.method_2());
+							firstSelectedItemURL = Bookmark.ToUrlString(firstSelectedItemAsBookmark.GetUri());
 						}
-						else if(!String.Equals(firstSelectedItemURL, Bookmark.smethod_0(firstSelectedItemAsBookmark.method_2()), StringComparison.CurrentCulture))
+						else if(!String.Equals(firstSelectedItemURL, Bookmark.ToUrlString(firstSelectedItemAsBookmark.GetUri()), StringComparison.CurrentCulture))
 						{
 							firstSelectedItemURL = "";
 						}
@@ -906,7 +907,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemRating();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -914,9 +915,9 @@ public sealed class CollectionPropertyView : UserControl
 				{
 					Dictionary<PropertyKey, object> properties = new Dictionary<PropertyKey, object>();
 
-					properties.Add(PropertyKey.Rating, uxItemRatingValue.method_0());
+					properties.Add(PropertyKey.Rating, uxItemRatingValue.GetRating());
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -930,12 +931,12 @@ public sealed class CollectionPropertyView : UserControl
 
 	private void EnableEditingForItemRating()
 	{
-		this.uxItemRatingValue.method_9(false);
+		this.uxItemRatingValue.SetReadOnly(false);
 	}
 
 	private void DisableEditingForItemRating()
 	{
-		this.uxItemRatingValue.method_9(true);
+		this.uxItemRatingValue.SetReadOnly(true);
 	}
 
 	private void ResetItemRating()
@@ -989,9 +990,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemRating == null)
 						{
-							firstSelectedItemRating = firstSelectedItemAsBookmark.method_16();
+							firstSelectedItemRating = firstSelectedItemAsBookmark.GetRating();
 						}
-						else if(!firstSelectedItemRating.Equals(firstSelectedItemAsBookmark.method_16()))
+						else if(!firstSelectedItemRating.Equals(firstSelectedItemAsBookmark.GetRating()))
 						{
 							// The null result is the same as "no rating" and cannot be told apart
 							// from it. With three bookmarks rated 3, 4 and 3, the value becomes
@@ -1003,7 +1004,7 @@ public sealed class CollectionPropertyView : UserControl
 					}
 				}
 
-				this.uxItemRatingValue.method_1(firstSelectedItemRating);
+				this.uxItemRatingValue.SetRating(firstSelectedItemRating);
 
 				uxItemRatingLayout.Visible = true;
 
@@ -1023,7 +1024,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemTags();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1054,7 +1055,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Tags, tags);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1129,9 +1130,9 @@ public sealed class CollectionPropertyView : UserControl
 						// tags in a different order count as different.
 						if(firstSelectedItemTags == null)
 						{
-							firstSelectedItemTags = firstSelectedItemAsBookmark.method_32();
+							firstSelectedItemTags = firstSelectedItemAsBookmark.GetTagsText();
 						}
-						else if(!String.Equals(firstSelectedItemTags, firstSelectedItemAsBookmark.method_32(), StringComparison.CurrentCulture))
+						else if(!String.Equals(firstSelectedItemTags, firstSelectedItemAsBookmark.GetTagsText(), StringComparison.CurrentCulture))
 						{
 							firstSelectedItemTags = "";
 						}
@@ -1158,7 +1159,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemKeywords();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1187,7 +1188,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Keywords, keywords);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1260,9 +1261,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemKeywords == null)
 						{
-							firstSelectedItemKeywords = firstSelectedItemAsBookmark.method_34();
+							firstSelectedItemKeywords = firstSelectedItemAsBookmark.GetKeywordsText();
 						}
-						else if(!String.Equals(firstSelectedItemKeywords, firstSelectedItemAsBookmark.method_34(), StringComparison.CurrentCulture))
+						else if(!String.Equals(firstSelectedItemKeywords, firstSelectedItemAsBookmark.GetKeywordsText(), StringComparison.CurrentCulture))
 						{
 							firstSelectedItemKeywords = "";
 						}
@@ -1289,7 +1290,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemDescription();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1299,7 +1300,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Description, uxItemDescriptionValue.Text);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1391,9 +1392,9 @@ public sealed class CollectionPropertyView : UserControl
 						{
 							if(firstSelectedItemDescription == null)
 							{
-								firstSelectedItemDescription = firstSelectedItemAsBookmark.method_4();
+								firstSelectedItemDescription = firstSelectedItemAsBookmark.GetDescription();
 							}
-							else if(!String.Equals(firstSelectedItemDescription, firstSelectedItemAsBookmark.method_4(), StringComparison.CurrentCulture))
+							else if(!String.Equals(firstSelectedItemDescription, firstSelectedItemAsBookmark.GetDescription(), StringComparison.CurrentCulture))
 							{
 								firstSelectedItemDescription = "";
 							}
@@ -1432,7 +1433,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemNotes();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1442,7 +1443,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Notes, uxItemNotesValue.Text);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1529,9 +1530,9 @@ public sealed class CollectionPropertyView : UserControl
 						{
 							if(firstSelectedItemNotes == null)
 							{
-								firstSelectedItemNotes = firstSelectedItemAsBookmark.method_12();
+								firstSelectedItemNotes = firstSelectedItemAsBookmark.GetNotes();
 							}
-							else if(!String.Equals(firstSelectedItemNotes, firstSelectedItemAsBookmark.method_12(), StringComparison.CurrentCulture))
+							else if(!String.Equals(firstSelectedItemNotes, firstSelectedItemAsBookmark.GetNotes(), StringComparison.CurrentCulture))
 							{
 								firstSelectedItemNotes = "";
 							}
@@ -1570,7 +1571,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemCreated();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1580,7 +1581,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Created, uxItemCreatedValue.Value);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1696,7 +1697,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemModified();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1706,7 +1707,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Modified, uxItemModifiedValue.Value);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1810,7 +1811,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemVisited();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1820,7 +1821,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Visited, uxItemVisitedValue.Value);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -1894,9 +1895,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemVisited == null)
 						{
-							firstSelectedItemVisited = firstSelectedItemAsBookmark.method_24();
+							firstSelectedItemVisited = firstSelectedItemAsBookmark.GetVisited();
 						}
-						else if(!firstSelectedItemVisited.Equals(firstSelectedItemAsBookmark.method_24()))
+						else if(!firstSelectedItemVisited.Equals(firstSelectedItemAsBookmark.GetVisited()))
 						{
 							firstSelectedItemVisited = null;
 						}
@@ -1924,7 +1925,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemVisits();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -1948,7 +1949,7 @@ public sealed class CollectionPropertyView : UserControl
 						properties.Add(PropertyKey.Visits, (int)uxItemVisitsValue.Value);
 					}
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -2022,9 +2023,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemVisits == null)
 						{
-							firstSelectedItemVisits = firstSelectedItemAsBookmark.method_26();
+							firstSelectedItemVisits = firstSelectedItemAsBookmark.GetVisits();
 						}
-						else if(!firstSelectedItemVisits.Equals(firstSelectedItemAsBookmark.method_26()))
+						else if(!firstSelectedItemVisits.Equals(firstSelectedItemAsBookmark.GetVisits()))
 						{
 							firstSelectedItemVisits = null;
 						}
@@ -2065,7 +2066,7 @@ public sealed class CollectionPropertyView : UserControl
 	{
 		DisableEditingForItemValidated();
 
-		if(e.method_0())
+		if(e.GetCommit())
 		{
 			if(GetNodes() != null && GetNodes().Count > 0)
 			{
@@ -2075,7 +2076,7 @@ public sealed class CollectionPropertyView : UserControl
 
 					properties.Add(PropertyKey.Validated, uxItemValidatedValue.Value);
 
-					GetSource().imethod_37(GetNodes(), properties, SaveOptions.None);
+					GetSource().UpdateNodes(GetNodes(), properties, SaveOptions.None);
 				}
 				catch(Exception ex)
 				{
@@ -2149,9 +2150,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemValidated == null)
 						{
-							firstSelectedItemValidated = firstSelectedItemAsBookmark.method_28();
+							firstSelectedItemValidated = firstSelectedItemAsBookmark.GetValidationSucceeded();
 						}
-						else if(!firstSelectedItemValidated.Equals(firstSelectedItemAsBookmark.method_28()))
+						else if(!firstSelectedItemValidated.Equals(firstSelectedItemAsBookmark.GetValidationSucceeded()))
 						{
 							firstSelectedItemValidated = null;
 						}
@@ -2280,13 +2281,13 @@ public sealed class CollectionPropertyView : UserControl
 		// 
 		// uxIcon
 		// 
-		this.uxIcon.method_1(null);
+		this.uxIcon.SetDefaultImage(null);
 		this.uxIcon.Location = new Point(8, 8);
 		this.uxIcon.Margin = new Padding(8);
 		this.uxIcon.Name = "uxIcon";
 		this.uxIcon.Size = new Size(16, 16);
 		this.uxIcon.TabIndex = 0;
-		this.uxIcon.method_8(new EventHandler(this.uxIcon_Changed));
+		this.uxIcon.AddChangedHandler(new EventHandler(this.uxIcon_Changed));
 		// 
 		// uxFlowLayoutPanelBugWorkaround1
 		// 
@@ -2350,14 +2351,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemNameEdit.Anchor = AnchorStyles.Left;
 		this.uxItemNameEdit.AutoSize = true;
 		this.uxItemNameEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemNameEdit.method_1(false);
+		this.uxItemNameEdit.SetEditing(false);
 		this.uxItemNameEdit.Location = new Point(297, 0);
 		this.uxItemNameEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemNameEdit.Name = "uxItemNameEdit";
 		this.uxItemNameEdit.Size = new Size(26, 25);
 		this.uxItemNameEdit.TabIndex = 2;
-		this.uxItemNameEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemName_EditSave));
-		this.uxItemNameEdit.method_7(new EventHandler(this.uxItemName_EditBegin));
+		this.uxItemNameEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemName_EditSave));
+		this.uxItemNameEdit.AddEditStartedHandler(new EventHandler(this.uxItemName_EditBegin));
 		// 
 		// uxItemUrlLayout
 		// 
@@ -2383,14 +2384,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemUrlEdit.Anchor = AnchorStyles.Left;
 		this.uxItemUrlEdit.AutoSize = true;
 		this.uxItemUrlEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemUrlEdit.method_1(false);
+		this.uxItemUrlEdit.SetEditing(false);
 		this.uxItemUrlEdit.Location = new Point(291, 0);
 		this.uxItemUrlEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemUrlEdit.Name = "uxItemUrlEdit";
 		this.uxItemUrlEdit.Size = new Size(26, 25);
 		this.uxItemUrlEdit.TabIndex = 3;
-		this.uxItemUrlEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemURL_EditSave));
-		this.uxItemUrlEdit.method_7(new EventHandler(this.uxItemURL_EditBegin));
+		this.uxItemUrlEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemURL_EditSave));
+		this.uxItemUrlEdit.AddEditStartedHandler(new EventHandler(this.uxItemURL_EditBegin));
 		// 
 		// uxItemUrlValue
 		// 
@@ -2436,14 +2437,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemRatingEdit.Anchor = AnchorStyles.Left;
 		this.uxItemRatingEdit.AutoSize = true;
 		this.uxItemRatingEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemRatingEdit.method_1(false);
+		this.uxItemRatingEdit.SetEditing(false);
 		this.uxItemRatingEdit.Location = new Point(300, 0);
 		this.uxItemRatingEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemRatingEdit.Name = "uxItemRatingEdit";
 		this.uxItemRatingEdit.Size = new Size(26, 25);
 		this.uxItemRatingEdit.TabIndex = 3;
-		this.uxItemRatingEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemRating_EditSave));
-		this.uxItemRatingEdit.method_7(new EventHandler(this.uxItemRating_EditBegin));
+		this.uxItemRatingEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemRating_EditSave));
+		this.uxItemRatingEdit.AddEditStartedHandler(new EventHandler(this.uxItemRating_EditBegin));
 		// 
 		// uxItemRatingLabel
 		// 
@@ -2489,14 +2490,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemTagsEdit.Anchor = AnchorStyles.Left;
 		this.uxItemTagsEdit.AutoSize = true;
 		this.uxItemTagsEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemTagsEdit.method_1(false);
+		this.uxItemTagsEdit.SetEditing(false);
 		this.uxItemTagsEdit.Location = new Point(293, 0);
 		this.uxItemTagsEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemTagsEdit.Name = "uxItemTagsEdit";
 		this.uxItemTagsEdit.Size = new Size(26, 25);
 		this.uxItemTagsEdit.TabIndex = 4;
-		this.uxItemTagsEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemTags_EditSave));
-		this.uxItemTagsEdit.method_7(new EventHandler(this.uxItemTags_EditBegin));
+		this.uxItemTagsEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemTags_EditSave));
+		this.uxItemTagsEdit.AddEditStartedHandler(new EventHandler(this.uxItemTags_EditBegin));
 		// 
 		// uxItemTagsValue
 		// 
@@ -2542,14 +2543,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemKeywordsEdit.Anchor = AnchorStyles.Left;
 		this.uxItemKeywordsEdit.AutoSize = true;
 		this.uxItemKeywordsEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemKeywordsEdit.method_1(false);
+		this.uxItemKeywordsEdit.SetEditing(false);
 		this.uxItemKeywordsEdit.Location = new Point(315, 0);
 		this.uxItemKeywordsEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemKeywordsEdit.Name = "uxItemKeywordsEdit";
 		this.uxItemKeywordsEdit.Size = new Size(26, 25);
 		this.uxItemKeywordsEdit.TabIndex = 4;
-		this.uxItemKeywordsEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemKeywords_EditSave));
-		this.uxItemKeywordsEdit.method_7(new EventHandler(this.uxItemKeywords_EditBegin));
+		this.uxItemKeywordsEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemKeywords_EditSave));
+		this.uxItemKeywordsEdit.AddEditStartedHandler(new EventHandler(this.uxItemKeywords_EditBegin));
 		// 
 		// uxItemKeywordsValue
 		// 
@@ -2595,14 +2596,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemDescriptionEdit.Anchor = AnchorStyles.Left;
 		this.uxItemDescriptionEdit.AutoSize = true;
 		this.uxItemDescriptionEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemDescriptionEdit.method_1(false);
+		this.uxItemDescriptionEdit.SetEditing(false);
 		this.uxItemDescriptionEdit.Location = new Point(322, 8);
 		this.uxItemDescriptionEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemDescriptionEdit.Name = "uxItemDescriptionEdit";
 		this.uxItemDescriptionEdit.Size = new Size(26, 25);
 		this.uxItemDescriptionEdit.TabIndex = 4;
-		this.uxItemDescriptionEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemDescription_EditSave));
-		this.uxItemDescriptionEdit.method_7(new EventHandler(this.uxItemDescription_EditBegin));
+		this.uxItemDescriptionEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemDescription_EditSave));
+		this.uxItemDescriptionEdit.AddEditStartedHandler(new EventHandler(this.uxItemDescription_EditBegin));
 		// 
 		// uxItemDescriptionValue
 		// 
@@ -2650,14 +2651,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemNotesEdit.Anchor = AnchorStyles.Left;
 		this.uxItemNotesEdit.AutoSize = true;
 		this.uxItemNotesEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemNotesEdit.method_1(false);
+		this.uxItemNotesEdit.SetEditing(false);
 		this.uxItemNotesEdit.Location = new Point(297, 8);
 		this.uxItemNotesEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemNotesEdit.Name = "uxItemNotesEdit";
 		this.uxItemNotesEdit.Size = new Size(26, 25);
 		this.uxItemNotesEdit.TabIndex = 4;
-		this.uxItemNotesEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemNotes_EditSave));
-		this.uxItemNotesEdit.method_7(new EventHandler(this.uxItemNotes_EditBegin));
+		this.uxItemNotesEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemNotes_EditSave));
+		this.uxItemNotesEdit.AddEditStartedHandler(new EventHandler(this.uxItemNotes_EditBegin));
 		// 
 		// uxItemNotesValue
 		// 
@@ -2705,14 +2706,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemCreatedEdit.Anchor = AnchorStyles.Left;
 		this.uxItemCreatedEdit.AutoSize = true;
 		this.uxItemCreatedEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemCreatedEdit.method_1(false);
+		this.uxItemCreatedEdit.SetEditing(false);
 		this.uxItemCreatedEdit.Location = new Point(306, 0);
 		this.uxItemCreatedEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemCreatedEdit.Name = "uxItemCreatedEdit";
 		this.uxItemCreatedEdit.Size = new Size(26, 25);
 		this.uxItemCreatedEdit.TabIndex = 4;
-		this.uxItemCreatedEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemCreated_EditSave));
-		this.uxItemCreatedEdit.method_7(new EventHandler(this.uxItemCreated_EditBegin));
+		this.uxItemCreatedEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemCreated_EditSave));
+		this.uxItemCreatedEdit.AddEditStartedHandler(new EventHandler(this.uxItemCreated_EditBegin));
 		// 
 		// uxItemCreatedLabel
 		// 
@@ -2760,14 +2761,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemModifiedEdit.Anchor = AnchorStyles.Left;
 		this.uxItemModifiedEdit.AutoSize = true;
 		this.uxItemModifiedEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemModifiedEdit.method_1(false);
+		this.uxItemModifiedEdit.SetEditing(false);
 		this.uxItemModifiedEdit.Location = new Point(309, 0);
 		this.uxItemModifiedEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemModifiedEdit.Name = "uxItemModifiedEdit";
 		this.uxItemModifiedEdit.Size = new Size(26, 25);
 		this.uxItemModifiedEdit.TabIndex = 4;
-		this.uxItemModifiedEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemModified_EditSave));
-		this.uxItemModifiedEdit.method_7(new EventHandler(this.uxItemModified_EditBegin));
+		this.uxItemModifiedEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemModified_EditSave));
+		this.uxItemModifiedEdit.AddEditStartedHandler(new EventHandler(this.uxItemModified_EditBegin));
 		// 
 		// uxItemModifiedLabel
 		// 
@@ -2815,14 +2816,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemVisitedEdit.Anchor = AnchorStyles.Left;
 		this.uxItemVisitedEdit.AutoSize = true;
 		this.uxItemVisitedEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemVisitedEdit.method_1(false);
+		this.uxItemVisitedEdit.SetEditing(false);
 		this.uxItemVisitedEdit.Location = new Point(300, 0);
 		this.uxItemVisitedEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemVisitedEdit.Name = "uxItemVisitedEdit";
 		this.uxItemVisitedEdit.Size = new Size(26, 25);
 		this.uxItemVisitedEdit.TabIndex = 4;
-		this.uxItemVisitedEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemVisited_EditSave));
-		this.uxItemVisitedEdit.method_7(new EventHandler(this.uxItemVisited_EditBegin));
+		this.uxItemVisitedEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemVisited_EditSave));
+		this.uxItemVisitedEdit.AddEditStartedHandler(new EventHandler(this.uxItemVisited_EditBegin));
 		// 
 		// uxItemVisitedLabel
 		// 
@@ -2870,14 +2871,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemVisitsEdit.Anchor = AnchorStyles.Left;
 		this.uxItemVisitsEdit.AutoSize = true;
 		this.uxItemVisitsEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemVisitsEdit.method_1(false);
+		this.uxItemVisitsEdit.SetEditing(false);
 		this.uxItemVisitsEdit.Location = new Point(293, 0);
 		this.uxItemVisitsEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemVisitsEdit.Name = "uxItemVisitsEdit";
 		this.uxItemVisitsEdit.Size = new Size(26, 25);
 		this.uxItemVisitsEdit.TabIndex = 4;
-		this.uxItemVisitsEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemVisits_EditSave));
-		this.uxItemVisitsEdit.method_7(new EventHandler(this.uxItemVisits_EditBegin));
+		this.uxItemVisitsEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemVisits_EditSave));
+		this.uxItemVisitsEdit.AddEditStartedHandler(new EventHandler(this.uxItemVisits_EditBegin));
 		// 
 		// uxItemVisitsLabel
 		// 
@@ -2928,14 +2929,14 @@ public sealed class CollectionPropertyView : UserControl
 		this.uxItemValidatedEdit.Anchor = AnchorStyles.Left;
 		this.uxItemValidatedEdit.AutoSize = true;
 		this.uxItemValidatedEdit.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-		this.uxItemValidatedEdit.method_1(false);
+		this.uxItemValidatedEdit.SetEditing(false);
 		this.uxItemValidatedEdit.Location = new Point(313, 0);
 		this.uxItemValidatedEdit.Margin = new Padding(3, 0, 3, 0);
 		this.uxItemValidatedEdit.Name = "uxItemValidatedEdit";
 		this.uxItemValidatedEdit.Size = new Size(26, 25);
 		this.uxItemValidatedEdit.TabIndex = 4;
-		this.uxItemValidatedEdit.method_9(new EventHandler<CommitEventArgs>(this.uxItemValidated_EditSave));
-		this.uxItemValidatedEdit.method_7(new EventHandler(this.uxItemValidated_EditBegin));
+		this.uxItemValidatedEdit.AddEditEndedHandler(new EventHandler<CommitEventArgs>(this.uxItemValidated_EditSave));
+		this.uxItemValidatedEdit.AddEditStartedHandler(new EventHandler(this.uxItemValidated_EditBegin));
 		// 
 		// uxItemValidatedLabel
 		// 

@@ -101,6 +101,11 @@ namespace PrileDex.Transmute.Bookmarks.Structure
       return _notes;
     }
 
+    public void SetNotes (string value)
+    {
+      _notes = value;
+    }
+
     #endregion
 
     #region FolderName
@@ -121,6 +126,11 @@ namespace PrileDex.Transmute.Bookmarks.Structure
     public float? GetRating ()
     {
       return _rating;
+    }
+
+    public void SetRating (float? value)
+    {
+      _rating = value;
     }
 
     #endregion
@@ -176,6 +186,11 @@ namespace PrileDex.Transmute.Bookmarks.Structure
       return _visits;
     }
 
+    public void SetVisits (int? value)
+    {
+      _visits = value;
+    }
+
     #endregion
 
     #region Validation
@@ -185,6 +200,11 @@ namespace PrileDex.Transmute.Bookmarks.Structure
     public DateTime? GetValidationSucceeded ()
     {
       return _validationSucceeded;
+    }
+
+    public void SetValidationSucceeded (DateTime? value)
+    {
+      _validationSucceeded = value;
     }
 
     private DateTime? _validationAttempted;
