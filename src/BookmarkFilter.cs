@@ -35,11 +35,11 @@ internal sealed class BookmarkFilter
             PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark = (PrileDex.Transmute.Bookmarks.Structure.Bookmark)node;
 
             if (searchFields.Contains("name") && BookmarkFilter.MatchesText(rule, bookmark.GetName())
-                    || (searchFields.Contains("uri") && BookmarkFilter.MatchesText(rule, (bookmark.method_2() != null ? bookmark.method_2().ToString() : null))
-                    || (searchFields.Contains("description") && BookmarkFilter.MatchesText(rule, bookmark.method_4())
-                    || (searchFields.Contains("keywords") && BookmarkFilter.MatchesAny(rule, bookmark.method_8())
-                    || (searchFields.Contains("tag") && BookmarkFilter.MatchesAny(rule, bookmark.method_22())
-                    || (searchFields.Contains("notes") && BookmarkFilter.MatchesText(rule, bookmark.method_12())))))))
+                    || (searchFields.Contains("uri") && BookmarkFilter.MatchesText(rule, (bookmark.GetUri() != null ? bookmark.GetUri().ToString() : null))
+                    || (searchFields.Contains("description") && BookmarkFilter.MatchesText(rule, bookmark.GetDescription())
+                    || (searchFields.Contains("keywords") && BookmarkFilter.MatchesAny(rule, bookmark.GetKeywords())
+                    || (searchFields.Contains("tag") && BookmarkFilter.MatchesAny(rule, bookmark.GetTags())
+                    || (searchFields.Contains("notes") && BookmarkFilter.MatchesText(rule, bookmark.GetNotes())))))))
                 return true;
 
         }
@@ -66,17 +66,14 @@ internal sealed class BookmarkFilter
         {
             string pattern;
 
-            if (rule.GetIsCaseSensitive())
+            if (rule.GetIsRequired())
                 pattern = String.Format("^{0}$", Regex.Escape(rule.GetValue()));
             else
                 pattern = String.Format(".*{0}.*", Regex.Escape(rule.GetValue()));
 
-            if (Regex.IsMatch(text, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsHidden() ? RegexOptions.None : RegexOptions.IgnoreCase)))
+            if (Regex.IsMatch(text, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsCaseSensitive() ? RegexOptions.None : RegexOptions.IgnoreCase)))
             {
                 matched = true;
-
-                if (rule.GetIsNegated())
-                    matched = !matched;
             }
         }
 
@@ -95,18 +92,15 @@ internal sealed class BookmarkFilter
                 {
                     string pattern;
 
-                    if (rule.GetIsCaseSensitive())
+                    if (rule.GetIsRequired())
                         pattern = String.Format("^{0}$", Regex.Escape(rule.GetValue()));
                     else
                         pattern = String.Format(".*{0}.*", Regex.Escape(rule.GetValue()));
 
 
-                    if (Regex.IsMatch(value, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsHidden() ? RegexOptions.None : RegexOptions.IgnoreCase)))
+                    if (Regex.IsMatch(value, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsCaseSensitive() ? RegexOptions.None : RegexOptions.IgnoreCase)))
                     {
                         matched = true;
-
-                        if (rule.GetIsNegated())
-                            matched = !matched;
 
                         if (matched)
                             return true;
@@ -153,6 +147,10 @@ internal sealed class BookmarkFilter
                 matched = BookmarkFilter.MatchesNode(rule, folder);
             }
 
+            // A negated term keeps the nodes in which none of the fields matches.
+            if (rule.GetIsNegated())
+                matched = !matched;
+
             if (!rule.GetOperator().HasValue || isFirst)
             {
                 if (result.HasValue && !result.Value && !matched)
@@ -161,7 +159,7 @@ internal sealed class BookmarkFilter
                 if (!matched)
                     result = false;
             }
-            else if (rule.GetOperator().Value == (CombineMode.AND))
+            else if (rule.GetOperator().Value == (CombineMode.And))
             {
                 if (result.HasValue && !result.Value)
                     result = false;
@@ -170,7 +168,7 @@ internal sealed class BookmarkFilter
                 else
                     result = true;
             }
-            else if (rule.GetOperator().Value == (CombineMode.OR))
+            else if (rule.GetOperator().Value == (CombineMode.Or))
             {
                 if (result.HasValue && result.Value)
                     result = true;
@@ -179,7 +177,7 @@ internal sealed class BookmarkFilter
                 else
                     result = false;
             }
-            else if (rule.GetOperator().Value == (CombineMode.NAND))
+            else if (rule.GetOperator().Value == (CombineMode.Xor))
             {
                 if (result.HasValue && !result.Value && matched)
                     result = true;

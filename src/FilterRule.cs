@@ -40,7 +40,7 @@ public sealed class FilterRule {
     /// A text rule leaves valueType, operand and tolerance unset.
     /// </summary>
     public FilterRule(string name, string value) {
-        SetKind(FieldKind.Text);
+        SetKind(FieldKind.String);
         this.name = name;
         this.value = value;
     }
@@ -49,7 +49,7 @@ public sealed class FilterRule {
     /// A date and time rule leaves value and tolerance unset.
     /// </summary>
     public FilterRule(string name, ComparisonOperator2 valueType, TimestampSettings operand) {
-        SetKind(FieldKind.DateTime);
+        SetKind(FieldKind.Date);
         this.name = name;
         this.valueType = valueType;
         this.operand = operand;
@@ -59,7 +59,7 @@ public sealed class FilterRule {
     /// A number rule leaves value and operand unset.
     /// </summary>
     public FilterRule(string name, ComparisonOperator2 valueType, float tolerance) {
-        SetKind(FieldKind.Number);
+        SetKind(FieldKind.Numeric);
         this.name = name;
         this.valueType = valueType;
         this.tolerance = tolerance;

@@ -460,8 +460,10 @@ static class NodeTreeOperations
 					// Children are copied only when both the source and its copy are folders.
 					if (originalNodeAsFolder != null && newNodeAsFolder != null)
 					{
-						foreach (IBookmarkNode curChildNode in originalNodeAsFolder.GetChildren())
+						// Pushed last to first, so they are popped, and appended, in their order.
+						for (int childIndex = originalNodeAsFolder.GetChildren().Count - 1; childIndex >= 0; childIndex--)
 						{
+							IBookmarkNode curChildNode = originalNodeAsFolder.GetChildren()[childIndex];
 							// add each child of the current node that is not deleted or
 							// detached to the "search next" stack
 							if (

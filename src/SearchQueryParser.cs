@@ -308,7 +308,7 @@ public sealed class SearchQueryParser
             {
                 if (string.Compare(field.GetName(), name, this.ignoreCase) == 0)
                 {
-                    return field.GetKind() == FieldKind.Text;
+                    return field.GetKind() == FieldKind.String;
                 }
             }
             return false;
@@ -320,7 +320,7 @@ public sealed class SearchQueryParser
             {
                 if (string.Compare(field.GetName(), name, this.ignoreCase) == 0)
                 {
-                    return field.GetKind() == FieldKind.Number;
+                    return field.GetKind() == FieldKind.Numeric;
                 }
             }
             return false;
@@ -350,7 +350,7 @@ public sealed class SearchQueryParser
             DateTime value;
             if (DateTime.TryParse(text, out value))
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Equals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.Is);
                 timestamp = new TimestampSettings();
                 timestamp.SetTimestamp(new DateTime?(value));
                 return true;
@@ -365,23 +365,23 @@ public sealed class SearchQueryParser
             }
             if (string.Compare(array[0], "<", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Lessthen);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.LessThan);
             }
             else if (string.Compare(array[0], "<=", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.LessthenEquals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.LessThanOrEqual);
             }
             else if (string.Compare(array[0], "==", true) == 0 || string.Compare(array[0], "=", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Equals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.Is);
             }
             else if (string.Compare(array[0], "!=", true) == 0 || string.Compare(array[0], "<>", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.NotEquals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.Not);
             }
             else if (string.Compare(array[0], ">", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Greaterthen);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.GreaterThan);
             }
             else
             {
@@ -389,7 +389,7 @@ public sealed class SearchQueryParser
                 {
                     return false;
                 }
-                comparison = new ComparisonOperator2?(ComparisonOperator2.GreaterthenEquals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.GreaterThanOrEqual);
             }
             if (!DateTime.TryParse(array[1], out value))
             {
@@ -407,7 +407,7 @@ public sealed class SearchQueryParser
             float value;
             if (float.TryParse(text, out value))
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Equals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.Is);
                 number = new float?(value);
                 return true;
             }
@@ -421,23 +421,23 @@ public sealed class SearchQueryParser
             }
             if (string.Compare(array[0], "<", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Lessthen);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.LessThan);
             }
             else if (string.Compare(array[0], "<=", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.LessthenEquals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.LessThanOrEqual);
             }
             else if (string.Compare(array[0], "==", true) == 0 || string.Compare(array[0], "=", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Equals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.Is);
             }
             else if (string.Compare(array[0], "!=", true) == 0 || string.Compare(array[0], "<>", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.NotEquals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.Not);
             }
             else if (string.Compare(array[0], ">", true) == 0)
             {
-                comparison = new ComparisonOperator2?(ComparisonOperator2.Greaterthen);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.GreaterThan);
             }
             else
             {
@@ -445,7 +445,7 @@ public sealed class SearchQueryParser
                 {
                     return false;
                 }
-                comparison = new ComparisonOperator2?(ComparisonOperator2.GreaterthenEquals);
+                comparison = new ComparisonOperator2?(ComparisonOperator2.GreaterThanOrEqual);
             }
             if (!float.TryParse(array[1], out value))
             {
@@ -470,7 +470,7 @@ public sealed class SearchQueryParser
             }
             if (string.Compare(word, "xor", true) == 0)
             {
-                mode = new CombineMode?(CombineMode.XOR);
+                mode = new CombineMode?(CombineMode.Xor);
                 return true;
             }
             return false;
