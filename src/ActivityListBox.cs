@@ -675,9 +675,9 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
     // The icon comes from the handler. The text is the path when one exists, otherwise the
     // handler's name, and it stays empty when neither is available.
     if (source != null && source.BookmarkHandler != null)
-      handler = BookmarkRegistry.GetInstance().GetHandlers()[source.BookmarkHandler];
+      handler = BookmarkRegistry.GetInstance().GetFormats()[source.BookmarkHandler];
     if (handler != null)
-      image = BookmarkRegistry.GetInstance().GetHandlers()[source.BookmarkHandler].GetIcon();
+      image = BookmarkRegistry.GetInstance().GetFormats()[source.BookmarkHandler].GetIcon();
     // Show the path when there is one, otherwise the handler's name
     if (source != null && !string.IsNullOrEmpty(source.Path))
     {
@@ -685,7 +685,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
       flags = TextFormatFlags.PathEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
       text = source.Path;
     }
-    else if (source != null && handler != null && handler.GetFormat() == BookmarkFormat.Browser)
+    else if (source != null && handler != null && handler.GetAccessType() == BookmarkFormat.Provided)
     {
       flags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
       text = handler.GetName();
@@ -757,16 +757,16 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
     flags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
     handler = null;
     if (target != null && target.BookmarkHandler != null)
-      handler = BookmarkRegistry.GetInstance().GetHandlers()[target.BookmarkHandler];
+      handler = BookmarkRegistry.GetInstance().GetFormats()[target.BookmarkHandler];
     if (handler != null)
-      image = BookmarkRegistry.GetInstance().GetHandlers()[target.BookmarkHandler].GetIcon();
+      image = BookmarkRegistry.GetInstance().GetFormats()[target.BookmarkHandler].GetIcon();
     // Show the path when there is one, otherwise the handler's name
     if (target != null && !string.IsNullOrEmpty(target.Path))
     {
       flags = TextFormatFlags.PathEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
       text = target.Path;
     }
-    else if (target != null && handler != null && handler.GetFormat() == BookmarkFormat.Browser)
+    else if (target != null && handler != null && handler.GetAccessType() == BookmarkFormat.Provided)
     {
       flags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
       text = handler.GetName();

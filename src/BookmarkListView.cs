@@ -2022,7 +2022,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         foreach (KeyValuePair<string, IBookmarkFormat> keyValuePair in BookmarkRegistry.GetInstance().GetFormats())
         {
             // Lists only formats that are installed and report an executable path.
-            if (keyValuePair.Value.IsInstalled() && !string.IsNullOrEmpty(keyValuePair.Value.GetExecutablePath()))
+            if (keyValuePair.Value.CanUseExternalBrowser() && !string.IsNullOrEmpty(keyValuePair.Value.GetExecutablePath()))
             {
                 var item = new BrowserMenuItem(keyValuePair.Value.GetDisplayName(), keyValuePair.Key);
                 item.Image = keyValuePair.Value.GetIcon();

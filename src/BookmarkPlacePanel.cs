@@ -727,13 +727,13 @@ internal sealed class BookmarkPlacePanel : UserControl
 
         uxTargetFormatMenu.Items.Clear();
         
-        foreach (IBookmarkFormat currentPlaceProvider in BookmarkRegistry.GetInstance().GetBookmarkPlaceProviders().Values)
+        foreach (IBookmarkFormat currentPlaceProvider in BookmarkRegistry.GetInstance().GetFormats().Values)
         {
             BookmarkFormatMenuItem menuProvider = new BookmarkFormatMenuItem();
-            menuProvider.SetFormatKey(currentPlaceProvider.GetProviderKey());
-            menuProvider.Image = currentPlaceProvider.GetImage();
-            menuProvider.Name = "uxTarget" + currentPlaceProvider.GetProviderKey() + "MenuItem";
-            menuProvider.Text = currentPlaceProvider.GetProfileName();
+            menuProvider.SetFormatKey(currentPlaceProvider.GetId());
+            menuProvider.Image = currentPlaceProvider.GetIcon();
+            menuProvider.Name = "uxTarget" + currentPlaceProvider.GetId() + "MenuItem";
+            menuProvider.Text = currentPlaceProvider.GetName();
             uxTargetFormatMenu.Items.Add(menuProvider);
         }
 
@@ -807,7 +807,7 @@ internal sealed class BookmarkPlacePanel : UserControl
     {
         // The registry lookup by key throws if the key is not registered. A null selection throws
         // on the cast.
-        OnProviderChanged(BookmarkRegistry.GetInstance().GetBookmarkPlaceProviders()[((BookmarkFormatMenuItem) selection).GetFormatKey()]);
+        OnProviderChanged(BookmarkRegistry.GetInstance().GetFormats()[((BookmarkFormatMenuItem) selection).GetFormatKey()]);
     }
 
     void OnProviderChanged(IBookmarkFormat selectedProvider)
@@ -816,7 +816,7 @@ internal sealed class BookmarkPlacePanel : UserControl
         // Update the collection panel
         //
 
-        if (selectedProvider.SupportedCollectionAction())
+        if (selectedProvider.GetFileCreationSupport())
         {
             uxCreateCollection.Enabled = true;
             uxOverwriteCollection.Enabled = true;
@@ -839,12 +839,12 @@ internal sealed class BookmarkPlacePanel : UserControl
         //
         // First we have some custom provider configuring code.
         //
-        if (selectedProvider.GetPathKind() == BookmarkFormat.Browse)
+        if (selectedProvider.GetAccessType() == BookmarkFormat.File)
         {
             uxTargetPathValue.Enabled = true;
             uxTargetPathValue.SetFileBrowseMode(PathSelectionMode.File);
         }
-        else if (selectedProvider.GetPathKind() == BookmarkFormat.Dropdown)
+        else if (selectedProvider.GetAccessType() == BookmarkFormat.Folder)
         {
             uxTargetPathValue.Enabled = true;
             uxTargetPathValue.SetFileBrowseMode(PathSelectionMode.Directory);
@@ -863,10 +863,10 @@ internal sealed class BookmarkPlacePanel : UserControl
         //
         // Update the path panel
         //
-        uxTargetPathValue.SetCustomPath(selectedProvider.GetCustomPathText());
-        uxTargetPathValue.SetRequired(selectedProvider.GetRequiresPath());
+        uxTargetPathValue.SetCustomPath(selectedProvider.GetBrowseTitle());
+        uxTargetPathValue.SetRequired(selectedProvider.GetFileMustExist());
         uxTargetPathValue.SetDefaultExtension(selectedProvider.GetDefaultExtension());
-        uxTargetPathValue.SetFilter(selectedProvider.GetDialogFilter());
+        uxTargetPathValue.SetFilter(selectedProvider.GetFileFilter());
         // The list is always rebuilt. Passing true selects the first provider path, which replaces
         // any path text that was typed before the format changed.
         ResetPathValueList(selectedProvider, true);
@@ -887,7 +887,7 @@ internal sealed class BookmarkPlacePanel : UserControl
         uxTargetPathValue.GetPathBrowseControl().BeginUpdate();
         uxTargetPathValue.GetPathBrowseControl().Items.Clear();
         uxTargetPathValue.GetPathBrowseControl().Text = string.Empty;
-        List<string> providerPathList = selectedProvider.GetProviderPaths();
+        List<string> providerPathList = selectedProvider.GetBookmarkFiles();
         if (providerPathList != null)
         {
             foreach (string currentPath in providerPathList)

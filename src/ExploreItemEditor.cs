@@ -303,7 +303,7 @@ public sealed class ExploreItemEditor : global::System.Windows.Forms.Form
 		{
 			ExploreItemEditor.FormatMenuItem formatMenuItem = new ExploreItemEditor.FormatMenuItem();
 			formatMenuItem.SetFormatId(current.GetId());
-			formatMenuItem.Image = current.GetImage();
+			formatMenuItem.Image = current.GetIcon();
 			// For example, id "Abc" gives the name "uxFormatAbcMenuItem".
 			formatMenuItem.Name = "uxFormat" + current.GetId() + "MenuItem";
 			formatMenuItem.Text = current.GetName();
@@ -329,12 +329,12 @@ public sealed class ExploreItemEditor : global::System.Windows.Forms.Form
 
 	private void ApplyFormat(IBookmarkFormat format)
 	{
-		if (format.GetLocationType() == BookmarkFormat.File)
+		if (format.GetAccessType() == BookmarkFormat.File)
 		{
 			this.uxPathValue.Enabled = true;
 			this.uxPathValue.SetSelectionMode(PathSelectionMode.File);
 		}
-		else if (format.GetLocationType() == BookmarkFormat.Directory)
+		else if (format.GetAccessType() == BookmarkFormat.Folder)
 		{
 			this.uxPathValue.Enabled = true;
 			this.uxPathValue.SetSelectionMode(PathSelectionMode.Directory);
@@ -349,7 +349,7 @@ public sealed class ExploreItemEditor : global::System.Windows.Forms.Form
 		// These settings are applied for every location type, including the disabled case.
 		this.uxPathValue.SetFileFilter(format.GetFileFilter());
 		this.uxPathValue.SetDefaultExtension(format.GetDefaultExtension());
-		this.uxPathValue.SetCheckPathExists(format.GetCheckPathExists());
+		this.uxPathValue.SetCheckPathExists(format.GetFileMustExist());
 		this.uxPathValue.SetBrowseTitle(format.GetBrowseTitle());
 		this.FillPathSuggestions(format, true);
 	}
@@ -366,7 +366,7 @@ public sealed class ExploreItemEditor : global::System.Windows.Forms.Form
 		this.uxPathValue.GetPathBox().BeginUpdate();
 		this.uxPathValue.GetPathBox().Items.Clear();
 		this.uxPathValue.GetPathBox().Text = string.Empty;
-		List<string> list = format.GetKnownPaths();
+		List<string> list = format.GetBookmarkFiles();
 		if (list != null)
 		{
 			foreach (string current in list)

@@ -26,7 +26,7 @@ internal sealed class FirefoxBrowser : BrowserBase
     #endregion
 
     #region Method
-    public override string GetKey()
+    public override string GetId()
     {
         return "FirefoxHtml";
     }
@@ -41,7 +41,7 @@ internal sealed class FirefoxBrowser : BrowserBase
         return string.Format(StringResources.GetString("125"), this.GetName());
     }
 
-    public override string GetShortName()
+    public override string GetBrowseTitle()
     {
         return string.Format(StringResources.GetString("127"), this.GetDisplayName());
     }
@@ -51,7 +51,7 @@ internal sealed class FirefoxBrowser : BrowserBase
         return string.Format(StringResources.GetString("128"), this.GetDisplayName());
     }
 
-    public override string GetTooltip()
+    public override string GetDefaultExtension()
     {
         return null;
     }
@@ -76,17 +76,17 @@ internal sealed class FirefoxBrowser : BrowserBase
         return string.Format("{0} (*.html)|*.html|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.GetString("129"));
     }
 
-    public override BookmarkFormat GetCategory()
+    public override BookmarkFormat GetAccessType()
     {
-        return BookmarkFormat.Html;
+        return BookmarkFormat.File;
     }
 
-    public override bool SupportsImport()
+    public override bool SupportedBackup()
     {
         return true;
     }
 
-    public override bool SupportsExport()
+    public override bool GetFileCreationSupport()
     {
         return true;
     }
@@ -96,12 +96,12 @@ internal sealed class FirefoxBrowser : BrowserBase
         return true;
     }
 
-    public override bool SupportsTags()
+    public override bool SupportsDescriptions()
     {
         return true;
     }
 
-    public override bool RequiresProfile()
+    public override bool SupportsDates()
     {
         return false;
     }
@@ -116,17 +116,17 @@ internal sealed class FirefoxBrowser : BrowserBase
         return false;
     }
 
-    public override bool SupportsSearch()
+    public override bool SupportsUnicode()
     {
         return true;
     }
 
-    public override bool SupportsSync()
+    public override bool RequiresElevation()
     {
         return false;
     }
 
-    public override bool IsPortable()
+    public override bool GetFileMustExist()
     {
         return false;
     }

@@ -6,79 +6,79 @@ using System.Collections.Generic;
 internal sealed class FirefoxJsonImporter : BrowserBase
 {
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string Id()
+	public override string GetId()
 	{
 		return "FirefoxJson";
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string Name()
+	public override string GetName()
 	{
 		return "Firefox Json";
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string Title()
+	public override string GetDisplayName()
 	{
-		return string.Format(StringResources.GetString("125"), this.Name());
+		return string.Format(StringResources.GetString("125"), this.GetName());
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string Description()
+	public override string GetBrowseTitle()
 	{
-		return string.Format(StringResources.GetString("127"), this.Title());
+		return string.Format(StringResources.GetString("127"), this.GetDisplayName());
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string Tooltip()
+	public override string GetDescription()
 	{
-		return string.Format(StringResources.GetString("128"), this.Title());
+		return string.Format(StringResources.GetString("128"), this.GetDisplayName());
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string HelpUrl()
+	public override string GetDefaultExtension()
 	{
 		return null;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override Image Image()
+	public override Image GetIcon()
 	{
 		return IconResources.GetFirefoxIcon();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override ImportTaskBase Options()
+	public override ImportTaskBase GetImporter()
 	{
 		return this.importer;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override BackgroundTask Handler()
+	public override BackgroundTask GetExporter()
 	{
 		return this.exporter;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override string FileFilter()
+	public override string GetFileFilter()
 	{
-		return string.Format("{0} (*.json)|*.json|{1} (*.*)|*.*", this.Title(), StringResources.GetString("129"));
+		return string.Format("{0} (*.json)|*.json|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.GetString("129"));
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override BookmarkFormat Category()
+	public override BookmarkFormat GetAccessType()
 	{
-		return BookmarkFormat.Json;
+		return BookmarkFormat.File;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsAvailable()
+	public override bool SupportedBackup()
 	{
 		return true;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsEnabled()
+	public override bool GetFileCreationSupport()
 	{
 		return true;
 	}
@@ -90,13 +90,13 @@ internal sealed class FirefoxJsonImporter : BrowserBase
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool SupportsBookmarks()
+	public override bool SupportsDescriptions()
 	{
 		return true;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override bool RequiresAdmin()
+	public override bool SupportsDates()
 	{
 		return false;
 	}
@@ -120,24 +120,24 @@ internal sealed class FirefoxJsonImporter : BrowserBase
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
+	public override bool RequiresElevation()
+	{
+		return false;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override bool GetFileMustExist()
+	{
+		return false;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
 	public override bool IsDeprecated()
 	{
 		return false;
 	}
 
-	[System.Runtime.CompilerServices.SpecialName]
-	public override bool RequiresRestart()
-	{
-		return false;
-	}
-
-	[System.Runtime.CompilerServices.SpecialName]
-	public override bool IsSecure()
-	{
-		return false;
-	}
-
-	public override List<string> FindBookmarkFiles()
+	public override List<string> GetBookmarkFiles()
 	{
 		List<string> files = new List<string>();
 		try

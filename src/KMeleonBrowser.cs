@@ -9,183 +9,117 @@ internal sealed class KMeleonBrowser : BrowserBase
 
     private BackgroundTask exporter = new DefaultImportMapper();
 
-    public override string Name
+    public override string GetId()
     {
-        get
-        {
-            return "KMeleon";
-        }
+        return "KMeleon";
     }
 
-    public override string DisplayName
+    public override string GetName()
     {
-        get
-        {
-            return "K-Meleon";
-        }
+        return "K-Meleon";
     }
 
-    public override string ImportTitle
+    public override string GetDisplayName()
     {
-        get
-        {
-            return string.Format(StringResources.GetString("125"), this.DisplayName);
-        }
+        return string.Format(StringResources.GetString("125"), this.GetName());
     }
 
-    public override string ImportDescription
+    public override string GetBrowseTitle()
     {
-        get
-        {
-            return string.Format(StringResources.GetString("127"), this.ImportTitle);
-        }
+        return string.Format(StringResources.GetString("127"), this.GetDisplayName());
     }
 
-    public override string ImportInstructions
+    public override string GetDescription()
     {
-        get
-        {
-            return string.Format(StringResources.GetString("128"), this.ImportTitle);
-        }
+        return string.Format(StringResources.GetString("128"), this.GetDisplayName());
     }
 
-    public override string HelpUrl
+    public override string GetDefaultExtension()
     {
-        get
-        {
-            return null;
-        }
+        return null;
     }
 
-    public override Image Icon
+    public override Image GetIcon()
     {
-        get
-        {
-            return IconResources.GetKMeleonImage();
-        }
+        return IconResources.GetKMeleonImage();
     }
 
-    public override ImportTaskBase GetOptions
+    public override ImportTaskBase GetImporter()
     {
-        get
-        {
-            return this.importer;
-        }
+        return this.importer;
     }
 
-    public override BackgroundTask GetMapper
+    public override BackgroundTask GetExporter()
     {
-        get
-        {
-            return this.exporter;
-        }
+        return this.exporter;
     }
 
-    public override string FileFilter
+    public override string GetFileFilter()
     {
-        get
-        {
-            return string.Format("{0} (*.html)|*.html|{1} (*.*)|*.*", this.ImportTitle, StringResources.GetString("129"));
-        }
+        return string.Format("{0} (*.html)|*.html|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.GetString("129"));
     }
 
-    public override BookmarkFormat BookmarkFormat
+    public override BookmarkFormat GetAccessType()
     {
-        get
-        {
-            return BookmarkFormat.Html;
-        }
+        return BookmarkFormat.File;
     }
 
-    public override bool IsAvailable
+    public override bool SupportedBackup()
     {
-        get
-        {
-            return true;
-        }
+        return true;
     }
 
-    public override bool IsSupported
+    public override bool GetFileCreationSupport()
     {
-        get
-        {
-            return true;
-        }
+        return true;
     }
 
-    public override bool SupportsFolders
+    public override bool SupportsFolders()
     {
-        get
-        {
-            return true;
-        }
+        return true;
     }
 
-    public override bool SupportsFavicons
+    public override bool SupportsDescriptions()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override bool SupportsTags
+    public override bool SupportsDates()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override bool SupportsRatings
+    public override bool IsExperimental()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override bool SupportsDescriptions
+    public override bool IsHidden()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override bool SupportsOrdering
+    public override bool SupportsUnicode()
     {
-        get
-        {
-            return true;
-        }
+        return true;
     }
 
-    public override bool RequiresElevation
+    public override bool RequiresElevation()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override bool IsBeta
+    public override bool GetFileMustExist()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override bool IsDeprecated
+    public override bool IsDeprecated()
     {
-        get
-        {
-            return false;
-        }
+        return false;
     }
 
-    public override List<string> FindBookmarkFiles()
+    public override List<string> GetBookmarkFiles()
     {
         List<string> list = new List<string>();
         try

@@ -12,7 +12,7 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
     {
     }
 
-    public override ImportTaskBase GetImportOptions()
+    public override ImportTaskBase GetImporter()
     {
         return this.importTask;
     }
@@ -22,27 +22,27 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
         return this.exporter;
     }
 
-    public override string GetBrowserName()
+    public override string GetId()
     {
         return "Konqueror";
     }
 
-    public override string GetProductName()
+    public override string GetName()
     {
         return "Konqueror";
     }
 
     public override string GetDisplayName()
     {
-        return string.Format(StringResources.GetString("125"), this.GetProductName());
+        return string.Format(StringResources.GetString("125"), this.GetName());
     }
 
-    public override string GetImportLabel()
+    public override string GetBrowseTitle()
     {
         return string.Format(StringResources.GetString("127"), this.GetDisplayName());
     }
 
-    public override List<string> GetDefaultPaths()
+    public override List<string> GetBookmarkFiles()
     {
         string path = null;
         try
@@ -72,12 +72,12 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
         return new List<string>();
     }
 
-    public override string GetExportLabel()
+    public override string GetDescription()
     {
         return string.Format(StringResources.GetString("128"), this.GetDisplayName());
     }
 
-    public override string GetWebsite()
+    public override string GetDefaultExtension()
     {
         return null;
     }
@@ -92,17 +92,17 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
         return string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.GetString("129"));
     }
 
-    public override BookmarkFormat GetSourceKind()
+    public override BookmarkFormat GetAccessType()
     {
         return BookmarkFormat.File;
     }
 
-    public override bool CanImport()
+    public override bool SupportedBackup()
     {
         return true;
     }
 
-    public override bool CanExport()
+    public override bool GetFileCreationSupport()
     {
         return true;
     }
@@ -122,32 +122,32 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
         return true;
     }
 
-    public override bool SupportsIds()
+    public override bool IsExperimental()
     {
         return false;
     }
 
-    public override bool SupportsSorting()
+    public override bool IsHidden()
     {
         return false;
     }
 
-    public override bool SupportsNesting()
+    public override bool SupportsUnicode()
     {
         return true;
     }
 
-    public override bool IsCustomizable()
+    public override bool RequiresElevation()
     {
         return false;
     }
 
-    public override bool RequiresFile()
+    public override bool GetFileMustExist()
     {
         return false;
     }
 
-    public override bool HasSeparators()
+    public override bool IsDeprecated()
     {
         return false;
     }

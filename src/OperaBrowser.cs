@@ -14,32 +14,32 @@ internal sealed class OperaBrowser : BrowserBase
     {
     }
 
+    public override string GetId()
+    {
+        return "Opera";
+    }
+
     public override string GetName()
     {
         return "Opera";
     }
 
-    public override string GetShortName()
+    public override string GetDisplayName()
     {
-        return "Opera";
+        return string.Format(StringResources.GetString("125"), this.GetName());
     }
 
-    public override string GetProductName()
+    public override string GetBrowseTitle()
     {
-        return string.Format(StringResources.GetString("125"), this.GetShortName());
+        return string.Format(StringResources.GetString("127"), this.GetDisplayName());
     }
 
-    public override string GetInstallFolderName()
+    public override string GetDescription()
     {
-        return string.Format(StringResources.GetString("127"), this.GetProductName());
+        return string.Format(StringResources.GetString("128"), this.GetDisplayName());
     }
 
-    public override string GetDataFolderName()
-    {
-        return string.Format(StringResources.GetString("128"), this.GetProductName());
-    }
-
-    public override string GetDefaultUrl()
+    public override string GetDefaultExtension()
     {
         return null;
     }
@@ -49,37 +49,37 @@ internal sealed class OperaBrowser : BrowserBase
         return IconResources.GetOperaIcon();
     }
 
-    public override ImportTaskBase GetBookmarkSource()
+    public override ImportTaskBase GetImporter()
     {
         return this.bookmarkSource;
     }
 
-    public override BackgroundTask GetPasswordSource()
+    public override BackgroundTask GetExporter()
     {
         return this.passwordSource;
     }
 
     public override string GetFileFilter()
     {
-        return string.Format("{0} (*.adr)|*.adr|{1} (*.*)|*.*", this.GetProductName(), StringResources.GetString("129"));
+        return string.Format("{0} (*.adr)|*.adr|{1} (*.*)|*.*", this.GetDisplayName(), StringResources.GetString("129"));
     }
 
-    public override BookmarkFormat GetBrowserKind()
+    public override BookmarkFormat GetAccessType()
     {
-        return BookmarkFormat.Opera;
+        return BookmarkFormat.File;
     }
 
-    public override bool IsBookmarkImportSupported()
-    {
-        return true;
-    }
-
-    public override bool IsPasswordImportSupported()
+    public override bool SupportedBackup()
     {
         return true;
     }
 
-    public override bool IsCookieImportSupported()
+    public override bool GetFileCreationSupport()
+    {
+        return true;
+    }
+
+    public override bool SupportsFolders()
     {
         return true;
     }
@@ -114,12 +114,12 @@ internal sealed class OperaBrowser : BrowserBase
         return this.executablePath;
     }
 
-    public override bool SupportsProfiles()
+    public override bool SupportsDescriptions()
     {
         return true;
     }
 
-    public override bool SupportsMultipleProfiles()
+    public override bool SupportsDates()
     {
         return true;
     }
@@ -129,32 +129,32 @@ internal sealed class OperaBrowser : BrowserBase
         return false;
     }
 
+    public override bool IsHidden()
+    {
+        return false;
+    }
+
+    public override bool SupportsUnicode()
+    {
+        return true;
+    }
+
+    public override bool CanUseExternalBrowser()
+    {
+        return true;
+    }
+
+    public override bool RequiresElevation()
+    {
+        return false;
+    }
+
+    public override bool GetFileMustExist()
+    {
+        return false;
+    }
+
     public override bool IsDeprecated()
-    {
-        return false;
-    }
-
-    public override bool SupportsBookmarkFolders()
-    {
-        return true;
-    }
-
-    public override bool SupportsFavorites()
-    {
-        return true;
-    }
-
-    public override bool SupportsHistoryImport()
-    {
-        return false;
-    }
-
-    public override bool SupportsSearchEngines()
-    {
-        return false;
-    }
-
-    public override bool SupportsKeywords()
     {
         return false;
     }

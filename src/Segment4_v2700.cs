@@ -497,7 +497,7 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
         }
         if (format != null)
         {
-            image = BookmarkRegistry.GetInstance().GetFormats()[item.BookmarkFormat].GetImage();
+            image = BookmarkRegistry.GetInstance().GetFormats()[item.BookmarkFormat].GetIcon();
         }
         else
         {

@@ -48,7 +48,7 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 		{
 			var item = new FormatMenuItem();
 			item.SetFormatKey(format.GetId());
-			item.Image = format.GetIconImage();
+			item.Image = format.GetIcon();
 			item.Name = "ux" + format.GetId() + "MenuItem";
 			item.Text = format.GetName();
 			uxFormatMenu.Items.Add(item);
@@ -260,29 +260,29 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			authenticationLayout = uxTargetAuthenticationLayout;
 		}
 
-		if (handler.GetKind() == BookmarkFormat.NonUri)
+		if (handler.GetAccessType() == BookmarkFormat.File)
 		{
 			locationLayout.Visible = true;
 			authenticationLayout.Visible = false;
 
 			fileSelector.Enabled = true;
 			fileSelector.SetSelectionMode(PathSelectionMode.NonUri);
-			fileSelector.SetFilenameFilters(handler.GetExtensionFilters());
+			fileSelector.SetFilenameFilters(handler.GetFileFilter());
 			fileSelector.SetDefaultExtension(handler.GetDefaultExtension());
 			fileSelector.SetFileMustExist(handler.GetFileMustExist());
-			fileSelector.SetBasePath(handler.GetBasePath());
+			fileSelector.SetBasePath(handler.GetBrowseTitle());
 		}
-		else if (handler.GetKind() == BookmarkFormat.FileUri)
+		else if (handler.GetAccessType() == BookmarkFormat.Folder)
 		{
 			locationLayout.Visible = true;
 			authenticationLayout.Visible = false;
 
 			fileSelector.Enabled = true;
 			fileSelector.SetSelectionMode(PathSelectionMode.FileUri);
-			fileSelector.SetFilenameFilters(handler.GetExtensionFilters());
+			fileSelector.SetFilenameFilters(handler.GetFileFilter());
 			fileSelector.SetDefaultExtension(handler.GetDefaultExtension());
 			fileSelector.SetFileMustExist(handler.GetFileMustExist());
-			fileSelector.SetBasePath(handler.GetBasePath());
+			fileSelector.SetBasePath(handler.GetBrowseTitle());
 		}
 		else
 		{
@@ -314,7 +314,7 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 		fileSelector.GetRecentlyUsedFilenames().Items.Clear();
 		fileSelector.GetRecentlyUsedFilenames().Text = string.Empty;
 
-		List<string> paths = format.GetRecentlyUsedPaths();
+		List<string> paths = format.GetBookmarkFiles();
 
 		if (paths != null)
 		{
@@ -456,11 +456,11 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 
 		var sourceHandler = BookmarkRegistry.GetInstance().GetFormats()[_activity.Source.BookmarkHandler];
 
-		if (sourceHandler.GetKind() == BookmarkFormat.NonUri)
+		if (sourceHandler.GetAccessType() == BookmarkFormat.File)
 		{
 			_activity.Source.Path = uxSourcePath.GetFilename();
 		}
-		else if (sourceHandler.GetKind() == BookmarkFormat.FileUri)
+		else if (sourceHandler.GetAccessType() == BookmarkFormat.Folder)
 		{
 			_activity.Source.Path = uxSourcePath.GetFilename();
 		}
@@ -478,11 +478,11 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 
 		var targetHandler = BookmarkRegistry.GetInstance().GetFormats()[_activity.Target.BookmarkHandler];
 
-		if (targetHandler.GetKind() == BookmarkFormat.NonUri)
+		if (targetHandler.GetAccessType() == BookmarkFormat.File)
 		{
 			_activity.Target.Path = uxTargetPath.GetFilename();
 		}
-		else if (targetHandler.GetKind() == BookmarkFormat.FileUri)
+		else if (targetHandler.GetAccessType() == BookmarkFormat.Folder)
 		{
 			_activity.Target.Path = uxTargetPath.GetFilename();
 		}

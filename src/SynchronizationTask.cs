@@ -132,7 +132,7 @@ internal sealed partial class SynchronizationTask : TaskBase
     private Document ImportDocument(BookmarksPlace place)
     {
         Document doc0 = new Document();
-        ImportTaskBase instance0 = BookmarkRegistry.smethod_0().method_0()[place.BookmarkHandler].imethod_7();
+        ImportTaskBase instance0 = BookmarkRegistry.GetInstance().GetFormats()[place.BookmarkHandler].GetImporter();
         if (instance0 == null)
         {
             throw new ArgumentNullException();
@@ -226,7 +226,7 @@ internal sealed partial class SynchronizationTask : TaskBase
     /// </summary>
     private void ExportDocument(BookmarksPlace place, Document document)
     {
-        BackgroundTask instance0 = BookmarkRegistry.smethod_0().method_0()[place.BookmarkHandler].imethod_8();
+        BackgroundTask instance0 = BookmarkRegistry.GetInstance().GetFormats()[place.BookmarkHandler].GetExporter();
         if (instance0 == null)
         {
             throw new ArgumentNullException();
@@ -469,10 +469,10 @@ internal sealed partial class SynchronizationTask : TaskBase
             //Discover source target if not defined.
             if (String.IsNullOrEmpty(act0.Source.Path))
             {
-                IBookmarkFormat manager = BookmarkRegistry.smethod_0().method_0()[act0.Source.BookmarkHandler];
-                if (manager.imethod_10() != BookmarkFormat.Mode_NotBuilt)
+                IBookmarkFormat manager = BookmarkRegistry.GetInstance().GetFormats()[act0.Source.BookmarkHandler];
+                if (manager.GetAccessType() != BookmarkFormat.Provided)
                 {
-                    List<String> paths = manager.imethod_29();
+                    List<String> paths = manager.GetBookmarkFiles();
                     if (paths.Count == 0)
                     {
                         return false;
@@ -483,10 +483,10 @@ internal sealed partial class SynchronizationTask : TaskBase
             }
             if (String.IsNullOrEmpty(act0.Target.Path))
             {
-                IBookmarkFormat manager = BookmarkRegistry.smethod_0().method_0()[act0.Target.BookmarkHandler];
-                if (manager.imethod_10() != BookmarkFormat.Mode_NotBuilt)
+                IBookmarkFormat manager = BookmarkRegistry.GetInstance().GetFormats()[act0.Target.BookmarkHandler];
+                if (manager.GetAccessType() != BookmarkFormat.Provided)
                 {
-                    List<String> paths = manager.imethod_29();
+                    List<String> paths = manager.GetBookmarkFiles();
                     if (paths.Count == 0)
                     {
                         return false;

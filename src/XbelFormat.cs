@@ -10,63 +10,63 @@ internal sealed class XbelFormat : BrowserBase
     {
     }
 
-    public override string FormatKey()
+    public override string GetId()
     {
         return "XBEL";
     }
-    public override string FormatName()
+    public override string GetName()
     {
         return "XBEL";
     }
 
-    public override string DisplayName()
+    public override string GetDisplayName()
     {
-        return String.Format(StringResources.GetString("125"), FormatName());
+        return String.Format(StringResources.GetString("125"), GetName());
     }
 
-    public override string SaveDialogTitle()
+    public override string GetBrowseTitle()
     {
-        return String.Format(StringResources.GetString("127"), DisplayName());
+        return String.Format(StringResources.GetString("127"), GetDisplayName());
     }
 
-    public override string OpenDialogTitle()
+    public override string GetDescription()
     {
-        return String.Format(StringResources.GetString("128"), DisplayName());
+        return String.Format(StringResources.GetString("128"), GetDisplayName());
     }
 
-    public override string DefaultExtension()
+    public override string GetDefaultExtension()
     {
         return null;
     }
 
-    public override System.Drawing.Image FormatIcon()
+    public override System.Drawing.Image GetIcon()
     {
         return IconResources.smethod_34();
     }
 
-    public override ImportTaskBase GetSerializer()
+    public override ImportTaskBase GetImporter()
     {
         return importTask;
     }
 
-    public override BackgroundTask GetIconProvider()
+    public override BackgroundTask GetExporter()
     {
         return exportTask;
     }
-    public override string FileFilter()
+    public override string GetFileFilter()
     {
-        return String.Format("{0} (*.xml)|*.xml|{0} (*.xbel)|*.xbel|{1} (*.*)|*.*", DisplayName(), StringResources.GetString("129"));
+        return String.Format("{0} (*.xml)|*.xml|{0} (*.xbel)|*.xbel|{1} (*.*)|*.*", GetDisplayName(), StringResources.GetString("129"));
     }
-    public override BookmarkFormat GetImportFlags()
+    public override BookmarkFormat GetAccessType()
     {
-        return BookmarkFormat.None;
+        return BookmarkFormat.File;
     }
-    public override bool SupportsImport()
+    public override bool SupportedBackup()
     {
         return true;
     }
 
-    public override bool SupportsExport()
+    public override bool GetFileCreationSupport()
     {
         return true;
     }
@@ -74,38 +74,38 @@ internal sealed class XbelFormat : BrowserBase
     {
         return true;
     }
-    public override bool SupportsSeparators()
-    {
-        return true;
-    }
-    public override bool SupportsAliases()
-    {
-        return true;
-    }
-    public override bool SupportsTags()
-    {
-        return false;
-    }
-    public override bool SupportsKeywords()
-    {
-        return false;
-    }
     public override bool SupportsDescriptions()
     {
         return true;
     }
-    public override bool SupportsVisitDates()
+    public override bool SupportsDates()
+    {
+        return true;
+    }
+    public override bool IsExperimental()
     {
         return false;
     }
-    public override bool SupportsIdentifiers()
+    public override bool IsHidden()
     {
         return false;
     }
-    public override bool RequiresTargetFolder()
+    public override bool SupportsUnicode()
+    {
+        return true;
+    }
+    public override bool RequiresElevation()
     {
         return false;
     }
-    public override List<string> AlternateExtensions()
+    public override bool GetFileMustExist()
+    {
+        return false;
+    }
+    public override bool IsDeprecated()
+    {
+        return false;
+    }
+    public override List<string> GetBookmarkFiles()
     { return new List<string>(); }
 }

@@ -12,67 +12,67 @@ namespace PrileDex.TransmutePro {
         public SeaMonkeyBrowser () {
         }
 
-        public override string BrowserKey () {
+        public override string GetId () {
             return "SeaMonkeyHtml" ;
         }
 
-        public override string BrowserName () {
+        public override string GetName () {
             return "SeaMonkey" ;
         }
 
-        public override string ProfileDisplayName () {
-            return string.Format (StringResources.GetString ("125"), BrowserName ()) ;
+        public override string GetDisplayName () {
+            return string.Format (StringResources.GetString ("125"), GetName ()) ;
         }
 
-        public override string ImportLabel () {
-            return string.Format (StringResources.GetString ("127"), ProfileDisplayName ()) ;
+        public override string GetBrowseTitle () {
+            return string.Format (StringResources.GetString ("127"), GetDisplayName ()) ;
         }
 
-        public override string ExportLabel () {
-            return string.Format (StringResources.GetString ("128"), ProfileDisplayName ()) ;
+        public override string GetDescription () {
+            return string.Format (StringResources.GetString ("128"), GetDisplayName ()) ;
         }
 
-        public override string ExtraDataPath () {
+        public override string GetDefaultExtension () {
             return null ;
         }
 
-        public override Image BrowserIcon () {
+        public override Image GetIcon () {
             return IconResources.GetSeaMonkeyImage () ;
         }
 
-        public override ImportTaskBase GetProfileSettings () {
+        public override ImportTaskBase GetImporter () {
             return importTask ;
         }
 
-        public override BackgroundTask GetProfileMapper () {
+        public override BackgroundTask GetExporter () {
             return mapper ;
         }
 
-        public override string FileFilter () {
-            return string.Format ("{0} (*.html)|*.html|{1} (*.*)|*.*", ProfileDisplayName (), StringResources.GetString ("129")) ;
+        public override string GetFileFilter () {
+            return string.Format ("{0} (*.html)|*.html|{1} (*.*)|*.*", GetDisplayName (), StringResources.GetString ("129")) ;
         }
 
-        public override BookmarkFormat DefaultProfileKind () {
-            return BookmarkFormat.Html ;
+        public override BookmarkFormat GetAccessType () {
+            return BookmarkFormat.File ;
         }
 
-        public override bool CanImportBookmarks () {
+        public override bool SupportedBackup () {
             return true ;
         }
 
-        public override bool CanImportSettings () {
+        public override bool GetFileCreationSupport () {
             return true ;
         }
 
-        public override bool SupportsProfiles () {
+        public override bool SupportsFolders () {
             return true ;
         }
 
-        public override bool SupportsMultipleProfiles () {
+        public override bool SupportsDescriptions () {
             return true ;
         }
 
-        public override bool RequiresRestart () {
+        public override bool SupportsDates () {
             return false ;
         }
 
@@ -80,27 +80,27 @@ namespace PrileDex.TransmutePro {
             return false ;
         }
 
-        public override bool NeedsAdminRights () {
+        public override bool IsHidden () {
             return false ;
         }
 
-        public override bool UsesFileDialog () {
+        public override bool SupportsUnicode () {
             return true ;
         }
 
-        public override bool IsPortable () {
+        public override bool RequiresElevation () {
             return false ;
         }
 
-        public override bool SupportsEncryption () {
+        public override bool GetFileMustExist () {
             return false ;
         }
 
-        public override bool SupportsCompression () {
+        public override bool IsDeprecated () {
             return false ;
         }
 
-        public override List <string> FindBookmarkFiles () {
+        public override List <string> GetBookmarkFiles () {
             List <string> bookmarkFiles = new List<string> () ;
 
             try {

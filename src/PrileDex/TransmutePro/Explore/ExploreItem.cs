@@ -138,7 +138,7 @@ namespace PrileDex.TransmutePro.Explore
     /// </summary>
     public Image GetIcon ()
     {
-      Image icon = string.IsNullOrEmpty(BookmarkFormat) ? null : BookmarkRegistry.GetSourceProviders().GetDescriptors().ContainsKey(BookmarkFormat) ? BookmarkRegistry.GetSourceProviders().GetDescriptors()[BookmarkFormat].GetIcon() : null;
+      Image icon = string.IsNullOrEmpty(BookmarkFormat) ? null : BookmarkRegistry.GetInstance().GetFormats().ContainsKey(BookmarkFormat) ? BookmarkRegistry.GetInstance().GetFormats()[BookmarkFormat].GetIcon() : null;
       return icon == null ? null : (Image)icon;
     }
 
@@ -151,8 +151,8 @@ namespace PrileDex.TransmutePro.Explore
         return Name;
       else if (!string.IsNullOrEmpty(Path))
         return Path;
-      else if (!string.IsNullOrEmpty(BookmarkFormat) && BookmarkRegistry.GetSourceProviders().GetDescriptors().ContainsKey(BookmarkFormat))
-        return BookmarkRegistry.GetSourceProviders().GetDescriptors()[BookmarkFormat].GetName();
+      else if (!string.IsNullOrEmpty(BookmarkFormat) && BookmarkRegistry.GetInstance().GetFormats().ContainsKey(BookmarkFormat))
+        return BookmarkRegistry.GetInstance().GetFormats()[BookmarkFormat].GetName();
       else
         return string.Empty;
     }

@@ -283,9 +283,9 @@ namespace PrileDex.TransmutePro.Views.Collection
                 if (string.IsNullOrEmpty(this.exploreItem.Path))
                 {
                     // A Provided format with no path is loaded with a null Uri.
-                    if (collectionService.GetFormat() != BookmarkFormat.Provided)
+                    if (collectionService.GetAccessType() != BookmarkFormat.Provided)
                     {
-                        List<string> exploreLocations = collectionService.GetExploreLocations();
+                        List<string> exploreLocations = collectionService.GetBookmarkFiles();
                         if (exploreLocations != null && exploreLocations.Count > 0)
                         {
                             // Only the first explore location is used. If it is not an absolute
@@ -732,10 +732,10 @@ namespace PrileDex.TransmutePro.Views.Collection
             {
                 // One entry is added per registered format that allows an external browser and has
                 // a browser path. The format key becomes the item's key.
-                if (bookmarkService.Value.CanUseExternalBrowser() && !string.IsNullOrEmpty(bookmarkService.Value.GetBrowserPath()))
+                if (bookmarkService.Value.CanUseExternalBrowser() && !string.IsNullOrEmpty(bookmarkService.Value.GetExecutablePath()))
                 {
-                    menuItem = new VisitMenuItem(bookmarkService.Value.GetBrowserName(), bookmarkService.Key);
-                    menuItem.Image = bookmarkService.Value.GetBrowserImage();
+                    menuItem = new VisitMenuItem(bookmarkService.Value.GetDisplayName(), bookmarkService.Key);
+                    menuItem.Image = bookmarkService.Value.GetIcon();
                     this.uxVisitToolItem.DropDownItems.Add(menuItem);
                 }
             }
