@@ -255,9 +255,9 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
             JsonWriter jsonwriter = new JsonWriter(swWriter);
             try
             {
-                jsonwriter.method_3(WriteMode.Indented);
+                jsonwriter.SetWriteMode(WriteMode.Indented);
                 JsonSerializer jsonserializer = new JsonSerializer();
-                jsonserializer.method_15(jsonwriter, this.GetBookmarkRoots());
+                jsonserializer.Serialize(jsonwriter, this.GetBookmarkRoots());
             }
             finally
             {

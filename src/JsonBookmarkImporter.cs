@@ -73,7 +73,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 			using (JsonReader jsonReader = new JsonReader(stringReader))
 			{
 				JsonSerializer serializer = new JsonSerializer();
-				JsonObject document = serializer.method_3(jsonReader) as JsonObject;
+				JsonObject document = serializer.Deserialize(jsonReader) as JsonObject;
 				if (document == null)
 				{
 					throw new Exception(StringResources.GetString("305"));

@@ -110,8 +110,8 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
             {
                 // The whole tree is built in memory by ImportBookmarks first and serialised in one
                 // pass here. rootFolder must be set before this runs.
-                jsonWriter.method_3(WriteMode.Normal);
-                new JsonSerializer().method_15(jsonWriter, this.GetRootFolder());
+                jsonWriter.SetWriteMode(WriteMode.Normal);
+                new JsonSerializer().Serialize(jsonWriter, this.GetRootFolder());
             }
         }
     }

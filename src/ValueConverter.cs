@@ -11,7 +11,7 @@ using System;
 		public virtual void WriteJson (JsonWriter writer, object value)
 		{
 			JsonSerializer json = new JsonSerializer ();
-			json.method_15 (writer, value);
+			json.Serialize (writer, value);
 		}
 
 		/// <summary>
