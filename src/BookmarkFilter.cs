@@ -35,11 +35,11 @@ internal sealed class BookmarkFilter
             PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark = (PrileDex.Transmute.Bookmarks.Structure.Bookmark)node;
 
             if (searchFields.Contains("name") && BookmarkFilter.MatchesText(rule, bookmark.GetName())
-                    || (searchFields.Contains("uri") && BookmarkFilter.MatchesText(rule, (bookmark.method_2() != null ? bookmark.method_2().ToString() : null))
-                    || (searchFields.Contains("description") && BookmarkFilter.MatchesText(rule, bookmark.method_4())
-                    || (searchFields.Contains("keywords") && BookmarkFilter.MatchesAny(rule, bookmark.method_8())
-                    || (searchFields.Contains("tag") && BookmarkFilter.MatchesAny(rule, bookmark.method_22())
-                    || (searchFields.Contains("notes") && BookmarkFilter.MatchesText(rule, bookmark.method_12())))))))
+                    || (searchFields.Contains("uri") && BookmarkFilter.MatchesText(rule, (bookmark.GetUri() != null ? bookmark.GetUri().ToString() : null))
+                    || (searchFields.Contains("description") && BookmarkFilter.MatchesText(rule, bookmark.GetDescription())
+                    || (searchFields.Contains("keywords") && BookmarkFilter.MatchesAny(rule, bookmark.GetKeywords())
+                    || (searchFields.Contains("tag") && BookmarkFilter.MatchesAny(rule, bookmark.GetTags())
+                    || (searchFields.Contains("notes") && BookmarkFilter.MatchesText(rule, bookmark.GetNotes())))))))
                 return true;
 
         }

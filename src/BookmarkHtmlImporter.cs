@@ -59,7 +59,7 @@ internal sealed partial class BookmarkHtmlImporter : ImportTaskBase
 		// later by a folder flagged PERSONAL_TOOLBAR_FOLDER.
 		this.GetContext().GetBookmarks().SetMenuFolder(this.GetContext().GetBookmarks().GetRootFolder());
 		this.GetContext().GetBookmarks().SetToolbarFolder(this.GetContext().GetBookmarks().GetRootFolder().FindFolder("Bookmarks Toolbar Folder"));
-		this.GetContext().GetBookmarks().SetDefaultFolder(this.GetContext().GetBookmarks().GetToolbarFolder());
+		this.GetContext().GetBookmarks().SetIncomingFolder(this.GetContext().GetBookmarks().GetToolbarFolder());
 	}
 	
 	private string NormalizeHtml(string html)
@@ -236,7 +236,7 @@ internal sealed partial class BookmarkHtmlImporter : ImportTaskBase
 		{
 			try
 			{
-				bookmark.SetLastVisited(ParseTimestamp(visited));
+				bookmark.SetVisited(ParseTimestamp(visited));
 			}
 			catch (Exception)
 			{

@@ -904,9 +904,9 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
                                   : String.Empty;
             SetSubItemValue(li, "modified", modified);
 
-            dateTime = bookmark.GetValidated();
+            dateTime = bookmark.GetValidationSucceeded();
             string validity = dateTime.HasValue
-                                  ? bookmark.GetValidated().Value.ToLocalTime().ToString(
+                                  ? bookmark.GetValidationSucceeded().Value.ToLocalTime().ToString(
                                       "yyyy'-'MM'-'dd HH':'mm':'ss")
                                   : String.Empty;
             SetSubItemValue(li, "validity", validity);

@@ -1024,7 +1024,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 				List<PrileDex.Transmute.Bookmarks.Structure.Node> list = new List<PrileDex.Transmute.Bookmarks.Structure.Node>();
 				PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark = new PrileDex.Transmute.Bookmarks.Structure.Bookmark();
 				bookmark.SetName(url.ToString());
-				bookmark.SetUrl(url);
+				bookmark.SetUri(url);
 				list.Add(bookmark);
 				return GetStore().CopyNodes(list, folder, SaveOptions.None);
 			}
@@ -1269,7 +1269,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 							List<PrileDex.Transmute.Bookmarks.Structure.Node> list = new List<PrileDex.Transmute.Bookmarks.Structure.Node>();
 							PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark = new PrileDex.Transmute.Bookmarks.Structure.Bookmark();
 							bookmark.SetName(title ?? url.ToString());
-							bookmark.SetUrl(url);
+							bookmark.SetUri(url);
 							list.Add(bookmark);
 							GetStore().CopyNodes(list, folder, SaveOptions.None);
 						}

@@ -82,7 +82,7 @@ internal sealed class BookmarkValidationWorker : TaskBase
 		// When the place does not ask for validation, the bookmarks are left untouched.
 		if (!GetSession().GetPlace().ValidateBookmarks) return;
 
-		ParseBookmarkURIs(GetSession().GetDocument().GetRoot());
+		ParseBookmarkURIs(GetSession().GetDocument().GetRootFolder());
 
 		ValidateUrls();
 	}

@@ -188,7 +188,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
         this.SetMd5(MD5.Create());
         // MD5 is recreated on every run because a finalized hash object cannot take further
         // blocks.
-        this.SetBookmarkTypeId(this.method_21().method_2().GetChildren().method_2(typeof(Bookmark)));
+        this.SetBookmarkTypeId(this.method_21().method_2().GetChildren().CountOfType(typeof(Bookmark)));
 
         //Export metadata.
         this.SetBookmarkRoots(CreateEmptyDocument());
@@ -324,7 +324,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
                         this.UpdateHash(bb.GetName(), Encoding.Unicode);
                         this.UpdateHash("url", Encoding.UTF8);
                         // The URL is hashed in its AbsoluteUri form.
-                        this.UpdateHash(bb.method_2().AbsoluteUri, Encoding.UTF8);
+                        this.UpdateHash(bb.GetUri().AbsoluteUri, Encoding.UTF8);
                     }
                 }
                 catch (Exception)

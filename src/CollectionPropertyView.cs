@@ -662,9 +662,9 @@ public sealed class CollectionPropertyView : UserControl
 				}
 				else if(firstSelectedItemBookmark != null)
 				{
-					if(firstSelectedItemBookmark.method_6() != null)
+					if(firstSelectedItemBookmark.GetIcon() != null)
 					{
-						firstSelectedItemIcon = firstSelectedItemBookmark.method_6();
+						firstSelectedItemIcon = firstSelectedItemBookmark.GetIcon();
 					}
 					else
 					{
@@ -877,9 +877,9 @@ public sealed class CollectionPropertyView : UserControl
 							// This comparison runs on the formatted string from
 							// Bookmark.smethod_0, not on the raw value of method_2, so two raw
 							// values that format to the same text are treated as equal.
-							firstSelectedItemURL = Bookmark.smethod_0(firstSelectedItemAsBookmark.method_2());
+							firstSelectedItemURL = Bookmark.ToUrlString(firstSelectedItemAsBookmark.GetUri());
 						}
-						else if(!String.Equals(firstSelectedItemURL, Bookmark.smethod_0(firstSelectedItemAsBookmark.method_2()), StringComparison.CurrentCulture))
+						else if(!String.Equals(firstSelectedItemURL, Bookmark.ToUrlString(firstSelectedItemAsBookmark.GetUri()), StringComparison.CurrentCulture))
 						{
 							firstSelectedItemURL = "";
 						}
@@ -989,9 +989,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemRating == null)
 						{
-							firstSelectedItemRating = firstSelectedItemAsBookmark.method_16();
+							firstSelectedItemRating = firstSelectedItemAsBookmark.GetRating();
 						}
-						else if(!firstSelectedItemRating.Equals(firstSelectedItemAsBookmark.method_16()))
+						else if(!firstSelectedItemRating.Equals(firstSelectedItemAsBookmark.GetRating()))
 						{
 							// The null result is the same as "no rating" and cannot be told apart
 							// from it. With three bookmarks rated 3, 4 and 3, the value becomes
@@ -1129,9 +1129,9 @@ public sealed class CollectionPropertyView : UserControl
 						// tags in a different order count as different.
 						if(firstSelectedItemTags == null)
 						{
-							firstSelectedItemTags = firstSelectedItemAsBookmark.method_32();
+							firstSelectedItemTags = firstSelectedItemAsBookmark.GetTagsText();
 						}
-						else if(!String.Equals(firstSelectedItemTags, firstSelectedItemAsBookmark.method_32(), StringComparison.CurrentCulture))
+						else if(!String.Equals(firstSelectedItemTags, firstSelectedItemAsBookmark.GetTagsText(), StringComparison.CurrentCulture))
 						{
 							firstSelectedItemTags = "";
 						}
@@ -1260,9 +1260,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemKeywords == null)
 						{
-							firstSelectedItemKeywords = firstSelectedItemAsBookmark.method_34();
+							firstSelectedItemKeywords = firstSelectedItemAsBookmark.GetKeywordsText();
 						}
-						else if(!String.Equals(firstSelectedItemKeywords, firstSelectedItemAsBookmark.method_34(), StringComparison.CurrentCulture))
+						else if(!String.Equals(firstSelectedItemKeywords, firstSelectedItemAsBookmark.GetKeywordsText(), StringComparison.CurrentCulture))
 						{
 							firstSelectedItemKeywords = "";
 						}
@@ -1391,9 +1391,9 @@ public sealed class CollectionPropertyView : UserControl
 						{
 							if(firstSelectedItemDescription == null)
 							{
-								firstSelectedItemDescription = firstSelectedItemAsBookmark.method_4();
+								firstSelectedItemDescription = firstSelectedItemAsBookmark.GetDescription();
 							}
-							else if(!String.Equals(firstSelectedItemDescription, firstSelectedItemAsBookmark.method_4(), StringComparison.CurrentCulture))
+							else if(!String.Equals(firstSelectedItemDescription, firstSelectedItemAsBookmark.GetDescription(), StringComparison.CurrentCulture))
 							{
 								firstSelectedItemDescription = "";
 							}
@@ -1529,9 +1529,9 @@ public sealed class CollectionPropertyView : UserControl
 						{
 							if(firstSelectedItemNotes == null)
 							{
-								firstSelectedItemNotes = firstSelectedItemAsBookmark.method_12();
+								firstSelectedItemNotes = firstSelectedItemAsBookmark.GetNotes();
 							}
-							else if(!String.Equals(firstSelectedItemNotes, firstSelectedItemAsBookmark.method_12(), StringComparison.CurrentCulture))
+							else if(!String.Equals(firstSelectedItemNotes, firstSelectedItemAsBookmark.GetNotes(), StringComparison.CurrentCulture))
 							{
 								firstSelectedItemNotes = "";
 							}
@@ -1894,9 +1894,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemVisited == null)
 						{
-							firstSelectedItemVisited = firstSelectedItemAsBookmark.method_24();
+							firstSelectedItemVisited = firstSelectedItemAsBookmark.GetVisited();
 						}
-						else if(!firstSelectedItemVisited.Equals(firstSelectedItemAsBookmark.method_24()))
+						else if(!firstSelectedItemVisited.Equals(firstSelectedItemAsBookmark.GetVisited()))
 						{
 							firstSelectedItemVisited = null;
 						}
@@ -2022,9 +2022,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemVisits == null)
 						{
-							firstSelectedItemVisits = firstSelectedItemAsBookmark.method_26();
+							firstSelectedItemVisits = firstSelectedItemAsBookmark.GetVisits();
 						}
-						else if(!firstSelectedItemVisits.Equals(firstSelectedItemAsBookmark.method_26()))
+						else if(!firstSelectedItemVisits.Equals(firstSelectedItemAsBookmark.GetVisits()))
 						{
 							firstSelectedItemVisits = null;
 						}
@@ -2149,9 +2149,9 @@ public sealed class CollectionPropertyView : UserControl
 
 						if(firstSelectedItemValidated == null)
 						{
-							firstSelectedItemValidated = firstSelectedItemAsBookmark.method_28();
+							firstSelectedItemValidated = firstSelectedItemAsBookmark.GetValidationSucceeded();
 						}
-						else if(!firstSelectedItemValidated.Equals(firstSelectedItemAsBookmark.method_28()))
+						else if(!firstSelectedItemValidated.Equals(firstSelectedItemAsBookmark.GetValidationSucceeded()))
 						{
 							firstSelectedItemValidated = null;
 						}

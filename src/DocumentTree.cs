@@ -72,7 +72,7 @@ internal sealed class DocumentTree : TreeView
 	/// </summary>
 	private void AddFolderRecursive(DocumentTree.StructureTreeNode parentNode, Folder folder, bool isRoot)
 	{
-		ModificationAction? modificationAction = folder.GetModificationAction();
+		ModificationAction? modificationAction = folder.GetChange();
 		// A null action counts as not Detach.
 		if ((modificationAction.GetValueOrDefault() == ModificationAction.Detach) && modificationAction != null)
 		{
@@ -90,7 +90,7 @@ internal sealed class DocumentTree : TreeView
 		{
 			if (child2 is Bookmark)
 			{
-				ModificationAction? modificationAction2 = child2.GetModificationAction();
+				ModificationAction? modificationAction2 = child2.GetChange();
 				if (!(modificationAction2.GetValueOrDefault() == ModificationAction.Detach & modificationAction2 != null))
 				{
 					this.AddBookmarkNode(result, (Bookmark)child2, false);
@@ -104,7 +104,7 @@ internal sealed class DocumentTree : TreeView
 		DocumentTree.StructureTreeNode node = new DocumentTree.StructureTreeNode();
 		node.Text = folder.GetName();
 		node.SetItem(folder);
-		ModificationAction? modificationAction = folder.GetModificationAction();
+		ModificationAction? modificationAction = folder.GetChange();
 		// Null, NoChange and Use share the base icon. Any other action leaves the keys unset, so
 		// the tree's default image applies.
 		if (modificationAction == null || modificationAction == ModificationAction.NoChange || modificationAction == ModificationAction.Use)
@@ -145,7 +145,7 @@ internal sealed class DocumentTree : TreeView
 		DocumentTree.StructureTreeNode node = new DocumentTree.StructureTreeNode();
 		node.Text = bookmark.GetName();
 		node.SetItem(bookmark);
-		ModificationAction? modificationAction = bookmark.GetModificationAction();
+		ModificationAction? modificationAction = bookmark.GetChange();
 		if (modificationAction == null || modificationAction == ModificationAction.NoChange || modificationAction == ModificationAction.Use)
 		{
 			node.ImageKey = "Bookmark_Base";

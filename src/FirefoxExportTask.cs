@@ -83,7 +83,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         
     protected override void SetBookmarkTotal()
     {
-        SetBookmarkCount(method_21().method_2().GetChildren().method_2(
+        SetBookmarkCount(method_21().method_2().GetChildren().CountOfType(
             typeof(Bookmark)));
     }
     
@@ -400,7 +400,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
             // bookmark.
             RemoveTagEntries((long)rows[0]["id"], placeId);
             
-            foreach (string tag in bookmark.method_22())
+            foreach (string tag in bookmark.GetTags())
             {
                 AddTag(placeId, tag);
             }
@@ -683,21 +683,21 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         // A javascript bookmark whose method_18 value is set is keyed by that value with spaces
         // changed to %20. This matches the URL that InsertPlace stores for the same bookmark. If
         // there is no match, it falls back to the normal URL form.
-        if (bookmark.method_2().Scheme.Equals("javascript") &&
-            bookmark.method_18() != null)
+        if (bookmark.GetUri().Scheme.Equals("javascript") &&
+            bookmark.GetUrl() != null)
         {
             if (placeIds.ContainsKey(EncodeSpaces(
-                bookmark.method_18())))
+                bookmark.GetUrl())))
             {
-                return placeIds[EncodeSpaces(bookmark.method_18())];
+                return placeIds[EncodeSpaces(bookmark.GetUrl())];
             }
         }
             
         if (placeIds.ContainsKey(
-            Bookmark.smethod_0(bookmark.method_2())))
+            Bookmark.ToUrlString(bookmark.GetUri())))
         {
-            return placeIds[Bookmark.smethod_0(
-                bookmark.method_2())];
+            return placeIds[Bookmark.ToUrlString(
+                bookmark.GetUri())];
         }
             
         return null;
@@ -738,20 +738,20 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
             
         // This uses the same choice of URL as FindPlaceId. If the two differed, the same bookmark
         // would get a new place on every write.
-        if (bookmark.method_2().Scheme.Equals("javascript") &&
-            bookmark.method_18() != null)
+        if (bookmark.GetUri().Scheme.Equals("javascript") &&
+            bookmark.GetUrl() != null)
         {
-            url = EncodeSpaces(bookmark.method_18());
+            url = EncodeSpaces(bookmark.GetUrl());
         }
         else
         {
-            url = Bookmark.smethod_0(bookmark.method_2());
+            url = Bookmark.ToUrlString(bookmark.GetUri());
         }
             
         RegisterPlaceUrl(url, id);
 
         string title = bookmark.GetName();
-        string reversedHost = ReverseString(bookmark.method_2().Host) + ".";
+        string reversedHost = ReverseString(bookmark.GetUri().Host) + ".";
         
         long visitCount = 0;
         long hidden = 0;
@@ -761,7 +761,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
 
         // A favicon row is made only when the bookmark has an image. Otherwise favicon_id stays
         // null.
-        if (bookmark.method_6() != null)
+        if (bookmark.GetIcon() != null)
         {
             faviconId = CreateFavicon(bookmark);
         }
@@ -800,7 +800,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
 
         long id = NextFaviconId();
         string url = NextFaviconUrl();
-        byte[] data = ImageToPng(bookmark.method_6());
+        byte[] data = ImageToPng(bookmark.GetIcon());
         string mimeType = "image/png";
         // The expiration is set to the time of the write.
         long expiration = ToTimestamp(DateTime.Now);
@@ -1167,10 +1167,10 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                             long menuId = (long)menuResult;
 
                                             if (method_21().method_2()
-                                                .method_17() != null)
+                                                .GetMenuFolder() != null)
                                             {
                                                 method_21().method_2()
-                                                    .method_17()
+                                                    .GetMenuFolder()
                                                     .SetId(menuId.ToString());
 
                                                 // The root folder already exists in the database, so
@@ -1178,11 +1178,11 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                                 // writes the root's children without inserting the
                                                 // root itself a second time.
                                                 if (method_21().method_2()
-                                                    .method_17().GetChange() ==
+                                                    .GetMenuFolder().GetChange() ==
                                                     ModificationAction.Create)
                                                 {
                                                     method_21().method_2()
-                                                        .method_17()
+                                                        .GetMenuFolder()
                                                         .SetChange(
                                                         ModificationAction.Use);
                                                 }
@@ -1209,19 +1209,19 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                                 toolbarResult;
 
                                             if (method_21().method_2()
-                                                .method_15() != null)
+                                                .GetToolbarFolder() != null)
                                             {
                                                 method_21().method_2()
-                                                    .method_15()
+                                                    .GetToolbarFolder()
                                                     .SetId(
                                                     toolbarId.ToString());
 
                                                 if (method_21().method_2()
-                                                    .method_15().GetChange() ==
+                                                    .GetToolbarFolder().GetChange() ==
                                                     ModificationAction.Create)
                                                 {
                                                     method_21().method_2()
-                                                        .method_15()
+                                                        .GetToolbarFolder()
                                                         .SetChange(
                                                         ModificationAction.Use);
                                                 }
@@ -1248,19 +1248,19 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                                 unfiledResult;
 
                                             if (method_21().method_2()
-                                                .method_19() != null)
+                                                .GetOtherFolder() != null)
                                             {
                                                 method_21().method_2()
-                                                    .method_19()
+                                                    .GetOtherFolder()
                                                     .SetId(
                                                     unfiledId.ToString());
 
                                                 if (method_21().method_2()
-                                                    .method_19().GetChange() ==
+                                                    .GetOtherFolder().GetChange() ==
                                                     ModificationAction.Create)
                                                 {
                                                     method_21().method_2()
-                                                        .method_19()
+                                                        .GetOtherFolder()
                                                         .SetChange(
                                                         ModificationAction.Use);
                                                 }
@@ -1268,27 +1268,27 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                         }
 
                                         if (method_21().method_2()
-                                            .method_17() != null)
+                                            .GetMenuFolder() != null)
                                         {
                                             WriteFolder(
                                                 method_21().method_2()
-                                                    .method_17());
+                                                    .GetMenuFolder());
                                         }
 
                                         if (method_21().method_2()
-                                            .method_15() != null)
+                                            .GetToolbarFolder() != null)
                                         {
                                             WriteFolder(
                                                 method_21().method_2()
-                                                    .method_15());
+                                                    .GetToolbarFolder());
                                         }
 
                                         if (method_21().method_2()
-                                            .method_19() != null)
+                                            .GetOtherFolder() != null)
                                         {
                                             WriteFolder(
                                                 method_21().method_2()
-                                                    .method_19());
+                                                    .GetOtherFolder());
                                         }
 
                                         // Writes run in the order bookmarks, places, favicons, and

@@ -102,7 +102,7 @@ public class ImportTaskBase : TaskBase
 
         this.GetContext().GetDocument().GetChildren().Add(folder);
 
-        this.GetContext().GetDocument().SetRoot(folder);
+        this.GetContext().GetDocument().SetRootFolder(folder);
     }
 
     protected virtual void OnImporting()

@@ -62,7 +62,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 	{
 		// The incoming root is used as the container for the document's top object, which is
 		// mapped onto it rather than created.
-		Folder root = base.GetContext().method_2().method_23();
+		Folder root = base.GetContext().method_2().GetRootFolder();
 		string text = string.Empty;
 		using (StreamReader streamReader = File.OpenText(base.GetContext().method_0().Path))
 		{
@@ -93,23 +93,23 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		// Each special folder is found by its display title and then locked against delete, rename
 		// and move. A title that does not match leaves that slot holding whatever FindFolder
 		// returns.
-		base.GetContext().method_2().method_16(base.GetContext().method_2().method_23().FindFolder("Bookmarks Toolbar"));
-		base.GetContext().method_2().method_15().SetCanDelete(false);
-		base.GetContext().method_2().method_15().SetCanRename(false);
-		base.GetContext().method_2().method_15().SetCanMove(false);
-		base.GetContext().method_2().method_18(base.GetContext().method_2().method_23().FindFolder("Bookmarks Menu"));
-		base.GetContext().method_2().method_17().SetCanDelete(false);
-		base.GetContext().method_2().method_17().SetCanRename(false);
-		base.GetContext().method_2().method_17().SetCanMove(false);
+		base.GetContext().method_2().SetToolbarFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Toolbar"));
+		base.GetContext().method_2().GetToolbarFolder().SetCanDelete(false);
+		base.GetContext().method_2().GetToolbarFolder().SetCanRename(false);
+		base.GetContext().method_2().GetToolbarFolder().SetCanMove(false);
+		base.GetContext().method_2().SetMenuFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Menu"));
+		base.GetContext().method_2().GetMenuFolder().SetCanDelete(false);
+		base.GetContext().method_2().GetMenuFolder().SetCanRename(false);
+		base.GetContext().method_2().GetMenuFolder().SetCanMove(false);
 		// The result of this lookup is not stored.
-		base.GetContext().method_2().method_23().FindFolder("Tags");
-		base.GetContext().method_2().method_20(base.GetContext().method_2().method_23().FindFolder("Unsorted Bookmarks"));
-		base.GetContext().method_2().method_19().SetCanDelete(false);
-		base.GetContext().method_2().method_19().SetCanRename(false);
-		base.GetContext().method_2().method_19().SetCanMove(false);
+		base.GetContext().method_2().GetRootFolder().FindFolder("Tags");
+		base.GetContext().method_2().SetOtherFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Unsorted Bookmarks"));
+		base.GetContext().method_2().GetOtherFolder().SetCanDelete(false);
+		base.GetContext().method_2().GetOtherFolder().SetCanRename(false);
+		base.GetContext().method_2().GetOtherFolder().SetCanMove(false);
 		// The menu folder is also passed to method_14 here, matching what ImportFolder does for
 		// MenuFolder.
-		base.GetContext().method_2().method_14(base.GetContext().method_2().method_17());
+		base.GetContext().method_2().SetIncomingFolder(base.GetContext().method_2().GetMenuFolder());
 	}
 
 	private void ImportFolder(IBookmarkContainer container, JsonObject data, bool isExisting, bool isLocked, FolderFlags flags)
@@ -136,16 +136,16 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		// The flags are independent bits, so one folder can fill several special slots.
 		if (Convert.ToBoolean((int)(flags & FolderFlags.ToolbarFolder)))
 		{
-			base.GetContext().method_2().method_16(folder);
+			base.GetContext().method_2().SetToolbarFolder(folder);
 		}
 		if (Convert.ToBoolean((int)(flags & FolderFlags.MenuFolder)))
 		{
-			base.GetContext().method_2().method_18(folder);
-			base.GetContext().method_2().method_14(folder);
+			base.GetContext().method_2().SetMenuFolder(folder);
+			base.GetContext().method_2().SetIncomingFolder(folder);
 		}
 		if (Convert.ToBoolean((int)(flags & FolderFlags.OtherFolder)))
 		{
-			base.GetContext().method_2().method_20(folder);
+			base.GetContext().method_2().SetOtherFolder(folder);
 		}
 		if (data.ContainsKey("children"))
 		{
@@ -236,28 +236,28 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().method_24(folder);
+				base.GetContext().method_2().SetRootFolder(folder);
 			}
 			else if (string.Equals(root, "unfiledBookmarksFolder", StringComparison.CurrentCulture))
 			{
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().method_20(folder);
+				base.GetContext().method_2().SetOtherFolder(folder);
 			}
 			else if (string.Equals(root, "toolbarFolder", StringComparison.CurrentCulture))
 			{
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().method_16(folder);
+				base.GetContext().method_2().SetToolbarFolder(folder);
 			}
 			else if (string.Equals(root, "bookmarksMenuFolder", StringComparison.CurrentCulture))
 			{
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().method_18(folder);
+				base.GetContext().method_2().SetMenuFolder(folder);
 			}
 			else if (string.Equals(root, "tagsFolder", StringComparison.CurrentCulture))
 			{
@@ -297,7 +297,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		{
 			// The parent folder's name is passed to method_15 before the bookmark's own name is
 			// set.
-			bookmark.method_15(((Folder)container).GetName());
+			bookmark.SetFolderName(((Folder)container).GetName());
 		}
 		bookmark.SetName(text);
 		if (!string.IsNullOrEmpty(added) && string.Compare(added, "0", true) != 0)
@@ -322,7 +322,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 				list = this.bookmarksByUri[uri];
 			}
 			list.Add(bookmark);
-			bookmark.method_3(uri);
+			bookmark.SetUri(uri);
 		}
 		container.GetChildren().Add(bookmark);
 		return bookmark;
@@ -346,9 +346,9 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 					foreach (IBookmarkNode child in folder.GetChildren())
 					{
 						taggedBookmark = (child as Bookmark);
-						if (taggedBookmark != null && this.bookmarksByUri.ContainsKey(taggedBookmark.method_2()))
+						if (taggedBookmark != null && this.bookmarksByUri.ContainsKey(taggedBookmark.GetUri()))
 						{
-							List<Bookmark> list = this.bookmarksByUri[taggedBookmark.method_2()];
+							List<Bookmark> list = this.bookmarksByUri[taggedBookmark.GetUri()];
 							if (list != null && list.Count != 0)
 							{
 								bookmark = null;
@@ -362,7 +362,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 									{
 										// Tags are appended without any duplicate check, so if two
 										// tag folders share a name, that name is added twice.
-										bookmark.method_22().Add(folder.GetName());
+										bookmark.GetTags().Add(folder.GetName());
 									}
 								}
 							}

@@ -72,7 +72,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
     {
         // The Bookmark count is stored here before any JSON is built. ResetState sets it back to
         // zero between runs.
-        this.SetItemCount(base.method_21().method_2().GetChildren().method_2(typeof(PrileDex.Transmute.Bookmarks.Structure.Bookmark)));
+        this.SetItemCount(base.method_21().method_2().GetChildren().CountOfType(typeof(PrileDex.Transmute.Bookmarks.Structure.Bookmark)));
         this.rootFolder = null;
         JsonObject menuFolder = null;
         JsonObject toolbarFolder = null;
@@ -87,17 +87,17 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         }
         // Each root collection is optional. A missing one leaves its container in the output with
         // an empty children array.
-        if (base.method_21().method_2().method_17() != null)
+        if (base.method_21().method_2().GetMenuFolder() != null)
         {
-            this.WriteFolder(base.method_21().method_2().method_17(), menuFolder, true);
+            this.WriteFolder(base.method_21().method_2().GetMenuFolder(), menuFolder, true);
         }
-        if (base.method_21().method_2().method_15() != null)
+        if (base.method_21().method_2().GetToolbarFolder() != null)
         {
-            this.WriteFolder(base.method_21().method_2().method_15(), toolbarFolder, true);
+            this.WriteFolder(base.method_21().method_2().GetToolbarFolder(), toolbarFolder, true);
         }
-        if (base.method_21().method_2().method_19() != null)
+        if (base.method_21().method_2().GetOtherFolder() != null)
         {
-            this.WriteFolder(base.method_21().method_2().method_19(), unsortedFolder, true);
+            this.WriteFolder(base.method_21().method_2().GetOtherFolder(), unsortedFolder, true);
         }
     }
 
@@ -257,7 +257,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         // Every tag folder lives directly under the Tags root, whose id is "4". That id is the
         // parent written for new tag folders below.
         JsonArray tagFolders = this.tagsFolder["children"] as JsonArray;
-        foreach (string tag in bookmark.method_22())
+        foreach (string tag in bookmark.GetTags())
         {
             int num;
             // One timestamp is shared by a new tag folder and its entry, so both carry the same
@@ -301,7 +301,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
             entry.Add("dateAdded", ToTimestamp(time).ToString());
             entry.Add("lastModified", ToTimestamp(time).ToString());
             entry.Add("type", "text/x-moz-place");
-            entry.Add("uri", PrileDex.Transmute.Bookmarks.Structure.Bookmark.smethod_0(bookmark.method_2()));
+            entry.Add("uri", PrileDex.Transmute.Bookmarks.Structure.Bookmark.ToUrlString(bookmark.GetUri()));
             (tagFolder["children"] as JsonArray).Add(entry);
             num = this.GetNextId();
             this.SetNextId(num + 1);

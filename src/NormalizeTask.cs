@@ -118,7 +118,7 @@ sealed class NormalizeTask : TaskBase
 							// remove the duplicate node if the URI has already been encountered
 							if (folderUris.ContainsKey (currentBookmark.GetUri()))
 							{
-								collection.DeleteChild (currentBookmark);
+								collection.RemoveChild (currentBookmark);
 							}
 							else
 							{
@@ -135,7 +135,7 @@ sealed class NormalizeTask : TaskBase
 							// remove the duplicate node if the URI has already been encountered
 							if (this.GetSeenUris().ContainsKey (currentBookmark.GetUri()))
 							{
-								collection.DeleteChild (currentBookmark);
+								collection.RemoveChild (currentBookmark);
 							}
 							else
 							{
@@ -193,7 +193,7 @@ sealed class NormalizeTask : TaskBase
 					if (!foundNodes)
 					{
 						// deletes the current collection/folder
-						parent.DeleteChild (collection);
+						parent.RemoveChild (collection);
 					}
 				}
 				else
@@ -201,7 +201,7 @@ sealed class NormalizeTask : TaskBase
 					// delete the collection if it has no children at all and may be deleted
 					if (collection.GetCanDelete())
 					{
-						parent.DeleteChild (collection);
+						parent.RemoveChild (collection);
 						return;
 					}
 				}

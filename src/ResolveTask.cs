@@ -59,7 +59,7 @@ internal sealed class ResolveTask : TaskBase
             // An explicit stack walks the tree without recursion. Each folder is sorted once,
             // before its subfolders.
             Stack<Folder> FolderCollection = new Stack<Folder>();
-            FolderCollection.Push(GetOptions().GetDocument().RootNode());
+            FolderCollection.Push(GetOptions().GetDocument().GetRootFolder());
 
             while (FolderCollection.Count > 0)
             {
@@ -67,22 +67,22 @@ internal sealed class ResolveTask : TaskBase
 
                 // Bubble sort with n passes over adjacent pairs, swapping when Compare returns
                 // true. Pairs where Compare returns false keep their relative order.
-                for (int i = 0; i < folder.ChildNodes().Count; i++)
+                for (int i = 0; i < folder.GetChildren().Count; i++)
                 {
-                    for (int j = 0; j < folder.ChildNodes().Count - 1; j++)
+                    for (int j = 0; j < folder.GetChildren().Count - 1; j++)
                     {
-                        if (Compare(folder.ChildNodes()[j], folder.ChildNodes()[j + 1]))
+                        if (Compare(folder.GetChildren()[j], folder.GetChildren()[j + 1]))
                         {
                             // The swap is a remove followed by a reinsert one slot later.
-                            IBookmarkNode isNode = folder.ChildNodes()[j];
-                            folder.ChildNodes().RemoveAt(j);
-                            folder.ChildNodes().Insert(j + 1, isNode);
+                            IBookmarkNode isNode = folder.GetChildren()[j];
+                            folder.GetChildren().RemoveAt(j);
+                            folder.GetChildren().Insert(j + 1, isNode);
                         }
                     }
                 }
 
                 // Subfolders are queued only after this folder's order is final.
-                foreach (IBookmarkNode _node in folder.ChildNodes())
+                foreach (IBookmarkNode _node in folder.GetChildren())
                 {
                     Folder _folder = _node as Folder;
 
@@ -105,14 +105,14 @@ internal sealed class ResolveTask : TaskBase
     private bool Compare(IBookmarkNode sObject1, IBookmarkNode sObject2)
     {
         //First populate the original positions
-        if (!GetPositions().ContainsKey(sObject1) && sObject1.ParentNode() != null && sObject1.ParentNode().ChildNodes() != null && sObject1.ParentNode().ChildNodes().Contains(sObject1))
+        if (!GetPositions().ContainsKey(sObject1) && sObject1.GetParent() != null && sObject1.GetParent().GetChildren() != null && sObject1.GetParent().GetChildren().Contains(sObject1))
         {
-            GetPositions()[sObject1] = sObject1.ParentNode().ChildNodes().IndexOf(sObject1);
+            GetPositions()[sObject1] = sObject1.GetParent().GetChildren().IndexOf(sObject1);
         }
 
-        if (!GetPositions().ContainsKey(sObject2) && sObject2.ParentNode() != null && sObject2.ParentNode().ChildNodes() != null && sObject2.ParentNode().ChildNodes().Contains(sObject2))
+        if (!GetPositions().ContainsKey(sObject2) && sObject2.GetParent() != null && sObject2.GetParent().GetChildren() != null && sObject2.GetParent().GetChildren().Contains(sObject2))
         {
-            GetPositions()[sObject2] = sObject2.ParentNode().ChildNodes().IndexOf(sObject2);
+            GetPositions()[sObject2] = sObject2.GetParent().GetChildren().IndexOf(sObject2);
         }
 
 
@@ -133,30 +133,30 @@ internal sealed class ResolveTask : TaskBase
             bool final = false;
 
             if (GetOptions().GetPlace().AllSortOrder == SortItemKind.Name)
-                final = (String.Compare(sObject1.Text(), sObject2.Text(), true) > 0);
+                final = (String.Compare(sObject1.GetName(), sObject2.GetName(), true) > 0);
             else if (GetOptions().GetPlace().AllSortOrder == SortItemKind.Created)
             {
                 // Undated items sink to the end. [undated, dated] swaps, while [dated, undated]
                 // stays.
-                if (!sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                if (!sObject1.GetCreated().HasValue && !sObject2.GetCreated().HasValue)
                     final = false;
-                else if (sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                else if (sObject1.GetCreated().HasValue && !sObject2.GetCreated().HasValue)
                     final = false;
-                else if (!sObject1.Created().HasValue && sObject2.Created().HasValue)
+                else if (!sObject1.GetCreated().HasValue && sObject2.GetCreated().HasValue)
                     final = true;
                 else
-                    final = (DateTime.Compare(sObject1.Created().Value, sObject2.Created().Value) > 0);
+                    final = (DateTime.Compare(sObject1.GetCreated().Value, sObject2.GetCreated().Value) > 0);
             }
             else if (GetOptions().GetPlace().AllSortOrder == SortItemKind.LastModified)
             {
-                if (!sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                if (!sObject1.GetModified().HasValue && !sObject2.GetModified().HasValue)
                     final = false;
-                else if (sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                else if (sObject1.GetModified().HasValue && !sObject2.GetModified().HasValue)
                     final = false;
-                else if (!sObject1.Modified().HasValue && sObject2.Modified().HasValue)
+                else if (!sObject1.GetModified().HasValue && sObject2.GetModified().HasValue)
                     final = true;
                 else
-                    final = (DateTime.Compare(sObject1.Modified().Value, sObject2.Modified().Value) > 0);
+                    final = (DateTime.Compare(sObject1.GetModified().Value, sObject2.GetModified().Value) > 0);
             }
             else if (GetOptions().GetPlace().AllSortOrder == SortItemKind.Reversed)
             {
@@ -179,28 +179,28 @@ internal sealed class ResolveTask : TaskBase
             bool final = false;
 
             if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.Name)
-                final = (String.Compare(sObject1.Text(), sObject2.Text(), true) > 0);
+                final = (String.Compare(sObject1.GetName(), sObject2.GetName(), true) > 0);
             else if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.Created)
             {
-                if (!sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                if (!sObject1.GetCreated().HasValue && !sObject2.GetCreated().HasValue)
                     final = false;
-                else if (sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                else if (sObject1.GetCreated().HasValue && !sObject2.GetCreated().HasValue)
                     final = false;
-                else if (!sObject1.Created().HasValue && sObject2.Created().HasValue)
+                else if (!sObject1.GetCreated().HasValue && sObject2.GetCreated().HasValue)
                     final = true;
                 else
-                    final = (DateTime.Compare(sObject1.Created().Value, sObject2.Created().Value) > 0);
+                    final = (DateTime.Compare(sObject1.GetCreated().Value, sObject2.GetCreated().Value) > 0);
             }
             else if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.LastModified)
             {
-                if (!sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                if (!sObject1.GetModified().HasValue && !sObject2.GetModified().HasValue)
                     final = false;
-                else if (sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                else if (sObject1.GetModified().HasValue && !sObject2.GetModified().HasValue)
                     final = false;
-                else if (!sObject1.Modified().HasValue && sObject2.Modified().HasValue)
+                else if (!sObject1.GetModified().HasValue && sObject2.GetModified().HasValue)
                     final = true;
                 else
-                    final = (DateTime.Compare(sObject1.Modified().Value, sObject2.Modified().Value) > 0);
+                    final = (DateTime.Compare(sObject1.GetModified().Value, sObject2.GetModified().Value) > 0);
             }
             else if (GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.Reversed)
             {
@@ -220,28 +220,28 @@ internal sealed class ResolveTask : TaskBase
             bool final = false;
 
             if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.Name)
-                final = (String.Compare(sObject1.Text(), sObject2.Text(), true) > 0);
+                final = (String.Compare(sObject1.GetName(), sObject2.GetName(), true) > 0);
             else if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.Created)
             {
-                if (!sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                if (!sObject1.GetCreated().HasValue && !sObject2.GetCreated().HasValue)
                     final = false;
-                else if (sObject1.Created().HasValue && !sObject2.Created().HasValue)
+                else if (sObject1.GetCreated().HasValue && !sObject2.GetCreated().HasValue)
                     final = false;
-                else if (!sObject1.Created().HasValue && sObject2.Created().HasValue)
+                else if (!sObject1.GetCreated().HasValue && sObject2.GetCreated().HasValue)
                     final = true;
                 else
-                    final = (DateTime.Compare(sObject1.Created().Value, sObject2.Created().Value) > 0);
+                    final = (DateTime.Compare(sObject1.GetCreated().Value, sObject2.GetCreated().Value) > 0);
             }
             else if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.LastModified)
             {
-                if (!sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                if (!sObject1.GetModified().HasValue && !sObject2.GetModified().HasValue)
                     final = false;
-                else if (sObject1.Modified().HasValue && !sObject2.Modified().HasValue)
+                else if (sObject1.GetModified().HasValue && !sObject2.GetModified().HasValue)
                     final = false;
-                else if (!sObject1.Modified().HasValue && sObject2.Modified().HasValue)
+                else if (!sObject1.GetModified().HasValue && sObject2.GetModified().HasValue)
                     final = true;
                 else
-                    final = (DateTime.Compare(sObject1.Modified().Value, sObject2.Modified().Value) > 0);
+                    final = (DateTime.Compare(sObject1.GetModified().Value, sObject2.GetModified().Value) > 0);
             }
             else if (GetOptions().GetPlace().FolderSortOrder == SortItemKind.Reversed)
             {

@@ -95,7 +95,7 @@ internal sealed partial class SqliteBookmarkImporter : ImportTaskBase
 
 	protected override void OnImporting()
 	{
-		Folder folder = base.GetContext().method_2().method_23();
+		Folder folder = base.GetContext().method_2().GetRootFolder();
 		folder.SetCanCreateBookmarks(false);
 		folder.SetCanCreateChildren(false);
 		folder.SetCanCreateFolders(false);
@@ -194,22 +194,22 @@ internal sealed partial class SqliteBookmarkImporter : ImportTaskBase
 
 	protected override void OnCreating()
 	{
-		base.GetContext().method_2().method_16(base.GetContext().method_2().method_23().FindFolder("Bookmarks Toolbar"));
-		base.GetContext().method_2().method_15().SetCanDelete(false);
-		base.GetContext().method_2().method_15().SetCanMove(false);
-		base.GetContext().method_2().method_15().SetCanRename(false);
-		base.GetContext().method_2().method_15().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
-		base.GetContext().method_2().method_18(base.GetContext().method_2().method_23().FindFolder("Bookmarks Menu"));
-		base.GetContext().method_2().method_17().SetCanDelete(false);
-		base.GetContext().method_2().method_17().SetCanMove(false);
-		base.GetContext().method_2().method_17().SetCanRename(false);
-		base.GetContext().method_2().method_17().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
-		base.GetContext().method_2().method_20(base.GetContext().method_2().method_23().FindFolder("Unsorted Bookmarks"));
-		base.GetContext().method_2().method_19().SetCanDelete(false);
-		base.GetContext().method_2().method_19().SetCanMove(false);
-		base.GetContext().method_2().method_19().SetCanRename(false);
-		base.GetContext().method_2().method_19().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
-		base.GetContext().method_2().method_14(base.GetContext().method_2().method_17());
+		base.GetContext().method_2().SetToolbarFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Toolbar"));
+		base.GetContext().method_2().GetToolbarFolder().SetCanDelete(false);
+		base.GetContext().method_2().GetToolbarFolder().SetCanMove(false);
+		base.GetContext().method_2().GetToolbarFolder().SetCanRename(false);
+		base.GetContext().method_2().GetToolbarFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
+		base.GetContext().method_2().SetMenuFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Menu"));
+		base.GetContext().method_2().GetMenuFolder().SetCanDelete(false);
+		base.GetContext().method_2().GetMenuFolder().SetCanMove(false);
+		base.GetContext().method_2().GetMenuFolder().SetCanRename(false);
+		base.GetContext().method_2().GetMenuFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
+		base.GetContext().method_2().SetOtherFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Unsorted Bookmarks"));
+		base.GetContext().method_2().GetOtherFolder().SetCanDelete(false);
+		base.GetContext().method_2().GetOtherFolder().SetCanMove(false);
+		base.GetContext().method_2().GetOtherFolder().SetCanRename(false);
+		base.GetContext().method_2().GetOtherFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
+		base.GetContext().method_2().SetIncomingFolder(base.GetContext().method_2().GetMenuFolder());
 	}
 
 	private DataRow FindRow(long id)

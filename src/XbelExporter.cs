@@ -68,14 +68,14 @@ internal partial class XbelExporter : BackgroundTask
 
     protected override void ExportToDocument()
     {
-        this.SetNodeKind(this.method_21().method_2().imethod_34().method_2(typeof(Bookmark)));
+        this.SetNodeKind(this.method_21().method_2().GetChildren().CountOfType(typeof(Bookmark)));
         this.SetDocument(new XmlDocument());
         this.GetDocument().XmlResolver = new EmbeddedDtdResolver("http://www.python.org/topics/xml/dtds/xbel-1.0.dtd", "PrileDex.Transmute.Bookmarks.Formats.Xbel.xbel-1.0.dtd");
         this.WriteXbelHeader(this.GetDocument());
         XmlNode xmlNode = this.GetDocument().SelectSingleNode("xbel");
-        if (this.method_21().method_2().method_23() != null)
+        if (this.method_21().method_2().GetRootFolder() != null)
         {
-            this.ExportFolder(this.method_21().method_2().method_23(), xmlNode, true);
+            this.ExportFolder(this.method_21().method_2().GetRootFolder(), xmlNode, true);
         }
     }
 

@@ -40,8 +40,8 @@ internal sealed class XbelImportTask : ImportTaskBase
 
         // The root made by CreateRootFolder is emptied first, so repeated imports into the same
         // document do not stack entries.
-        this.GetContext().GetDocument().ClearFolder(this.GetContext().GetDocument().GetRoot());
-        this.ProcessXmlNode(this.GetContext().GetDocument().GetRoot(), xmlNodeRoot, true);
+        this.GetContext().GetDocument().SetIncomingFolder(this.GetContext().GetDocument().GetRootFolder());
+        this.ProcessXmlNode(this.GetContext().GetDocument().GetRootFolder(), xmlNodeRoot, true);
     }
 
     private void ProcessXmlNode(IBookmarkContainer folder, System.Xml.XmlNode xmlNode, bool recursive)
@@ -141,7 +141,7 @@ internal sealed class XbelImportTask : ImportTaskBase
                 // with no URL but it is still added.
                 if (System.Uri.TryCreate(URL, System.UriKind.Absolute, out uriURL))
                 {
-                    newBookmark.SetUrl(uriURL);
+                    newBookmark.SetUri(uriURL);
                 }
             }
         }
