@@ -68,7 +68,7 @@ sealed class NormalizeTask : TaskBase
 		) {
 			// if nothing is set to be removed, return
 			if (
-				this.GetJob().GetOptions().DuplicateRemoveKind == DuplicateSearchKind.None &&
+				this.GetJob().GetOptions().DuplicateRemoveKind == DuplicateSearchKind.RemoveNone &&
 				!this.GetJob().GetOptions().RemoveEmptyFolders
 			) {
 				return;

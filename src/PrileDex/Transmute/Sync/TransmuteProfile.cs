@@ -9,7 +9,7 @@ namespace PrileDex.Transmute.Sync
   /// Saved profile, serialized as XML with its version written as an attribute.
   /// </summary>
   [Serializable]
-  class TransmuteProfile
+  public class TransmuteProfile
   {
     #region Version
 
