@@ -112,13 +112,13 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
 
     protected override void OnBeforeCopy()
     {
-        this.SetBookmarkCount(this.GetSettings().method_2().imethod_34().method_2(typeof(Bookmark)));
+        this.SetBookmarkCount(this.GetSettings().method_2().GetChildren().CountOfType(typeof(Bookmark)));
         this.GenerateHeader();
 
-        if (this.GetSettings().method_2().method_23() != null) {
+        if (this.GetSettings().method_2().GetRootFolder() != null) {
             // The root folder is written with decorations omitted, so its children sit at the top
             // level of the file and not inside an extra #FOLDER block.
-            this.GenerateLevel0TransmuteFolder(this.GetSettings().method_2().method_23(), true);
+            this.GenerateLevel0TransmuteFolder(this.GetSettings().method_2().GetRootFolder(), true);
         }
 
         if (!this.trashCreated) {
@@ -153,7 +153,7 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
             this.GenerateSubFolderExtended(folder);
         }
 
-        foreach(IBookmarkNode child in folder.imethod_34()) {
+        foreach(IBookmarkNode child in folder.GetChildren()) {
             if (this.GetSettings().method_6() != null && this.GetSettings().method_6().IsCancellationPending() == true) {
                 throw new TaskCancelException();
             }
@@ -162,10 +162,10 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
             // written.
             try {
                 if (child is Folder) {
-                    ModificationAction? modification = child.imethod_16();
+                    ModificationAction? modification = child.GetChange();
 
                     if ((modification == ModificationAction.Delete) == false) {
-                        modification = child.imethod_16();
+                        modification = child.GetChange();
 
                         if ((modification == ModificationAction.Detach) == false) {
                             this.GenerateLevel0TransmuteFolder((Folder)child, false);
@@ -178,17 +178,17 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
             }
         }
 
-        foreach(IBookmarkNode child in folder.imethod_34()) {
+        foreach(IBookmarkNode child in folder.GetChildren()) {
             if (this.GetSettings().method_6() != null && this.GetSettings().method_6().IsCancellationPending() == true) {
                 throw new TaskCancelException();
             }
 
             try {
                 if (child is Bookmark) {
-                    ModificationAction? modification = child.imethod_16();
+                    ModificationAction? modification = child.GetChange();
 
                     if ((modification == ModificationAction.Delete) == false) {
-                        modification = child.imethod_16();
+                        modification = child.GetChange();
 
                         if ((modification == ModificationAction.Detach) == false) {
                             this.GenerateLevel0TransmuteBookmark((Bookmark)child);

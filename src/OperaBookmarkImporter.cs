@@ -133,10 +133,10 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         // The parent folder's name is copied only when the container is a Folder.
         if (container != null && container is Folder)
         {
-            operaBookmark.method_15(((Folder)container).GetName());
+            operaBookmark.SetFolderName(((Folder)container).GetName());
         }
         operaBookmark.SetName(this.GetValue(values, "NAME"));
-        operaBookmark.method_11(this.GetValue(values, "SHORT NAME"));
+        operaBookmark.SetShortName(this.GetValue(values, "SHORT NAME"));
         string text = this.GetValue(values, "UNIQUEID");
         if (!string.IsNullOrEmpty(text) && !this.GetUsedIds().ContainsKey(text.ToUpperInvariant()))
         {
@@ -159,7 +159,7 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         {
             try
             {
-                operaBookmark.method_25(new DateTime?(this.ParseTimestamp(text3)));
+                operaBookmark.SetVisited(new DateTime?(this.ParseTimestamp(text3)));
             }
             catch (Exception)
             {
@@ -168,13 +168,13 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         string text4 = this.GetValue(values, "URL");
         if (!string.IsNullOrEmpty(text4))
         {
-            operaBookmark.method_19(text4);
+            operaBookmark.SetUrl(text4);
             Uri uri;
             // The raw URL is always kept. A parsed Uri is stored only when the text is a valid
             // absolute URI.
             if (Uri.TryCreate(text4, UriKind.Absolute, out uri))
             {
-                operaBookmark.method_3(uri);
+                operaBookmark.SetUri(uri);
             }
         }
         string text5 = this.GetValue(values, "ON PERSONALBAR");
@@ -218,7 +218,7 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         {
             operaBookmark.method_36(true);
         }
-        operaBookmark.method_5(this.GetValue(values, "DESCRIPTION"));
+        operaBookmark.SetDescription(this.GetValue(values, "DESCRIPTION"));
         container.GetChildren().Add(operaBookmark);
         return operaBookmark;
     }

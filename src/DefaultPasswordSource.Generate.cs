@@ -1,0 +1,91 @@
+using System;
+
+using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.Transmute.Bookmarks.Formats.Opera;
+
+internal sealed partial class DefaultPasswordSource
+{
+    #region Methods
+
+    /// <summary>
+    /// Writes one #URL entry. The ID is the lowest one still free; the Opera fields are written
+    /// only for bookmarks read from a hotlist.
+    /// </summary>
+    private void GenerateLevel0TransmuteBookmark(Bookmark bookmark)
+    {
+        this.GenerateLine("#URL");
+        this.GenerateLine(string.Format("\tID={0}", this.GenerateValidId()));
+        this.GeneratePropertyFromString("NAME", bookmark.GetName());
+        // The Uri as it is written everywhere; the text as it was read when there is none.
+        this.GeneratePropertyFromString("URL", bookmark.GetUri() != null ? Bookmark.ToUrlString(bookmark.GetUri()) : bookmark.GetUrl());
+        this.GeneratePropertyFromString("CREATED", this.GenerateLocalDateHexadecimal(bookmark.GetCreated()));
+        this.GeneratePropertyFromString("VISITED", this.GenerateLocalDateHexadecimal(bookmark.GetVisited()));
+        this.GeneratePropertyFromString("DESCRIPTION", bookmark.GetDescription());
+
+        if (bookmark is OperaBookmark) {
+            OperaBookmark operaBookmark = (OperaBookmark)bookmark;
+
+            this.GeneratePropertyFromString("UNIQUEID", operaBookmark.method_37());
+
+            if (operaBookmark.method_39()) {
+                this.GeneratePropertyFromString("ON PERSONALBAR", "YES");
+                this.GeneratePropertyFromString("PERSONALBAR_POS", operaBookmark.method_41() == null ? null : operaBookmark.method_41().ToString());
+            }
+            if (operaBookmark.method_43()) {
+                this.GeneratePropertyFromString("IN PANEL", "YES");
+                this.GeneratePropertyFromString("PANEL_POS", operaBookmark.method_45() == null ? null : operaBookmark.method_45().ToString());
+            }
+            if (!operaBookmark.method_35()) {
+                this.GeneratePropertyFromString("ACTIVE", "NO");
+            }
+        }
+
+        this.GenerateLine(string.Empty);
+    }
+
+    /// <summary>
+    /// Writes the fields of a #FOLDER entry and the blank line that ends them. The document's trash
+    /// folder, and any folder read as one, is marked TRASH FOLDER, so no extra trash is added.
+    /// </summary>
+    private void GenerateSubFolderExtended(Folder folder)
+    {
+        this.GenerateLine(string.Format("\tID={0}", this.GenerateValidId()));
+        this.GeneratePropertyFromString("NAME", folder.GetName());
+        this.GeneratePropertyFromString("CREATED", this.GenerateLocalDateHexadecimal(folder.GetCreated()));
+
+        if (folder == this.GetSettings().method_2().GetTrashFolder() || (folder is OperaFolder && ((OperaFolder)folder).method_49())) {
+            this.GeneratePropertyFromString("TRASH FOLDER", "YES");
+            this.SetTrashWritten(true);
+        }
+
+        if (folder is OperaFolder) {
+            OperaFolder operaFolder = (OperaFolder)folder;
+
+            this.GeneratePropertyFromString("SHORT NAME", operaFolder.method_47());
+            this.GeneratePropertyFromString("UNIQUEID", operaFolder.method_41());
+
+            if (operaFolder.method_43()) {
+                this.GeneratePropertyFromString("ON PERSONALBAR", "YES");
+                this.GeneratePropertyFromString("PERSONALBAR_POS", operaFolder.method_45() == null ? null : operaFolder.method_45().ToString());
+            }
+            if (operaFolder.method_39()) {
+                this.GeneratePropertyFromString("ACTIVE", "YES");
+            }
+        }
+
+        this.GenerateLine(string.Empty);
+    }
+    #endregion
+
+
+    #region Enumerations
+
+    /// <summary>
+    /// Part of the hotlist being written.
+    /// </summary>
+    protected enum ExportStage
+    {
+        Start
+    }
+    #endregion
+}
