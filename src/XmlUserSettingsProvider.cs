@@ -303,9 +303,9 @@ internal sealed class XmlUserSettingsProvider : SettingsProvider
 
                 if (valueNode != null)
                 {
-                    // The stored inner XML is handed over as is, including markup for
-                    // Xml-serialized values.
-                    settingsPropertyValue.SerializedValue = valueNode.InnerXml;
+                    // Xml-serialized values are handed over as markup; the others were written
+                    // as escaped text and are read back as that text.
+                    settingsPropertyValue.SerializedValue = property.SerializeAs == SettingsSerializeAs.Xml ? valueNode.InnerXml : valueNode.InnerText;
                 }
             }
         }
