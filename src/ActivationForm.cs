@@ -4,6 +4,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using PrileDex.TransmutePro;
 
 /// <summary>
 /// Activation dialog that checks a name and key pair, saves it as the license file, then exits the

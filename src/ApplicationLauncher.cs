@@ -7,8 +7,9 @@ using System.Xml.Serialization;
 
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Sync;
+using PrileDex.TransmutePro;
 
-[LicenseProvider]
+[LicenseProvider(typeof(FileLicenseProvider))]
 internal sealed class ApplicationLauncher
 {
 	internal ApplicationLauncher()

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.ComponentModel;
+using PrileDex.TransmutePro;
 /// <summary>
 /// Supplies the installed licence when a valid licence file is found, and a demo licence in every
 /// other case.

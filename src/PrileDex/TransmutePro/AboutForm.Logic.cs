@@ -37,6 +37,9 @@ namespace PrileDex.TransmutePro {
                     if (license.GetEdition () == LicenseEdition.Standard) {
                         uxLicenseKind.Text = "Standard" ;
                     }
+                    else if (license.GetEdition () == LicenseEdition.Professional) {
+                        uxLicenseKind.Text = "Professional" ;
+                    }
                     else if (license.GetEdition () == LicenseEdition.Lifetime) {
                         uxLicenseKind.Text = "Lifetime" ;
                     }
