@@ -21,7 +21,7 @@ namespace PrileDex.TransmutePro {
         }
 
         private static string GetUpdateUrl () {
-            StringBuilder url = new StringBuilder ("http://updates.app-vendor.example/update/") ;
+            StringBuilder url = new StringBuilder (Properties.Settings.Default.UpdateUrl) ;
 
             url.Append ("?product=").Append (AppInfo.ProductName ().Replace (" ", string.Empty)) ;
             url.Append ("&platform=").Append (Environment.OSVersion.Platform.ToString ()) ;
