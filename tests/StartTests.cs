@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using PrileDex.TransmutePro;
 using PrileDex.TransmutePro.Properties;
 using Xunit;
@@ -63,6 +64,19 @@ namespace TransmutePro.Tests
                 {
                     server.Kill();
                 }
+            }
+        }
+
+        [Fact]
+        public void MainWindowOpens()
+        {
+            Settings.Default.UpdateCheckAutomatically = false;
+            using (MainForm form = new MainForm(null))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.True(form.Visible);
+                form.Close();
             }
         }
     }

@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using PrileDex.TransmutePro;
+using PrileDex.TransmutePro.Properties;
+
+/// <summary>
+/// The main window: a menu and a content area holding the views, of which one is shown at a time.
+/// </summary>
+internal sealed class MainForm : Form
+{
+	#region Fields
+
+	private MenuStrip uxMenu;
+	private ToolStripMenuItem uxFileMenu;
+	private ToolStripMenuItem uxExitMenuItem;
+	private ToolStripMenuItem uxViewMenu;
+	private ToolStripMenuItem uxToolsMenu;
+	private ToolStripMenuItem uxHelpMenu;
+	private ToolStripMenuItem uxCheckForUpdatesMenuItem;
+	private ToolStripMenuItem uxAboutMenuItem;
+	private Panel uxContent;
+
+	private string arguments;
+	private List<IContentView> views = new List<IContentView>();
+	// Only a check asked for from the menu reports that there is no newer version, or its error.
+	private bool updateCheckRequested;
+
+	#endregion
+
+	#region Construction
+
+	/// <summary>
+	/// The arguments are those the program was started with: a profile path opens that profile in
+	/// the sync view.
+	/// </summary>
+	public MainForm(string arguments)
+	{
+		this.arguments = arguments;
+
+		InitializeComponent();
+		CreateViews();
+
+		if (views.Count > 0)
+		{
+			ShowContentView(views[0]);
+		}
+
+		UpdateChecker.AddUpdateChecked(UpdateChecker_UpdateChecked);
+	}
+
+	#endregion
+
+	#region Views
+
+	/// <summary>
+	/// The views join here as their files come into the build: the sync view (BookmarkViewControl,
+	/// loading the profile named by the arguments), one CollectionView per explore source
+	/// (ExploreItemCollection.GetDefault() until sources are configured) and the SearchToolView.
+	/// </summary>
+	private void CreateViews()
+	{
+	}
+
+	/// <summary>
+	/// Puts the view in the content area and a menu entry that shows it.
+	/// </summary>
+	private void AddView(IContentView view, string text)
+	{
+		Control control = (Control)view;
+		control.Dock = DockStyle.Fill;
+		control.Visible = false;
+		uxContent.Controls.Add(control);
+		views.Add(view);
+
+		ToolStripMenuItem item = new ToolStripMenuItem(text);
+		item.Click += delegate { ShowContentView(view); };
+		uxViewMenu.DropDownItems.Add(item);
+	}
+
+	/// <summary>
+	/// Shows the view and hides the others.
+	/// </summary>
+	private void ShowContentView(IContentView view)
+	{
+		foreach (IContentView other in views)
+		{
+			if (other != view)
+			{
+				other.HideView();
+			}
+		}
+		view.ShowView();
+	}
+
+	#endregion
+
+	#region Update check
+
+	/// <summary>
+	/// Checks by itself when the Options ask for it and their interval has passed since the last
+	/// check.
+	/// </summary>
+	private void CheckForUpdatesAtStart()
+	{
+		DateTime? lastCheck = Settings.Default.LastUpdateCheck;
+		if (Settings.Default.UpdateCheckAutomatically && (!lastCheck.HasValue || DateTime.Now - lastCheck.Value >= Settings.Default.UpdateCheckFrequency))
+		{
+			CheckForUpdates();
+		}
+	}
+
+	private void CheckForUpdates()
+	{
+		DateTime? lastCheck = Settings.Default.LastUpdateCheck;
+		Settings.Default.LastUpdateCheck = DateTime.Now;
+		Settings.Default.Save();
+		UpdateChecker.CheckForUpdatesAsync(lastCheck);
+	}
+
+	/// <summary>
+	/// Raised on a worker thread; the result is shown on the window's thread.
+	/// </summary>
+	private void UpdateChecker_UpdateChecked(object sender, UpdateCheckEventArgs e)
+	{
+		if (IsHandleCreated)
+		{
+			BeginInvoke(new EventHandler<UpdateCheckEventArgs>(ShowUpdateCheckResult), sender, e);
+		}
+	}
+
+	private void ShowUpdateCheckResult(object sender, UpdateCheckEventArgs e)
+	{
+		bool requested = updateCheckRequested;
+		updateCheckRequested = false;
+
+		if (e.GetException() != null)
+		{
+			if (requested)
+			{
+				MessageBox.Show(this, "The check for updates failed: " + e.GetException().Message, AppInfo.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+		else if (e.GetVersion() > new Version(Application.ProductVersion))
+		{
+			MessageBox.Show(this, string.Format("Version {0} of {1} is available.", e.GetVersion(), AppInfo.ProductName()), AppInfo.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+		else if (requested)
+		{
+			MessageBox.Show(this, string.Format("{0} {1} is the latest version.", AppInfo.ProductName(), Application.ProductVersion), AppInfo.ProductName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+	}
+
+	#endregion
+
+	#region Events
+
+	private void MainForm_Shown(object sender, EventArgs e)
+	{
+		CheckForUpdatesAtStart();
+	}
+
+	private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+	{
+		foreach (IContentView view in views)
+		{
+			if (!view.CanClose(e.CloseReason))
+			{
+				e.Cancel = true;
+				return;
+			}
+		}
+	}
+
+	private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+	{
+		UpdateChecker.RemoveUpdateChecked(UpdateChecker_UpdateChecked);
+	}
+
+	private void uxExitMenuItem_Click(object sender, EventArgs e)
+	{
+		Close();
+	}
+
+	private void uxCheckForUpdatesMenuItem_Click(object sender, EventArgs e)
+	{
+		updateCheckRequested = true;
+		CheckForUpdates();
+	}
+
+	private void uxAboutMenuItem_Click(object sender, EventArgs e)
+	{
+		using (AboutForm form = new AboutForm())
+		{
+			form.ShowDialog(this);
+		}
+	}
+
+	#endregion
+
+	#region Component Designer
+
+	private void InitializeComponent()
+	{
+		uxMenu = new MenuStrip();
+		uxFileMenu = new ToolStripMenuItem();
+		uxExitMenuItem = new ToolStripMenuItem();
+		uxViewMenu = new ToolStripMenuItem();
+		uxToolsMenu = new ToolStripMenuItem();
+		uxHelpMenu = new ToolStripMenuItem();
+		uxCheckForUpdatesMenuItem = new ToolStripMenuItem();
+		uxAboutMenuItem = new ToolStripMenuItem();
+		uxContent = new Panel();
+		uxMenu.SuspendLayout();
+		SuspendLayout();
+
+		// uxMenu
+		uxMenu.Items.AddRange(new ToolStripItem[] { uxFileMenu, uxViewMenu, uxToolsMenu, uxHelpMenu });
+		uxMenu.Name = "uxMenu";
+		uxMenu.Dock = DockStyle.Top;
+
+		// uxFileMenu
+		uxFileMenu.DropDownItems.Add(uxExitMenuItem);
+		uxFileMenu.Name = "uxFileMenu";
+		uxFileMenu.Text = "&File";
+
+		// uxExitMenuItem
+		uxExitMenuItem.Name = "uxExitMenuItem";
+		uxExitMenuItem.Text = "E&xit";
+		uxExitMenuItem.Click += new EventHandler(uxExitMenuItem_Click);
+
+		// uxViewMenu
+		uxViewMenu.Name = "uxViewMenu";
+		uxViewMenu.Text = "&View";
+
+		// uxToolsMenu
+		uxToolsMenu.Name = "uxToolsMenu";
+		uxToolsMenu.Text = "&Tools";
+
+		// uxHelpMenu
+		uxHelpMenu.DropDownItems.AddRange(new ToolStripItem[] { uxCheckForUpdatesMenuItem, uxAboutMenuItem });
+		uxHelpMenu.Name = "uxHelpMenu";
+		uxHelpMenu.Text = "&Help";
+
+		// uxCheckForUpdatesMenuItem
+		uxCheckForUpdatesMenuItem.Name = "uxCheckForUpdatesMenuItem";
+		uxCheckForUpdatesMenuItem.Text = "Check for &Updates";
+		uxCheckForUpdatesMenuItem.Click += new EventHandler(uxCheckForUpdatesMenuItem_Click);
+
+		// uxAboutMenuItem
+		uxAboutMenuItem.Name = "uxAboutMenuItem";
+		uxAboutMenuItem.Text = "&About";
+		uxAboutMenuItem.Click += new EventHandler(uxAboutMenuItem_Click);
+
+		// uxContent
+		uxContent.Dock = DockStyle.Fill;
+		uxContent.Name = "uxContent";
+
+		// MainForm
+		AutoScaleDimensions = new SizeF(6F, 13F);
+		AutoScaleMode = AutoScaleMode.Font;
+		ClientSize = new Size(800, 560);
+		Controls.Add(uxContent);
+		Controls.Add(uxMenu);
+		MainMenuStrip = uxMenu;
+		Name = "MainForm";
+		StartPosition = FormStartPosition.CenterScreen;
+		Text = AppInfo.ProductName();
+		Shown += new EventHandler(MainForm_Shown);
+		FormClosing += new FormClosingEventHandler(MainForm_FormClosing);
+		FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
+		uxMenu.ResumeLayout(false);
+		uxMenu.PerformLayout();
+		ResumeLayout(false);
+		PerformLayout();
+	}
+
+	#endregion
+}
