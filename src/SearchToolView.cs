@@ -173,12 +173,12 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
 
     #region IView Members
 
-    public void HideTool()
+    public void HideView()
     {
         this.Hide();
     }
 
-    public void ShowTool()
+    public void ShowView()
     {
         this.Dock = DockStyle.Fill;
         this.Show();
