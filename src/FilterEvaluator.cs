@@ -30,15 +30,15 @@ internal sealed class FilterEvaluator
                 {
                     // LeftValue names a registered property evaluator. An unknown name throws
                     // rather than counting as a match or a miss.
-                    if (PropertyEvaluatorRegistry.smethod_0().method_0().ContainsKey(expression.LeftValue) == true)
+                    if (PropertyEvaluatorRegistry.GetInstance().GetEvaluators().ContainsKey(expression.LeftValue) == true)
                     {
                         // The declared property type picks which generic branch runs. A type other
                         // than string, DateTime? or bool leaves itemMatched true, so the
                         // expression does not reject the node.
-                        Type type = PropertyEvaluatorRegistry.smethod_0().method_0()[expression.LeftValue].imethod_2();
+                        Type type = PropertyEvaluatorRegistry.GetInstance().GetEvaluators()[expression.LeftValue].GetValueType();
                         // The property value is read from the node before the type dispatch below,
                         // and it may be null for DateTime? properties.
-                        object value = (object)PropertyEvaluatorRegistry.smethod_0().method_0()[expression.LeftValue].imethod_3(item);
+                        object value = (object)PropertyEvaluatorRegistry.GetInstance().GetEvaluators()[expression.LeftValue].GetValue(item);
                         bool itemMatched = true;
 
                         if (type == typeof(string))
@@ -59,7 +59,7 @@ internal sealed class FilterEvaluator
                     }
                 }
                 else
-                    return true;
+                    continue;
             }
             return true;
         }
