@@ -45,7 +45,7 @@ internal sealed class LinkChecker
         {
             if (this.GetAddress() != null)
             {
-                if (this.GetAddress().Scheme.Equals(Uri.UriSchemeHttp))
+                if (this.GetAddress().Scheme.Equals(Uri.UriSchemeHttp) || this.GetAddress().Scheme.Equals(Uri.UriSchemeHttps))
                 {
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(this.GetAddress());
                     request.Method = "HEAD";
