@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing;
-using PrileDex.Transmute.Core.Classes;
+using PrileDex.TransmutePro;
 using PrileDex.Transmute.Bookmarks.Structure;
 using PrileDex.TransmutePro.Explore;
 
@@ -21,7 +21,7 @@ public sealed partial class ExploreConfigForm : Form
     /// <summary>
     /// Initializes a new instance of the <see cref="ExploreConfigForm"/> class.
     /// </summary>
-    public ExploreConfigForm() : this((ExploreItemCollection)null)
+    public ExploreConfigForm() : this(new ExploreItemCollection())
     { }
 
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using PrileDex.TransmutePro;
 using PrileDex.TransmutePro.Explore;
 
 public sealed class ExploreItemEditor : global::System.Windows.Forms.Form

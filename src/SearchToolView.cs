@@ -389,7 +389,7 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
                             Bookmark bookmark = target as Bookmark;
                             if (bookmark != null && bookmark.GetUri() != null)
                             {
-                                BookmarkLauncher.Open(bookmark.GetUri(), null, BookmarkLauncher.OpenOptions.None);
+                                BookmarkLauncher.OpenUri(bookmark.GetUri(), null, BookmarkLauncher.OpenOptions.None);
                             }
                         }
                     }

@@ -46,7 +46,7 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
         {
             if (editor.ShowDialog(this) == DialogResult.OK)
             {
-                this.GetExploreItems().Add(editor.GetItem());
+                this.GetExploreItems().Add(editor.BuildExploreItem());
             }
         }
     }
@@ -57,7 +57,7 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
         {
             if (editor.ShowDialog(this) == DialogResult.OK)
             {
-                this.GetExploreItems().Insert(index, editor.GetItem());
+                this.GetExploreItems().Insert(index, editor.BuildExploreItem());
             }
         }
     }
@@ -75,10 +75,10 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
             {
                 // Only the first selected row is edited, even when several are selected. With
                 // nothing selected the method does nothing.
-                editor.SetItem((ExploreItem) base.Items[base.SelectedIndices[0]]);
+                editor.LoadExploreItem((ExploreItem) base.Items[base.SelectedIndices[0]]);
                 if (editor.ShowDialog(this) == DialogResult.OK)
                 {
-                    ((ExploreItem) base.Items[base.SelectedIndices[0]]).Copy(editor.GetItem());
+                    ((ExploreItem) base.Items[base.SelectedIndices[0]]).Copy(editor.BuildExploreItem());
                     // The item is updated in place with Copy, so the bound list is not told of the
                     // change by itself. ResetItem raises the change notice that makes the row
                     // redraw.

@@ -45,10 +45,10 @@ namespace PrileDex.TransmutePro.Views.Collection
             // The tree, list, properties panel and view context all share the one document
             // instance, replacing the nulls set in InitializeComponent.
             this.GetViewContext().SetCollectionModel(this.GetCollectionModel());
-            this.uxListView.SetCollectionModel(this.GetCollectionModel());
-            this.uxListView.SetViewContext(this.GetViewContext());
-            this.uxTreeView.SetCollectionModel(this.GetCollectionModel());
-            this.uxTreeView.SetViewContext(this.GetViewContext());
+            this.uxListView.SetSource(this.GetCollectionModel());
+            this.uxListView.SetImageProvider(this.GetViewContext());
+            this.uxTreeView.AttachStore(this.GetCollectionModel());
+            this.uxTreeView.AttachImageProvider(this.GetViewContext());
             this.uxProperties.ChangeSource(this.GetCollectionModel());
 
             // The single worker is reused by every BeginLoad call, so these handlers are attached
@@ -446,7 +446,7 @@ namespace PrileDex.TransmutePro.Views.Collection
             // distances, so the properties panel keeps its height when the view is resized.
             this.GetExploreItem().State.CollectionTreeViewWidth = this.uxContentLayout.Panel1.Width;
             this.GetExploreItem().State.CollectionPropertyViewHeight = this.uxDetailsLayout.Panel2.Height;
-            this.GetExploreItem().State.CollectionListViewState = this.uxListView.SaveState();
+            this.GetExploreItem().State.CollectionListViewState = this.uxListView.GetViewState();
         }
 
         protected void RestoreViewState(CollectionViewState collectionViewState)
@@ -461,7 +461,7 @@ namespace PrileDex.TransmutePro.Views.Collection
             // back into a splitter distance. For example, height 456, saved panel height 216 and
             // splitter width 4 give 456 - 216 - 4 = 236. The result never goes below 100.
             this.uxDetailsLayout.SplitterDistance = Math.Max(100, this.uxDetailsLayout.Height - collectionViewState.CollectionPropertyViewHeight - this.uxDetailsLayout.SplitterWidth);
-            this.uxListView.RestoreState(collectionViewState.CollectionListViewState);
+            this.uxListView.ApplyViewState(collectionViewState.CollectionListViewState);
         }
 
         private void uxTreeView_AfterSelect(object sender, TreeViewEventArgs e)
@@ -471,7 +471,7 @@ namespace PrileDex.TransmutePro.Views.Collection
                 BookmarkTreeNode node = uxTreeView.SelectedNode as BookmarkTreeNode;
                 if (node != null)
                 {
-                    this.uxListView.ShowFolder(node.GetFolder());
+                    this.uxListView.LoadFolder(node.GetFolder());
                 }
             }
         }
@@ -503,7 +503,7 @@ namespace PrileDex.TransmutePro.Views.Collection
                     if (node != null && node is Folder && !alreadyOpenedChildFolder)
                     {
                         alreadyOpenedChildFolder = true;
-                        uxTreeView.SelectFolder(node);
+                        uxTreeView.SelectBookmark(node);
                     }
                     else if (node != null && node is Bookmark)
                     {
@@ -511,7 +511,7 @@ namespace PrileDex.TransmutePro.Views.Collection
                         if (bookmarkNode != null && bookmarkNode.GetUri() != null)
                         {
                             // A null browser opens the system default browser.
-                            BookmarkLauncher.Launch(bookmarkNode.GetUri(), null, BookmarkLauncher.OpenOptions.None);
+                            BookmarkLauncher.OpenUri(bookmarkNode.GetUri(), null, BookmarkLauncher.OpenOptions.None);
                         }
                     }
                 }
@@ -569,11 +569,11 @@ namespace PrileDex.TransmutePro.Views.Collection
             // happens.
             if (this.uxListView.Focused)
             {
-                this.uxListView.DeleteSelected();
+                this.uxListView.DeleteSelection();
             }
             else if (this.uxTreeView.Focused)
             {
-                this.uxTreeView.DeleteSelected();
+                this.uxTreeView.DeleteBookmarks();
             }
         }
 
@@ -585,7 +585,7 @@ namespace PrileDex.TransmutePro.Views.Collection
             }
             else if (this.uxTreeView.Focused)
             {
-                this.uxTreeView.CreateFolder();
+                this.uxTreeView.CreateNewFolder();
             }
         }
 
@@ -597,7 +597,7 @@ namespace PrileDex.TransmutePro.Views.Collection
             }
             else if (this.uxTreeView.Focused)
             {
-                this.uxTreeView.CreateBookmark();
+                this.uxTreeView.CreateNewBookmark();
             }
         }
 
@@ -760,7 +760,7 @@ namespace PrileDex.TransmutePro.Views.Collection
                     // errors are ignored, and the remaining items are still tried.
                     try
                     {
-                        BookmarkLauncher.Launch(siteNode.GetUri(), browserName, BookmarkLauncher.OpenOptions.None);
+                        BookmarkLauncher.OpenUri(siteNode.GetUri(), browserName, BookmarkLauncher.OpenOptions.None);
                     }
                     catch (OperationFailedException)
                     {
@@ -921,7 +921,7 @@ namespace PrileDex.TransmutePro.Views.Collection
 
         private void InitializeFilterUiks()
         {
-            this.uxListView.AddFilterHandler(new EventHandler<NodeCancelEventArgs>(SiteFilterHandler));            
+            this.uxListView.AddNodeChanged(new EventHandler<NodeCancelEventArgs>(SiteFilterHandler));            
         }
                 
         public static void ClearFilterHistory()
@@ -952,7 +952,7 @@ namespace PrileDex.TransmutePro.Views.Collection
 
         private void RefreshList()
         {
-            this.uxListView.RefreshView();
+            this.uxListView.Reload();
         }        
 
         private void PopulateFilterDropDown()
@@ -1434,15 +1434,14 @@ namespace PrileDex.TransmutePro.Views.Collection
             // uxTreeView
             // 
             this.uxTreeView.AllowDrop = true;
-            this.uxTreeView.SetCollectionModel(null);
+            this.uxTreeView.AttachStore(null);
             this.uxTreeView.Dock = DockStyle.Fill;
             this.uxTreeView.FullRowSelect = true;
             this.uxTreeView.HideSelection = false;
-            this.uxTreeView.SetViewContext(null);
+            this.uxTreeView.AttachImageProvider(null);
             this.uxTreeView.LabelEdit = true;
             this.uxTreeView.Location = new Point(0, 0);
             this.uxTreeView.Name = "uxTreeView";
-            this.uxTreeView.SetLinkedView(null);
             this.uxTreeView.ShowNodeToolTips = true;
             this.uxTreeView.Size = new Size(200, 456);
             this.uxTreeView.TabIndex = 0;
@@ -1466,12 +1465,12 @@ namespace PrileDex.TransmutePro.Views.Collection
             // uxListView
             // 
             this.uxListView.AllowDrop = true;
-            this.uxListView.SetCollectionModel(null);
+            this.uxListView.SetSource(null);
             this.uxListView.Dock = DockStyle.Fill;
             this.uxListView.FullRowSelect = true;
             this.uxListView.GridLines = true;
             this.uxListView.HideSelection = false;
-            this.uxListView.SetViewContext(null);
+            this.uxListView.SetImageProvider(null);
             this.uxListView.LabelEdit = true;
             this.uxListView.Location = new Point(0, 0);
             this.uxListView.Name = "uxListView";
