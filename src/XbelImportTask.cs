@@ -110,7 +110,7 @@ internal sealed class XbelImportTask : ImportTaskBase
             newBookmark.SetDescription(xmlDesc.InnerText);
         }
 
-        System.Xml.XmlNode xmlAdded = xmlNode.SelectSingleNode("added");
+        System.Xml.XmlNode xmlAdded = xmlNode.Attributes["added"];
 
         if (xmlAdded != null)
         {
@@ -220,7 +220,7 @@ internal sealed class XbelImportTask : ImportTaskBase
             newFolder.SetDescription(xmlDesc.InnerText);
         }
 
-        System.Xml.XmlNode xmlAdded = xmlNode.SelectSingleNode("added");
+        System.Xml.XmlNode xmlAdded = xmlNode.Attributes["added"];
 
         if (xmlAdded != null)
         {
