@@ -190,7 +190,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         root = new JsonObject();
         root.Add("title", string.Empty);
         // Ids and indexes are written as JSON strings, not numbers. The fixed containers take ids
-        // "1" to "4", while nextId starts at 0 after ResetState.
+        // "1" to "5", while nextId starts at 0 after ResetState.
         root.Add("id", "1");
         root.Add("dateAdded", timestamp);
         root.Add("lastModified", timestamp);
@@ -237,7 +237,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         unsorted = new JsonObject();
         unsorted.Add("index", "3");
         unsorted.Add("title", "Unsorted Bookmarks");
-        unsorted.Add("id", "1");
+        unsorted.Add("id", "5");
         unsorted.Add("parent", "1");
         unsorted.Add("dateAdded", timestamp);
         unsorted.Add("lastModified", timestamp);
