@@ -15,7 +15,9 @@ internal sealed class BookmarkRegistry
     /// </summary>
     private BookmarkRegistry()
     {
+        this.Register(new ChromeBrowser());
         this.Register(new FirefoxBrowser());
+        this.Register(new FirefoxJsonImporter());
         this.Register(new SeaMonkeyBrowser());
         this.Register(new KMeleonBrowser());
         this.Register(new KonquerorBrowserFormat());

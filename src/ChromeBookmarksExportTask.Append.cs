@@ -18,7 +18,7 @@ internal sealed partial class ChromeBookmarksExportTask
         entry.Add("children", new JsonArray());
         if (createRoot)
         {
-            Document document = this.method_21().method_2();
+            Document document = this.GetContext().GetDocument();
             parentEntry[folder == document.GetToolbarFolder() ? "bookmark_bar" : (folder == document.GetMenuFolder() ? "other" : "synced")] = entry;
         }
         else

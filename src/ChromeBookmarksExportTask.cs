@@ -250,7 +250,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
     protected override void WriteJson()
     {
         // The writer is disposed before the stream's using block ends.
-        using (StreamWriter swWriter = FileOpener.smethod_3(this.method_21().method_0().Path))
+        using (StreamWriter swWriter = FileOpener.CreateText(this.method_21().method_0().Path))
         {
             JsonWriter jsonwriter = new JsonWriter(swWriter);
             try

@@ -17,4 +17,12 @@ internal static class FileOpener
 		}
 		return new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
 	}
+
+	/// <summary>
+	/// Creates or overwrites the file, for writing text in UTF-8.
+	/// </summary>
+	public static StreamWriter CreateText(string path)
+	{
+		return new StreamWriter(CreateFile(path));
+	}
 }

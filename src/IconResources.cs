@@ -24,6 +24,12 @@ internal static class IconResources
 		return CreatePlaceholder();
 	}
 
+	/// <summary>The Chrome icon.</summary>
+	public static Image GetChromeIcon()
+	{
+		return CreatePlaceholder();
+	}
+
 	/// <summary>The SeaMonkey icon.</summary>
 	public static Image GetSeaMonkeyImage()
 	{

@@ -2,6 +2,7 @@ using PrileDex.Transmute.Bookmarks.Processing;
 using PrileDex.Transmute.Bookmarks.Structure;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -213,8 +214,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 			modified = data["lastModified"].ToString();
 		}
 		Folder folder = new Folder();
-		// A numeric id is not a string, so the "as" cast gives null.
-		folder.SetId(data["id"] as string);
+		folder.SetId(Convert.ToString(data["id"], CultureInfo.InvariantCulture));
 		folder.SetParent(container);
 		folder.SetName(text);
 		// A timestamp of "0" means unset and is left as null.
@@ -346,7 +346,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 					foreach (IBookmarkNode child in folder.GetChildren())
 					{
 						taggedBookmark = (child as Bookmark);
-						if (taggedBookmark != null && this.bookmarksByUri.ContainsKey(taggedBookmark.GetUri()))
+						if (taggedBookmark != null && taggedBookmark.GetUri() != null && this.bookmarksByUri.ContainsKey(taggedBookmark.GetUri()))
 						{
 							List<Bookmark> list = this.bookmarksByUri[taggedBookmark.GetUri()];
 							if (list != null && list.Count != 0)

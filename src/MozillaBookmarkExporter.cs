@@ -103,7 +103,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
 
     protected override void ExportBookmarks()
     {
-        using (StreamWriter writer = FileOpener.smethod_3(
+        using (StreamWriter writer = FileOpener.CreateText(
             base.method_21().method_0().Path))
         {
             using (JsonWriter jsonWriter = new JsonWriter(writer))
