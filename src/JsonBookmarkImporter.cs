@@ -358,10 +358,10 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 									// Bookmarks whose grandparent is the tags root are the tag
 									// entries themselves and are not tagged. A bookmark with no
 									// parent or grandparent is tagged.
-									if (bookmark != null && (bookmark.GetParent() == null || bookmark.GetParent().GetParent() == null || bookmark.GetParent().GetParent() != this.GetRootFolder()))
+									if (bookmark != null && (bookmark.GetParent() == null || bookmark.GetParent().GetParent() == null || bookmark.GetParent().GetParent() != this.GetRootFolder()) && !bookmark.GetTags().Contains(folder.GetName()))
 									{
-										// Tags are appended without any duplicate check, so if two
-										// tag folders share a name, that name is added twice.
+										// A tag is added once, though the tag folder holds an entry for every copy
+										// of the address and two tag folders may share a name.
 										bookmark.GetTags().Add(folder.GetName());
 									}
 								}
