@@ -49,9 +49,9 @@ internal sealed class ChromeBookmarksImportTask : ImportTaskBase
     protected override void OnCreating()
     {
         Document document = this.GetContext().GetDocument();
-        document.SetToolbarFolder(LockFolder(NodeTreeOperations.AddFolder(document.GetRootFolder(), "Bookmarks bar")));
-        document.SetMenuFolder(LockFolder(NodeTreeOperations.AddFolder(document.GetRootFolder(), "Other bookmarks")));
-        document.SetOtherFolder(LockFolder(NodeTreeOperations.AddFolder(document.GetRootFolder(), "Mobile bookmarks")));
+        document.SetToolbarFolder(LockFolder(document.GetRootFolder().FindFolder("Bookmarks bar")));
+        document.SetMenuFolder(LockFolder(document.GetRootFolder().FindFolder("Other bookmarks")));
+        document.SetOtherFolder(LockFolder(document.GetRootFolder().FindFolder("Mobile bookmarks")));
         document.SetIncomingFolder(document.GetMenuFolder());
     }
 

@@ -501,7 +501,8 @@ static class NodeTreeOperations
 		}
 
 		/// <summary>
-		/// Finds the direct child folder of container with the given name; null if there is none.
+		/// Finds the direct child folder of container with the given name; one is added (marked
+		/// Create) if there is none, as the importers' OnCreating need it.
 		/// </summary>
 		public static Folder FindFolder (
 			IBookmarkContainer container,
@@ -515,6 +516,6 @@ static class NodeTreeOperations
 					return folder;
 				}
 			}
-			return null;
+			return NodeTreeOperations.AddFolder (container, name);
 		}
 } // NodeTreeOperations
