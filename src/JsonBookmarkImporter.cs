@@ -2,6 +2,7 @@ using PrileDex.Transmute.Bookmarks.Processing;
 using PrileDex.Transmute.Bookmarks.Structure;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -213,8 +214,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 			modified = data["lastModified"].ToString();
 		}
 		Folder folder = new Folder();
-		// A numeric id is not a string, so the "as" cast gives null.
-		folder.SetId(data["id"] as string);
+		folder.SetId(Convert.ToString(data["id"], CultureInfo.InvariantCulture));
 		folder.SetParent(container);
 		folder.SetName(text);
 		// A timestamp of "0" means unset and is left as null.
@@ -346,7 +346,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 					foreach (IBookmarkNode child in folder.GetChildren())
 					{
 						taggedBookmark = (child as Bookmark);
-						if (taggedBookmark != null && this.bookmarksByUri.ContainsKey(taggedBookmark.GetUri()))
+						if (taggedBookmark != null && taggedBookmark.GetUri() != null && this.bookmarksByUri.ContainsKey(taggedBookmark.GetUri()))
 						{
 							List<Bookmark> list = this.bookmarksByUri[taggedBookmark.GetUri()];
 							if (list != null && list.Count != 0)
@@ -358,10 +358,10 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 									// Bookmarks whose grandparent is the tags root are the tag
 									// entries themselves and are not tagged. A bookmark with no
 									// parent or grandparent is tagged.
-									if (bookmark != null && (bookmark.GetParent() == null || bookmark.GetParent().GetParent() == null || bookmark.GetParent().GetParent() != this.GetRootFolder()))
+									if (bookmark != null && (bookmark.GetParent() == null || bookmark.GetParent().GetParent() == null || bookmark.GetParent().GetParent() != this.GetRootFolder()) && !bookmark.GetTags().Contains(folder.GetName()))
 									{
-										// Tags are appended without any duplicate check, so if two
-										// tag folders share a name, that name is added twice.
+										// A tag is added once, though the tag folder holds an entry for every copy
+										// of the address and two tag folders may share a name.
 										bookmark.GetTags().Add(folder.GetName());
 									}
 								}
