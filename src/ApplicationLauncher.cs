@@ -68,8 +68,8 @@ internal sealed class ApplicationLauncher
 		
 		SynchronizationTask task = new SynchronizationTask();
 		// Run state is reset before each run so no earlier cancellation or error carries over.
-		task.ResetRunState();
-		RunWorkerCompletedEventArgs result = task.Run(container);
+		task.Reset();
+		RunWorkerCompletedEventArgs result = task.Execute(container);
 		// Cancellation is checked before the error so a cancelled run returns 1 even if it also
 		// holds an error.
 		if (result.Cancelled)

@@ -28,9 +28,9 @@ internal sealed partial class BookmarkHtmlImporter : ImportTaskBase
 	
 	protected override void InitializeTasks()
 	{
-		this.GetProgress().GetSteps().Clear();
+		this.GetProgressTracker().GetCounters().Clear();
 		// A single step carries the whole 100 of progress.
-		this.GetProgress().GetSteps().Add(BookmarkHtmlImporter.ImportMode.Import.ToString(), new FloatSetting(100f));
+		this.GetProgressTracker().GetCounters().Add(BookmarkHtmlImporter.ImportMode.Import.ToString(), new FloatSetting(100f));
 	}
 	
 	protected BookmarkHtmlImporter.ImportPhase GetPhase()
@@ -57,9 +57,9 @@ internal sealed partial class BookmarkHtmlImporter : ImportTaskBase
 	{
 		// The menu folder is the root; the toolbar folder is looked up by name and may be replaced
 		// later by a folder flagged PERSONAL_TOOLBAR_FOLDER.
-		this.GetContext().GetBookmarks().SetMenuFolder(this.GetContext().GetBookmarks().GetRootFolder());
-		this.GetContext().GetBookmarks().SetToolbarFolder(this.GetContext().GetBookmarks().GetRootFolder().FindFolder("Bookmarks Toolbar Folder"));
-		this.GetContext().GetBookmarks().SetIncomingFolder(this.GetContext().GetBookmarks().GetToolbarFolder());
+		this.GetContext().GetDocument().SetMenuFolder(this.GetContext().GetDocument().GetRootFolder());
+		this.GetContext().GetDocument().SetToolbarFolder(this.GetContext().GetDocument().GetRootFolder().FindFolder("Bookmarks Toolbar Folder"));
+		this.GetContext().GetDocument().SetIncomingFolder(this.GetContext().GetDocument().GetToolbarFolder());
 	}
 	
 	private string NormalizeHtml(string html)
@@ -199,7 +199,7 @@ internal sealed partial class BookmarkHtmlImporter : ImportTaskBase
 		{
 			try
 			{
-				this.GetContext().GetBookmarks().SetToolbarFolder(folder);
+				this.GetContext().GetDocument().SetToolbarFolder(folder);
 			}
 			catch (Exception)
 			{

@@ -76,11 +76,11 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
     /// <summary>
     /// Registers the task's steps.
     /// </summary>
-    protected override void ResetProgressWeights()
+    protected override void InitializeProgress()
     {
-        this.method_12().method_0().Clear();
+        this.GetProgressTracker().GetCounters().Clear();
         // Export is the only step and carries the full weight of 100.
-        this.method_12().method_0().Add(ExportProgressKey.Export.ToString(), new FloatSetting(100));
+        this.GetProgressTracker().GetCounters().Add(ExportProgressKey.Export.ToString(), new FloatSetting(100));
     }
 
     /// <summary>
@@ -182,13 +182,13 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
     /// <summary>
     /// Processes the task's export step.
     /// </summary>
-    protected override void LoadBookmarks()
+    protected override void ExportToDocument()
     {
         //Initialize export/fingerprint checksum.
         this.SetMd5(MD5.Create());
         // MD5 is recreated on every run because a finalized hash object cannot take further
         // blocks.
-        this.SetBookmarkTypeId(this.method_21().method_2().GetChildren().CountOfType(typeof(Bookmark)));
+        this.SetBookmarkTypeId(this.GetContext().GetDocument().GetChildren().CountOfType(typeof(Bookmark)));
 
         //Export metadata.
         this.SetBookmarkRoots(CreateEmptyDocument());
@@ -220,19 +220,19 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
             }
 
             //Export bookmarks document.
-            if (this.method_21().method_2().GetToolbarFolder() != null)
+            if (this.GetContext().GetDocument().GetToolbarFolder() != null)
             {
                 // Toolbar, menu and other are exported in that fixed order, which is also the
                 // hashing order the checksum depends on.
-                ExportFolder(this.method_21().method_2().GetToolbarFolder(), d, true);
+                ExportFolder(this.GetContext().GetDocument().GetToolbarFolder(), d, true);
             }
-            if (this.method_21().method_2().GetMenuFolder() != null)
+            if (this.GetContext().GetDocument().GetMenuFolder() != null)
             {
-                ExportFolder(this.method_21().method_2().GetMenuFolder(), d, true);
+                ExportFolder(this.GetContext().GetDocument().GetMenuFolder(), d, true);
             }
-            if (this.method_21().method_2().GetOtherFolder() != null)
+            if (this.GetContext().GetDocument().GetOtherFolder() != null)
             {
-                ExportFolder(this.method_21().method_2().GetOtherFolder(), d, true);
+                ExportFolder(this.GetContext().GetDocument().GetOtherFolder(), d, true);
             }
         }
         else
@@ -247,10 +247,10 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
     /// <summary>
     /// Processes the task's save step.
     /// </summary>
-    protected override void WriteJson()
+    protected override void SaveDocument()
     {
         // The writer is disposed before the stream's using block ends.
-        using (StreamWriter swWriter = FileOpener.smethod_3(this.method_21().method_0().Path))
+        using (StreamWriter swWriter = FileOpener.smethod_3(this.GetContext().GetPlace().Path))
         {
             JsonWriter jsonwriter = new JsonWriter(swWriter);
             try
@@ -275,7 +275,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
     private void ExportFolder(Folder folder, JsonObject parentEntry, Boolean createRoot)
     {
         //Control critical operations.
-        if (this.method_21().method_6() != null && this.method_21().method_6().imethod_8())
+        if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending())
         {
             throw new TaskCancelException();
         }
@@ -292,7 +292,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
         foreach (IBookmarkNode inode in folder.GetChildren())
         {
             //Control critical operations.
-            if (this.method_21().method_6() != null && this.method_21().method_6().imethod_8())
+            if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending())
             {
                 throw new TaskCancelException();
             }

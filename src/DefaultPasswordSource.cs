@@ -40,9 +40,9 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
     /// Resets all per-run state, so a reused instance carries no IDs or text over from an earlier
     /// export.
     /// </summary>
-    protected override void OnBeforeRun()
+    protected override void ResetState()
     {
-        base.OnBeforeRun();
+        base.ResetState();
 
         this.fullPathThreshold = 0;
         this.fullPathCount = 0;
@@ -54,11 +54,11 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
         this.trashCreated = false;
     }
 
-    protected override void OnInitialize()
+    protected override void InitializeProgress()
     {
-        this.GetProgressTracker().method_0().Clear();
+        this.GetProgressTracker().GetCounters().Clear();
         // A single progress stage carries the full weight of 100.
-        this.GetProgressTracker().method_0().Add(ExportKind.Export.ToString(), new FloatSetting(100.0f));
+        this.GetProgressTracker().GetCounters().Add(ExportKind.Export.ToString(), new FloatSetting(100.0f));
     }
 
     protected Int32 GetBookmarkCount()
@@ -110,15 +110,15 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
         this.trashCreated = trashCreated;
     }
 
-    protected override void OnBeforeCopy()
+    protected override void ExportToDocument()
     {
-        this.SetBookmarkCount(this.GetSettings().method_2().GetChildren().CountOfType(typeof(Bookmark)));
+        this.SetBookmarkCount(this.GetContext().GetDocument().GetChildren().CountOfType(typeof(Bookmark)));
         this.GenerateHeader();
 
-        if (this.GetSettings().method_2().GetRootFolder() != null) {
+        if (this.GetContext().GetDocument().GetRootFolder() != null) {
             // The root folder is written with decorations omitted, so its children sit at the top
             // level of the file and not inside an extra #FOLDER block.
-            this.GenerateLevel0TransmuteFolder(this.GetSettings().method_2().GetRootFolder(), true);
+            this.GenerateLevel0TransmuteFolder(this.GetContext().GetDocument().GetRootFolder(), true);
         }
 
         if (!this.trashCreated) {
@@ -127,10 +127,10 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
             this.GenerateTrashFolder();
         }
     }
-    protected override void OnAfterCopy()
+    protected override void SaveDocument()
     {
         // The whole file is built in memory and written in one step after copying is done.
-        using (StreamWriter writer = FileOpener.smethod_3(this.GetSettings().method_0().Path)) {
+        using (StreamWriter writer = FileOpener.smethod_3(this.GetContext().GetPlace().Path)) {
             writer.Write(this.GetOutput().ToString());
         }
     }
@@ -141,7 +141,7 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
     /// </summary>
     private void GenerateLevel0TransmuteFolder(Folder folder, Boolean omitDecorations)
     {
-        if (this.GetSettings().method_6() != null && this.GetSettings().method_6().IsCancellationPending() == true) {
+        if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending() == true) {
             throw new TaskCancelException();
         }
 
@@ -154,7 +154,7 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
         }
 
         foreach(IBookmarkNode child in folder.GetChildren()) {
-            if (this.GetSettings().method_6() != null && this.GetSettings().method_6().IsCancellationPending() == true) {
+            if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending() == true) {
                 throw new TaskCancelException();
             }
 
@@ -179,7 +179,7 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
         }
 
         foreach(IBookmarkNode child in folder.GetChildren()) {
-            if (this.GetSettings().method_6() != null && this.GetSettings().method_6().IsCancellationPending() == true) {
+            if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending() == true) {
                 throw new TaskCancelException();
             }
 

@@ -36,8 +36,8 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
 
     protected override void InitializeProgress()
     {
-        method_12().method_0().Clear();
-        method_12().method_0().Add(ExportOperation.Export.ToString(), 
+        GetProgressTracker().GetCounters().Clear();
+        GetProgressTracker().GetCounters().Add(ExportOperation.Export.ToString(), 
             new FloatSetting(100f));
     }
             
@@ -81,9 +81,9 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         rootFolderIds = ids;
     }
         
-    protected override void SetBookmarkTotal()
+    protected override void ExportToDocument()
     {
-        SetBookmarkCount(method_21().method_2().GetChildren().CountOfType(
+        SetBookmarkCount(GetContext().GetDocument().GetChildren().CountOfType(
             typeof(Bookmark)));
     }
     
@@ -96,8 +96,8 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
     /// </summary>
     private void WriteFolder(Folder folder)
     {
-        if (method_21().method_6() != null && 
-            method_21().method_6().imethod_8())
+        if (GetContext().GetProgressReporter() != null && 
+            GetContext().GetProgressReporter().IsCancellationPending())
         {
             throw new TaskCancelException();
         }
@@ -114,8 +114,8 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                     // is caught here too. In the other branch, errors propagate.
                     foreach (IBookmarkNode child in folder.GetChildren())
                     {
-                        if (method_21().method_6() != null &&
-                            method_21().method_6().imethod_8())
+                        if (GetContext().GetProgressReporter() != null &&
+                            GetContext().GetProgressReporter().IsCancellationPending())
                         {
                             throw new TaskCancelException();
                         }
@@ -144,8 +144,8 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                         
                     foreach (IBookmarkNode child in folder.GetChildren())
                     {
-                        if (method_21().method_6() != null && 
-                            method_21().method_6().imethod_8())
+                        if (GetContext().GetProgressReporter() != null && 
+                            GetContext().GetProgressReporter().IsCancellationPending())
                         {
                             throw new TaskCancelException();
                         }
@@ -173,8 +173,8 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                 {
                     foreach (IBookmarkNode child in folder.GetChildren())
                     {
-                        if (method_21().method_6() != null && 
-                            method_21().method_6().imethod_8())
+                        if (GetContext().GetProgressReporter() != null && 
+                            GetContext().GetProgressReporter().IsCancellationPending())
                         {
                             throw new TaskCancelException();
                         }
@@ -994,10 +994,10 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
             
         // When vmethod_4 is true, the file's current bytes are read before any template copy or
         // edit. These are the bytes UploadDatabase sends later.
-        if (vmethod_4())
+        if (GetBackupEnabled())
         {
             using (FileStream fileStream = File.OpenRead(
-                method_21().method_0().Path))
+                GetContext().GetPlace().Path))
             {
                 using (BinaryReader binaryReader = 
                     new BinaryReader(fileStream))
@@ -1018,7 +1018,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
             
         using (SQLiteConnection connection =
             new SQLiteConnection("Data Source=\"" +
-            method_21().method_0().Path + "\";"))
+            GetContext().GetPlace().Path + "\";"))
         {
             connection.Open();
 
@@ -1166,10 +1166,10 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                         {
                                             long menuId = (long)menuResult;
 
-                                            if (method_21().method_2()
+                                            if (GetContext().GetDocument()
                                                 .GetMenuFolder() != null)
                                             {
-                                                method_21().method_2()
+                                                GetContext().GetDocument()
                                                     .GetMenuFolder()
                                                     .SetId(menuId.ToString());
 
@@ -1177,11 +1177,11 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                                 // a pending Create becomes Use. WriteFolder then
                                                 // writes the root's children without inserting the
                                                 // root itself a second time.
-                                                if (method_21().method_2()
+                                                if (GetContext().GetDocument()
                                                     .GetMenuFolder().GetChange() ==
                                                     ModificationAction.Create)
                                                 {
-                                                    method_21().method_2()
+                                                    GetContext().GetDocument()
                                                         .GetMenuFolder()
                                                         .SetChange(
                                                         ModificationAction.Use);
@@ -1208,19 +1208,19 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                             long toolbarId = (long)
                                                 toolbarResult;
 
-                                            if (method_21().method_2()
+                                            if (GetContext().GetDocument()
                                                 .GetToolbarFolder() != null)
                                             {
-                                                method_21().method_2()
+                                                GetContext().GetDocument()
                                                     .GetToolbarFolder()
                                                     .SetId(
                                                     toolbarId.ToString());
 
-                                                if (method_21().method_2()
+                                                if (GetContext().GetDocument()
                                                     .GetToolbarFolder().GetChange() ==
                                                     ModificationAction.Create)
                                                 {
-                                                    method_21().method_2()
+                                                    GetContext().GetDocument()
                                                         .GetToolbarFolder()
                                                         .SetChange(
                                                         ModificationAction.Use);
@@ -1247,19 +1247,19 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                             long unfiledId = (long)
                                                 unfiledResult;
 
-                                            if (method_21().method_2()
+                                            if (GetContext().GetDocument()
                                                 .GetOtherFolder() != null)
                                             {
-                                                method_21().method_2()
+                                                GetContext().GetDocument()
                                                     .GetOtherFolder()
                                                     .SetId(
                                                     unfiledId.ToString());
 
-                                                if (method_21().method_2()
+                                                if (GetContext().GetDocument()
                                                     .GetOtherFolder().GetChange() ==
                                                     ModificationAction.Create)
                                                 {
-                                                    method_21().method_2()
+                                                    GetContext().GetDocument()
                                                         .GetOtherFolder()
                                                         .SetChange(
                                                         ModificationAction.Use);
@@ -1267,27 +1267,27 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                             }
                                         }
 
-                                        if (method_21().method_2()
+                                        if (GetContext().GetDocument()
                                             .GetMenuFolder() != null)
                                         {
                                             WriteFolder(
-                                                method_21().method_2()
+                                                GetContext().GetDocument()
                                                     .GetMenuFolder());
                                         }
 
-                                        if (method_21().method_2()
+                                        if (GetContext().GetDocument()
                                             .GetToolbarFolder() != null)
                                         {
                                             WriteFolder(
-                                                method_21().method_2()
+                                                GetContext().GetDocument()
                                                     .GetToolbarFolder());
                                         }
 
-                                        if (method_21().method_2()
+                                        if (GetContext().GetDocument()
                                             .GetOtherFolder() != null)
                                         {
                                             WriteFolder(
-                                                method_21().method_2()
+                                                GetContext().GetDocument()
                                                     .GetOtherFolder());
                                         }
 
@@ -1303,7 +1303,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                         // The uploaded bytes were read from the file before any
                                         // changes were made. The upload therefore sends that
                                         // earlier snapshot, not the rows written above.
-                                        if (vmethod_4() &&
+                                        if (GetBackupEnabled() &&
                                             fileData != null)
                                         {
                                             UploadDatabase(fileData);
@@ -1336,26 +1336,26 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         {
             Uri uri = null;
             
-            if (Uri.TryCreate(method_21().method_0().Path,
+            if (Uri.TryCreate(GetContext().GetPlace().Path,
                 UriKind.RelativeOrAbsolute, out uri))
             {
                 if (uri.Scheme == Uri.UriSchemeFile)
                 {
-                    if (!File.Exists(method_21().method_0().Path))
+                    if (!File.Exists(GetContext().GetPlace().Path))
                     {
-                        if (method_21().method_0().Create)
+                        if (GetContext().GetPlace().Create)
                         {
                             return true;
                         }
                         else
                         {
                             throw new FileNotFoundException(
-                                method_21().method_0().Path);
+                                GetContext().GetPlace().Path);
                         }
                     }
                     else
                     {
-                        if (method_21().method_0().Overwrite)
+                        if (GetContext().GetPlace().Overwrite)
                         {
                             return true;
                         }
@@ -1394,7 +1394,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         }
             
         RemoteFileTransfer.UploadBytes(templateData,
-            new Uri(method_21().method_0().Path), null);
+            new Uri(GetContext().GetPlace().Path), null);
     }
         
     /// <summary>
@@ -1404,7 +1404,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
     /// </summary>
     protected void UploadDatabase(byte[] data)
     {
-        Uri uri = vmethod_5();
+        Uri uri = GetBackupUri();
             
         string userName = string.Empty;
         string password = string.Empty;
@@ -1434,23 +1434,23 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         ResetState();
         InitializeProgress();
         
-        method_16(0);
+        SetProgress(0);
 
-        vmethod_1(e);
-        vmethod_2();
+        LoadContext(e);
+        ValidateContext();
         
         // The database is written only when the collection has changes. When nothing changed but
         // vmethod_4 is true, vmethod_6 runs instead.
-        if (method_21().method_2().GetIsChanged())
+        if (GetContext().GetDocument().GetIsChanged())
         {
             WriteDatabase();
         }
-        else if (vmethod_4())
+        else if (GetBackupEnabled())
         {
-            vmethod_6();
+            BackupUnchangedTarget();
         }
             
-        method_16(100);
+        SetProgress(100);
     }
         
     protected enum ExportOperation

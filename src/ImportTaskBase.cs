@@ -24,12 +24,12 @@ public class ImportTaskBase : TaskBase
     #region IProcessTask Methods
 
     /// <summary>
-    /// Progress state is reset after the base run starts, so the tracker is cleared for the next
+    /// Progress state is reset after the base reset, so the tracker is cleared for the next
     /// use.
     /// </summary>
-    public override void Execute()
+    public override void Reset()
     {
-        base.Execute();
+        base.Reset();
         this.ResetState();
     }
 
@@ -162,7 +162,7 @@ public class ImportTaskBase : TaskBase
     /// The order matters: counters are defined after the reset and before the first report, and the
     /// context must be loaded before validation and any lookup of the place.
     /// </summary>
-    protected override void Worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+    protected override void backgroundWorker_0_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
     {
         // Reset the progress state.
         this.ResetState();
@@ -171,7 +171,7 @@ public class ImportTaskBase : TaskBase
         this.InitializeTasks();
 
         // Initialize the progress.
-        this.ReportProgress(0);
+        this.SetProgress(0);
 
         // Process the arguments.
         this.LoadContext(e);
@@ -203,7 +203,7 @@ public class ImportTaskBase : TaskBase
         }
 
         // Complete the progress.
-        this.ReportProgress(100);
+        this.SetProgress(100);
 
         // Make sure we send over the bookmark structure.
         e.Result = this.GetContext().GetDocument();

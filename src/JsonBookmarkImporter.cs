@@ -53,18 +53,18 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 
 	protected override void InitializeTasks()
 	{
-		base.method_12().method_0().Clear();
+		base.GetProgressTracker().GetCounters().Clear();
 		// A single progress task with weight 100, named after the enum value.
-		base.method_12().method_0().Add(JsonBookmarkImporter.JsonImportKind.Import.ToString(), new FloatSetting(100f));
+		base.GetProgressTracker().GetCounters().Add(JsonBookmarkImporter.JsonImportKind.Import.ToString(), new FloatSetting(100f));
 	}
 
 	protected override void OnImporting()
 	{
 		// The incoming root is used as the container for the document's top object, which is
 		// mapped onto it rather than created.
-		Folder root = base.GetContext().method_2().GetRootFolder();
+		Folder root = base.GetContext().GetDocument().GetRootFolder();
 		string text = string.Empty;
-		using (StreamReader streamReader = File.OpenText(base.GetContext().method_0().Path))
+		using (StreamReader streamReader = File.OpenText(base.GetContext().GetPlace().Path))
 		{
 			text = streamReader.ReadToEnd();
 		}
@@ -93,30 +93,30 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		// Each special folder is found by its display title and then locked against delete, rename
 		// and move. A title that does not match leaves that slot holding whatever FindFolder
 		// returns.
-		base.GetContext().method_2().SetToolbarFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Toolbar"));
-		base.GetContext().method_2().GetToolbarFolder().SetCanDelete(false);
-		base.GetContext().method_2().GetToolbarFolder().SetCanRename(false);
-		base.GetContext().method_2().GetToolbarFolder().SetCanMove(false);
-		base.GetContext().method_2().SetMenuFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Menu"));
-		base.GetContext().method_2().GetMenuFolder().SetCanDelete(false);
-		base.GetContext().method_2().GetMenuFolder().SetCanRename(false);
-		base.GetContext().method_2().GetMenuFolder().SetCanMove(false);
+		base.GetContext().GetDocument().SetToolbarFolder(base.GetContext().GetDocument().GetRootFolder().FindFolder("Bookmarks Toolbar"));
+		base.GetContext().GetDocument().GetToolbarFolder().SetCanDelete(false);
+		base.GetContext().GetDocument().GetToolbarFolder().SetCanRename(false);
+		base.GetContext().GetDocument().GetToolbarFolder().SetCanMove(false);
+		base.GetContext().GetDocument().SetMenuFolder(base.GetContext().GetDocument().GetRootFolder().FindFolder("Bookmarks Menu"));
+		base.GetContext().GetDocument().GetMenuFolder().SetCanDelete(false);
+		base.GetContext().GetDocument().GetMenuFolder().SetCanRename(false);
+		base.GetContext().GetDocument().GetMenuFolder().SetCanMove(false);
 		// The result of this lookup is not stored.
-		base.GetContext().method_2().GetRootFolder().FindFolder("Tags");
-		base.GetContext().method_2().SetOtherFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Unsorted Bookmarks"));
-		base.GetContext().method_2().GetOtherFolder().SetCanDelete(false);
-		base.GetContext().method_2().GetOtherFolder().SetCanRename(false);
-		base.GetContext().method_2().GetOtherFolder().SetCanMove(false);
+		base.GetContext().GetDocument().GetRootFolder().FindFolder("Tags");
+		base.GetContext().GetDocument().SetOtherFolder(base.GetContext().GetDocument().GetRootFolder().FindFolder("Unsorted Bookmarks"));
+		base.GetContext().GetDocument().GetOtherFolder().SetCanDelete(false);
+		base.GetContext().GetDocument().GetOtherFolder().SetCanRename(false);
+		base.GetContext().GetDocument().GetOtherFolder().SetCanMove(false);
 		// The menu folder is also passed to method_14 here, matching what ImportFolder does for
 		// MenuFolder.
-		base.GetContext().method_2().SetIncomingFolder(base.GetContext().method_2().GetMenuFolder());
+		base.GetContext().GetDocument().SetIncomingFolder(base.GetContext().GetDocument().GetMenuFolder());
 	}
 
 	private void ImportFolder(IBookmarkContainer container, JsonObject data, bool isExisting, bool isLocked, FolderFlags flags)
 	{
 		// Cancellation is checked once per folder, so a large flat folder finishes before a cancel
 		// takes effect.
-		if (base.GetContext().method_6() != null && base.GetContext().method_6().imethod_8())
+		if (base.GetContext().GetProgressReporter() != null && base.GetContext().GetProgressReporter().IsCancellationPending())
 		{
 			throw new TaskCancelException();
 		}
@@ -136,16 +136,16 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		// The flags are independent bits, so one folder can fill several special slots.
 		if (Convert.ToBoolean((int)(flags & FolderFlags.ToolbarFolder)))
 		{
-			base.GetContext().method_2().SetToolbarFolder(folder);
+			base.GetContext().GetDocument().SetToolbarFolder(folder);
 		}
 		if (Convert.ToBoolean((int)(flags & FolderFlags.MenuFolder)))
 		{
-			base.GetContext().method_2().SetMenuFolder(folder);
-			base.GetContext().method_2().SetIncomingFolder(folder);
+			base.GetContext().GetDocument().SetMenuFolder(folder);
+			base.GetContext().GetDocument().SetIncomingFolder(folder);
 		}
 		if (Convert.ToBoolean((int)(flags & FolderFlags.OtherFolder)))
 		{
-			base.GetContext().method_2().SetOtherFolder(folder);
+			base.GetContext().GetDocument().SetOtherFolder(folder);
 		}
 		if (data.ContainsKey("children"))
 		{
@@ -236,28 +236,28 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().SetRootFolder(folder);
+				base.GetContext().GetDocument().SetRootFolder(folder);
 			}
 			else if (string.Equals(root, "unfiledBookmarksFolder", StringComparison.CurrentCulture))
 			{
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().SetOtherFolder(folder);
+				base.GetContext().GetDocument().SetOtherFolder(folder);
 			}
 			else if (string.Equals(root, "toolbarFolder", StringComparison.CurrentCulture))
 			{
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().SetToolbarFolder(folder);
+				base.GetContext().GetDocument().SetToolbarFolder(folder);
 			}
 			else if (string.Equals(root, "bookmarksMenuFolder", StringComparison.CurrentCulture))
 			{
 				folder.SetCanDelete(false);
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
-				base.GetContext().method_2().SetMenuFolder(folder);
+				base.GetContext().GetDocument().SetMenuFolder(folder);
 			}
 			else if (string.Equals(root, "tagsFolder", StringComparison.CurrentCulture))
 			{

@@ -19,12 +19,12 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         // A fresh buffer per run keeps text from a previous run from leaking into the next one.
         this.buffer = new StringBuilder();
     }
-    protected override void ApplyDefaultSettings()
+    protected override void InitializeProgress()
     {
-        this.method_12().method_0().Clear();
+        this.GetProgressTracker().GetCounters().Clear();
         // The Export key comes from the enum name, so renaming ExportMode.Export changes the
         // settings key.
-        this.method_12().method_0().Add(ExportMode.Export.ToString(), new FloatSetting(100f));
+        this.GetProgressTracker().GetCounters().Add(ExportMode.Export.ToString(), new FloatSetting(100f));
     }
 
     protected int GetItemCount()
@@ -68,11 +68,11 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         this.tagsFolder = value;
     }
 
-    protected override void ImportBookmarks()
+    protected override void ExportToDocument()
     {
         // The Bookmark count is stored here before any JSON is built. ResetState sets it back to
         // zero between runs.
-        this.SetItemCount(base.method_21().method_2().GetChildren().CountOfType(typeof(PrileDex.Transmute.Bookmarks.Structure.Bookmark)));
+        this.SetItemCount(base.GetContext().GetDocument().GetChildren().CountOfType(typeof(PrileDex.Transmute.Bookmarks.Structure.Bookmark)));
         this.rootFolder = null;
         JsonObject menuFolder = null;
         JsonObject toolbarFolder = null;
@@ -87,24 +87,24 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         }
         // Each root collection is optional. A missing one leaves its container in the output with
         // an empty children array.
-        if (base.method_21().method_2().GetMenuFolder() != null)
+        if (base.GetContext().GetDocument().GetMenuFolder() != null)
         {
-            this.WriteFolder(base.method_21().method_2().GetMenuFolder(), menuFolder, true);
+            this.WriteFolder(base.GetContext().GetDocument().GetMenuFolder(), menuFolder, true);
         }
-        if (base.method_21().method_2().GetToolbarFolder() != null)
+        if (base.GetContext().GetDocument().GetToolbarFolder() != null)
         {
-            this.WriteFolder(base.method_21().method_2().GetToolbarFolder(), toolbarFolder, true);
+            this.WriteFolder(base.GetContext().GetDocument().GetToolbarFolder(), toolbarFolder, true);
         }
-        if (base.method_21().method_2().GetOtherFolder() != null)
+        if (base.GetContext().GetDocument().GetOtherFolder() != null)
         {
-            this.WriteFolder(base.method_21().method_2().GetOtherFolder(), unsortedFolder, true);
+            this.WriteFolder(base.GetContext().GetDocument().GetOtherFolder(), unsortedFolder, true);
         }
     }
 
-    protected override void ExportBookmarks()
+    protected override void SaveDocument()
     {
         using (StreamWriter writer = FileOpener.smethod_3(
-            base.method_21().method_0().Path))
+            base.GetContext().GetPlace().Path))
         {
             using (JsonWriter jsonWriter = new JsonWriter(writer))
             {
@@ -120,7 +120,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
     {
         // TaskCancelException is not caught by the per-child handlers below, because it is thrown
         // outside their try blocks. It therefore unwinds the whole recursive walk.
-        if ((base.method_21().method_6() != null) && base.method_21().method_6().imethod_8())
+        if ((base.GetContext().GetProgressReporter() != null) && base.GetContext().GetProgressReporter().IsCancellationPending())
         {
             throw new PrileDex.Transmute.Bookmarks.Processing.TaskCancelException();
         }
@@ -135,7 +135,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         {
             // Cancellation is checked before every child as well as on entry, so a long flat
             // folder can still be stopped partway through.
-            if ((base.method_21().method_6() != null) && base.method_21().method_6().imethod_8())
+            if ((base.GetContext().GetProgressReporter() != null) && base.GetContext().GetProgressReporter().IsCancellationPending())
             {
                 throw new PrileDex.Transmute.Bookmarks.Processing.TaskCancelException();
             }

@@ -53,7 +53,7 @@ sealed class NormalizeTask : TaskBase
 	#endregion
 	
 	#region Methods
-	protected override void BackgroundWorker_DoWork (
+	protected override void backgroundWorker_0_DoWork (
 		object sender,
 		DoWorkEventArgs e
 	) {
@@ -64,12 +64,12 @@ sealed class NormalizeTask : TaskBase
 		// ensure that the parameters and all required parameter data exists
 		if (
 			this.GetJob() != null &&
-			this.GetJob().GetSource() != null && this.GetJob().GetOptions() != null
+			this.GetJob().GetDocument() != null && this.GetJob().GetPlace() != null
 		) {
 			// if nothing is set to be removed, return
 			if (
-				this.GetJob().GetOptions().DuplicateRemoveKind == DuplicateSearchKind.RemoveNone &&
-				!this.GetJob().GetOptions().RemoveEmptyFolders
+				this.GetJob().GetPlace().DuplicateRemoveKind == DuplicateSearchKind.RemoveNone &&
+				!this.GetJob().GetPlace().RemoveEmptyFolders
 			) {
 				return;
 			}
@@ -80,8 +80,8 @@ sealed class NormalizeTask : TaskBase
 		}
 
 		// remove the duplicates from the given collection
-		this.DoRemoveDuplicates (this.GetJob().GetSource().GetRootFolder());
-	} // BackgroundWorker_DoWork(object, DoWorkEventArgs)
+		this.DoRemoveDuplicates (this.GetJob().GetDocument().GetRootFolder());
+	} // backgroundWorker_0_DoWork(object, DoWorkEventArgs)
 	
 	private void DoRemoveDuplicates (Folder collection)
 	{
@@ -92,7 +92,7 @@ sealed class NormalizeTask : TaskBase
 		
 		// set up the dictionary if the task is to remove duplicates per folder
 		// because this dictionary must be emptied after each folder is populated
-		if (this.GetJob().GetOptions().DuplicateRemoveKind == DuplicateSearchKind.RemovePerFolder)
+		if (this.GetJob().GetPlace().DuplicateRemoveKind == DuplicateSearchKind.RemovePerFolder)
 		{
 			folderUris = new Dictionary<Uri, IBookmarkNode>();
 		}
@@ -110,7 +110,7 @@ sealed class NormalizeTask : TaskBase
 				) {
 					// remove the current node if User specified to remove dupes per folder and the URI
 					// already occurs in the current folder
-					if (this.GetJob().GetOptions().DuplicateRemoveKind == DuplicateSearchKind.RemovePerFolder)
+					if (this.GetJob().GetPlace().DuplicateRemoveKind == DuplicateSearchKind.RemovePerFolder)
 					{
 						// only operate on nodes with valid URIs
 						if (currentBookmark.GetUri() != null)
@@ -127,7 +127,7 @@ sealed class NormalizeTask : TaskBase
 							}
 						}
 					}
-					else if (this.GetJob().GetOptions().DuplicateRemoveKind == DuplicateSearchKind.RemoveAll)
+					else if (this.GetJob().GetPlace().DuplicateRemoveKind == DuplicateSearchKind.RemoveAll)
 					{
 						// only operate on nodes with valid URIs
 						if (currentBookmark.GetUri() != null)
@@ -169,7 +169,7 @@ sealed class NormalizeTask : TaskBase
 		#region Remove Empty Folders
 		// remove empty folders if the User specified to do so (and make sure not to
 		// remove the root folder!)
-		if (this.GetJob().GetOptions().RemoveEmptyFolders)
+		if (this.GetJob().GetPlace().RemoveEmptyFolders)
 		{
 			// The root has no Folder parent, so it is never removed.
 			Folder parent = collection.GetParent() as Folder;

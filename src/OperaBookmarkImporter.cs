@@ -28,8 +28,8 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
     /// </summary>
     protected override void InitializeTasks()
     {
-        this.method_12().method_0().Clear();
-        this.method_12().method_0().Add(ImportAction.Import.ToString(), new FloatSetting(100f));
+        this.GetProgressTracker().GetCounters().Clear();
+        this.GetProgressTracker().GetCounters().Add(ImportAction.Import.ToString(), new FloatSetting(100f));
     }
 
     protected ImportState GetState()

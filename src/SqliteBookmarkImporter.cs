@@ -89,18 +89,18 @@ internal sealed partial class SqliteBookmarkImporter : ImportTaskBase
 
 	protected override void InitializeTasks()
 	{
-		base.method_12().method_0().Clear();
-		base.method_12().method_0().Add(SqliteBookmarkImporter.SqliteImportKind.Import.ToString(), new FloatSetting(100f));
+		base.GetProgressTracker().GetCounters().Clear();
+		base.GetProgressTracker().GetCounters().Add(SqliteBookmarkImporter.SqliteImportKind.Import.ToString(), new FloatSetting(100f));
 	}
 
 	protected override void OnImporting()
 	{
-		Folder folder = base.GetContext().method_2().GetRootFolder();
+		Folder folder = base.GetContext().GetDocument().GetRootFolder();
 		folder.SetCanCreateBookmarks(false);
 		folder.SetCanCreateChildren(false);
 		folder.SetCanCreateFolders(false);
 		// The path is wrapped in double quotes inside the connection string.
-		using (SQLiteConnection connection = new SQLiteConnection("Data Source=\"" + base.GetContext().method_0().Path + "\";"))
+		using (SQLiteConnection connection = new SQLiteConnection("Data Source=\"" + base.GetContext().GetPlace().Path + "\";"))
 		{
 			connection.Open();
 			using (SQLiteCommand rootsCommand = new SQLiteCommand(connection))
@@ -194,22 +194,22 @@ internal sealed partial class SqliteBookmarkImporter : ImportTaskBase
 
 	protected override void OnCreating()
 	{
-		base.GetContext().method_2().SetToolbarFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Toolbar"));
-		base.GetContext().method_2().GetToolbarFolder().SetCanDelete(false);
-		base.GetContext().method_2().GetToolbarFolder().SetCanMove(false);
-		base.GetContext().method_2().GetToolbarFolder().SetCanRename(false);
-		base.GetContext().method_2().GetToolbarFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
-		base.GetContext().method_2().SetMenuFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Bookmarks Menu"));
-		base.GetContext().method_2().GetMenuFolder().SetCanDelete(false);
-		base.GetContext().method_2().GetMenuFolder().SetCanMove(false);
-		base.GetContext().method_2().GetMenuFolder().SetCanRename(false);
-		base.GetContext().method_2().GetMenuFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
-		base.GetContext().method_2().SetOtherFolder(base.GetContext().method_2().GetRootFolder().FindFolder("Unsorted Bookmarks"));
-		base.GetContext().method_2().GetOtherFolder().SetCanDelete(false);
-		base.GetContext().method_2().GetOtherFolder().SetCanMove(false);
-		base.GetContext().method_2().GetOtherFolder().SetCanRename(false);
-		base.GetContext().method_2().GetOtherFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
-		base.GetContext().method_2().SetIncomingFolder(base.GetContext().method_2().GetMenuFolder());
+		base.GetContext().GetDocument().SetToolbarFolder(base.GetContext().GetDocument().GetRootFolder().FindFolder("Bookmarks Toolbar"));
+		base.GetContext().GetDocument().GetToolbarFolder().SetCanDelete(false);
+		base.GetContext().GetDocument().GetToolbarFolder().SetCanMove(false);
+		base.GetContext().GetDocument().GetToolbarFolder().SetCanRename(false);
+		base.GetContext().GetDocument().GetToolbarFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
+		base.GetContext().GetDocument().SetMenuFolder(base.GetContext().GetDocument().GetRootFolder().FindFolder("Bookmarks Menu"));
+		base.GetContext().GetDocument().GetMenuFolder().SetCanDelete(false);
+		base.GetContext().GetDocument().GetMenuFolder().SetCanMove(false);
+		base.GetContext().GetDocument().GetMenuFolder().SetCanRename(false);
+		base.GetContext().GetDocument().GetMenuFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
+		base.GetContext().GetDocument().SetOtherFolder(base.GetContext().GetDocument().GetRootFolder().FindFolder("Unsorted Bookmarks"));
+		base.GetContext().GetDocument().GetOtherFolder().SetCanDelete(false);
+		base.GetContext().GetDocument().GetOtherFolder().SetCanMove(false);
+		base.GetContext().GetDocument().GetOtherFolder().SetCanRename(false);
+		base.GetContext().GetDocument().GetOtherFolder().SetChange(new PrileDex.Transmute.Bookmarks.Porting.ModificationAction?(PrileDex.Transmute.Bookmarks.Porting.ModificationAction.Use));
+		base.GetContext().GetDocument().SetIncomingFolder(base.GetContext().GetDocument().GetMenuFolder());
 	}
 
 	private DataRow FindRow(long id)
@@ -227,7 +227,7 @@ internal sealed partial class SqliteBookmarkImporter : ImportTaskBase
 
 	private void ImportFolder(Folder parent, long folderId, bool isExisting, bool isLocked, FolderFlags flags)
 	{
-		if (base.GetContext().method_6() != null && base.GetContext().method_6().imethod_8())
+		if (base.GetContext().GetProgressReporter() != null && base.GetContext().GetProgressReporter().IsCancellationPending())
 		{
 			throw new TaskCancelException();
 		}

@@ -587,8 +587,8 @@ public class SyncControl : System.Windows.Forms.UserControl
     {
         // Handlers are detached on every completion because StartSync attaches them again on each
         // run. Without this, a second run would report each event twice.
-        GetSyncTask().RemoveProgressChangedHandler(SyncTask_ProgressChanged);
-        GetSyncTask().RemoveRunWorkerCompletedHandler(SyncTask_RunWorkerCompleted);
+        GetSyncTask().RemoveProgressChanged(SyncTask_ProgressChanged);
+        GetSyncTask().RemoveCompleted(SyncTask_RunWorkerCompleted);
         // The old status is cleared before the outcome message is shown. Cancellation takes
         // precedence over errors.
         ClearStatus();
@@ -650,23 +650,23 @@ public class SyncControl : System.Windows.Forms.UserControl
             uxProgress.Value = 0;
             uxProgress.Visible = true;
             // The run state is reset before the handlers are attached and the worker started.
-            GetSyncTask().ResetRunState();
-            GetSyncTask().AddProgressChangedHandler(SyncTask_ProgressChanged);
-            GetSyncTask().AddRunWorkerCompletedHandler(SyncTask_RunWorkerCompleted);
-            GetSyncTask().RunAsync(context);
+            GetSyncTask().Reset();
+            GetSyncTask().AddProgressChanged(SyncTask_ProgressChanged);
+            GetSyncTask().AddCompleted(SyncTask_RunWorkerCompleted);
+            GetSyncTask().StartAsync(context);
         }
     }
 
     private void StopSync()
     {
         // Cancellation is requested only once, and only while a run is busy and supports it.
-        if ((GetSyncTask().GetIsBusy() && GetSyncTask().GetSupportsCancellation()) && !GetSyncTask().GetCancellationPending())
+        if ((GetSyncTask().IsBusy() && GetSyncTask().GetSupportsCancellation()) && !GetSyncTask().IsCancellationPending())
         {
             ShowStatus(StringResources.GetString("2054"), null);
             // Stop is disabled right away so the request cannot be repeated. SetRunning(false) on
             // completion turns it off again anyway.
             uxStop.Enabled = false;
-            GetSyncTask().CancelAsync();
+            GetSyncTask().Cancel();
         }
     }
 

@@ -139,23 +139,23 @@ internal sealed partial class SynchronizationTask : TaskBase
         }
 
         //Import asynchronously using an event.
-        instance0.Execute();
+        instance0.Reset();
         // The event is reset before the handlers are attached and the task is started, so the wait
         // below blocks until OnWorkerCompleted signals this run.
         this.workerDone.Reset();
-        instance0.imethod_0(new ProgressChangedEventHandler(this.OnProgressChanged));
-        instance0.imethod_4(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        instance0.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
+        instance0.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
         BookmarkImportSession details = new BookmarkImportSession(place, doc0, this);
         // The scope flag is passed to SetCancelled; it is true only when the activity scope
         // includes ExecutedFromCommandLine.
         details.SetCancelled(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
-        instance0.imethod_15(details);
+        instance0.StartAsync(details);
         // This blocks the calling thread until the import's completion handler calls Set.
         workerDone.WaitOne();
         // Handlers are detached after completion so a reused task instance does not raise
         // completion or progress on this object twice.
-        instance0.imethod_5(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        instance0.imethod_1(new ProgressChangedEventHandler(this.OnProgressChanged));
+        instance0.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        instance0.RemoveProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
 
         //Control errored and cancelled states.
         if (!this.completedArgs.Cancelled)
@@ -193,12 +193,12 @@ internal sealed partial class SynchronizationTask : TaskBase
 
         //Run asynchronously using an event.
         this.workerDone.Reset();
-        proxyTask.imethod_0(new ProgressChangedEventHandler(this.OnProgressChanged));
-        proxyTask.imethod_4(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        proxyTask.imethod_15(new PortingSession(activity, sourceDocument, targetDocument, this));
+        proxyTask.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
+        proxyTask.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        proxyTask.StartAsync(new PortingSession(activity, sourceDocument, targetDocument, this));
         workerDone.WaitOne();
-        proxyTask.imethod_5(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        proxyTask.imethod_1(new ProgressChangedEventHandler(this.OnProgressChanged));
+        proxyTask.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        proxyTask.RemoveProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
 
         //Control errored and cancelled states.
         if (!this.completedArgs.Cancelled)
@@ -233,20 +233,20 @@ internal sealed partial class SynchronizationTask : TaskBase
         }
 
         //Export asynchronously using an event.
-        instance0.imethod_17();
+        instance0.Reset();
         // The reset must happen before imethod_15 starts the export, or a fast completion could be
         // lost and the wait would never end.
         this.workerDone.Reset();
-        instance0.imethod_0(new ProgressChangedEventHandler(this.OnProgressChanged));
-        instance0.imethod_4(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        ExportArgs details = new ExportArgs(place, document, this);
+        instance0.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
+        instance0.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        BookmarkImportSession details = new BookmarkImportSession(place, document, this);
         // The command-line scope flag is passed through to the export arguments, as in
         // ImportDocument.
-        details.method_5(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
-        instance0.imethod_15(details);
+        details.SetCancelled(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
+        instance0.StartAsync(details);
         workerDone.WaitOne();
-        instance0.imethod_5(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        instance0.imethod_1(new ProgressChangedEventHandler(this.OnProgressChanged));
+        instance0.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        instance0.RemoveProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
 
         //Control errored and cancelled states.
         if (!this.completedArgs.Cancelled)
@@ -282,12 +282,12 @@ internal sealed partial class SynchronizationTask : TaskBase
 
         //Run asynchronously using an event.
         this.workerDone.Reset();
-        bvBase.imethod_0(new ProgressChangedEventHandler(this.OnProgressChanged));
-        bvBase.imethod_4(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        bvBase.imethod_15(new PlaceDocumentArgs(place, document, this));
+        bvBase.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
+        bvBase.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        bvBase.StartAsync(new PlaceDocumentArgs(place, document, this));
         workerDone.WaitOne();
-        bvBase.imethod_5(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        bvBase.imethod_1(new ProgressChangedEventHandler(this.OnProgressChanged));
+        bvBase.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        bvBase.RemoveProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
 
         //Control errored and cancelled states.
         if (!this.completedArgs.Cancelled)
@@ -323,12 +323,12 @@ internal sealed partial class SynchronizationTask : TaskBase
 
         //Run asynchronously using an event.
         this.workerDone.Reset();
-        nuiBase.imethod_0(new ProgressChangedEventHandler(this.OnProgressChanged));
-        nuiBase.imethod_4(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        nuiBase.imethod_15(new NormalizeArgs(place, document, this));
+        nuiBase.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
+        nuiBase.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        nuiBase.StartAsync(new NormalizeArgs(place, document, this));
         workerDone.WaitOne();
-        nuiBase.imethod_5(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        nuiBase.imethod_1(new ProgressChangedEventHandler(this.OnProgressChanged));
+        nuiBase.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        nuiBase.RemoveProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
 
         //Control errored and cancelled states.
         if (!this.completedArgs.Cancelled)
@@ -364,12 +364,12 @@ internal sealed partial class SynchronizationTask : TaskBase
 
         //Run asynchronously using an event.
         this.workerDone.Reset();
-        nuiBase.imethod_0(new ProgressChangedEventHandler(this.OnProgressChanged));
-        nuiBase.imethod_4(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        nuiBase.imethod_15(new BookmarkContext(place, document, this));
+        nuiBase.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
+        nuiBase.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        nuiBase.StartAsync(new BookmarkContext(place, document, this));
         workerDone.WaitOne();
-        nuiBase.imethod_5(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
-        nuiBase.imethod_1(new ProgressChangedEventHandler(this.OnProgressChanged));
+        nuiBase.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
+        nuiBase.RemoveProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
 
         //Control errored and cancelled states.
         if (!this.completedArgs.Cancelled)
@@ -411,23 +411,23 @@ internal sealed partial class SynchronizationTask : TaskBase
     /// </summary>
     private void RegisterSteps()
     {
-        this.method_12().method_2();
+        this.GetProgressTracker().Reset();
         // Every activity adds eleven steps keyed by index and step name, such as "0_ImportSource"
         // and "0_ExportTarget". Their weights are 100+100+20+10+10+50+50+10+10+80+80 = 520 per
         // activity, so two activities register 22 keys weighing 1040.
         for (Int32 int0 = 0; int0 < this.GetSyncContext().GetActivities().Count; int0++)
         {
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ImportSource), new FloatSetting(100));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ImportTarget), new FloatSetting(100));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ResolveChanges), new FloatSetting(20));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.OptimizeSource), new FloatSetting(10));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.OptimizeTarget), new FloatSetting(10));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ValidateSource), new FloatSetting(50));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ValidateTarget), new FloatSetting(50));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.SortSource), new FloatSetting(10));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.SortTarget), new FloatSetting(10));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ExportSource), new FloatSetting(80));
-            this.method_12().method_0().Add(String.Format("{0}_{1}", int0, TaskStep.ExportTarget), new FloatSetting(80));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ImportSource), new FloatSetting(100));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ImportTarget), new FloatSetting(100));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ResolveChanges), new FloatSetting(20));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.OptimizeSource), new FloatSetting(10));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.OptimizeTarget), new FloatSetting(10));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ValidateSource), new FloatSetting(50));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ValidateTarget), new FloatSetting(50));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.SortSource), new FloatSetting(10));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.SortTarget), new FloatSetting(10));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ExportSource), new FloatSetting(80));
+            this.GetProgressTracker().GetCounters().Add(String.Format("{0}_{1}", int0, TaskStep.ExportTarget), new FloatSetting(80));
         }
     }
 
@@ -450,9 +450,9 @@ internal sealed partial class SynchronizationTask : TaskBase
     /// <summary>
     /// Registers cleanup.
     /// </summary>
-    public override void ResetRunState()
+    public override void Reset()
     {
-        base.ResetRunState();
+        base.Reset();
         SetSyncContext(null);
         // The event is recreated signalled, so a WaitOne before any sub-task has called Reset
         // returns at once.

@@ -130,7 +130,7 @@ public class TaskBase : IBookmarkHost
 	protected void PostReport(ProgressReport report)
 	{
 		// The percentage is truncated toward zero, so 41.9 is reported as 41.
-		this.worker.ReportProgress((int)this.progressTracker.method_1(), report);
+		this.worker.ReportProgress((int)this.progressTracker.GetPercent(), report);
 	}
 
 	protected void ReportStatus(string status)
@@ -144,21 +144,21 @@ public class TaskBase : IBookmarkHost
 	protected void ReportStatus(string status, ReportKind kind)
 	{
 		ProgressReport report = new ProgressReport();
-		report.method_1(null);
-		report.method_3(status);
-		report.method_11(kind);
-		report.method_7(null);
-		this.worker.ReportProgress((int)this.progressTracker.method_1(), report);
+		report.SetTitle(null);
+		report.SetStatus(status);
+		report.SetKind(kind);
+		report.SetData(null);
+		this.worker.ReportProgress((int)this.progressTracker.GetPercent(), report);
 	}
 
 	protected void ReportStatusDetails(string title, string status, ReportKind kind, object data)
 	{
 		ProgressReport report = new ProgressReport();
-		report.method_1(title);
-		report.method_3(status);
-		report.method_11(kind);
-		report.method_7(data);
-		this.worker.ReportProgress((int)this.progressTracker.method_1(), report);
+		report.SetTitle(title);
+		report.SetStatus(status);
+		report.SetKind(kind);
+		report.SetData(data);
+		this.worker.ReportProgress((int)this.progressTracker.GetPercent(), report);
 	}
 
 	/// <summary>
@@ -168,22 +168,22 @@ public class TaskBase : IBookmarkHost
 	{
 		StringPayload payload = new StringPayload(text);
 		ProgressReport report = new ProgressReport();
-		report.method_1(null);
-		report.method_3(null);
-		report.method_11(ReportKind.Info);
-		report.method_7(payload);
-		this.worker.ReportProgress((int)this.progressTracker.method_1(), report);
+		report.SetTitle(null);
+		report.SetStatus(null);
+		report.SetKind(ReportKind.Info);
+		report.SetData(payload);
+		this.worker.ReportProgress((int)this.progressTracker.GetPercent(), report);
 	}
 
 	protected void ReportFlag(bool flag)
 	{
 		FlagPayload payload = new FlagPayload(flag);
 		ProgressReport report = new ProgressReport();
-		report.method_1(null);
-		report.method_3(null);
-		report.method_11(ReportKind.Info);
-		report.method_7(payload);
-		this.worker.ReportProgress((int)this.progressTracker.method_1(), report);
+		report.SetTitle(null);
+		report.SetStatus(null);
+		report.SetKind(ReportKind.Info);
+		report.SetData(payload);
+		this.worker.ReportProgress((int)this.progressTracker.GetPercent(), report);
 	}
 
 	public ProgressTracker GetProgressTracker()
@@ -207,7 +207,7 @@ public class TaskBase : IBookmarkHost
 	/// </summary>
 	protected void UpdateProgress()
 	{
-		int progress = (int)this.progressTracker.method_1();
+		int progress = (int)this.progressTracker.GetPercent();
 		if (progress != this.lastProgress)
 		{
 			this.lastProgress = progress;
@@ -233,7 +233,7 @@ public class TaskBase : IBookmarkHost
 		{
 			throw new Exception("Can not reset while task is busy.");
 		}
-		this.GetProgressTracker().method_0().Clear();
+		this.GetProgressTracker().GetCounters().Clear();
 	}
 
 	public virtual void HandleMessage(string message, object data)

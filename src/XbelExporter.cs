@@ -62,31 +62,31 @@ internal partial class XbelExporter : BackgroundTask
 
     protected override void InitializeProgress()
     {
-        this.method_12().method_0().Clear();
-        this.method_12().method_0().Add(ProgressKey.Export.ToString(), new FloatSetting(100f));
+        this.GetProgressTracker().GetCounters().Clear();
+        this.GetProgressTracker().GetCounters().Add(ProgressKey.Export.ToString(), new FloatSetting(100f));
     }
 
     protected override void ExportToDocument()
     {
-        this.SetNodeKind(this.method_21().method_2().GetChildren().CountOfType(typeof(Bookmark)));
+        this.SetNodeKind(this.GetContext().GetDocument().GetChildren().CountOfType(typeof(Bookmark)));
         this.SetDocument(new XmlDocument());
         this.GetDocument().XmlResolver = new EmbeddedDtdResolver("http://www.python.org/topics/xml/dtds/xbel-1.0.dtd", "PrileDex.Transmute.Bookmarks.Formats.Xbel.xbel-1.0.dtd");
         this.WriteXbelHeader(this.GetDocument());
         XmlNode xmlNode = this.GetDocument().SelectSingleNode("xbel");
-        if (this.method_21().method_2().GetRootFolder() != null)
+        if (this.GetContext().GetDocument().GetRootFolder() != null)
         {
-            this.ExportFolder(this.method_21().method_2().GetRootFolder(), xmlNode, true);
+            this.ExportFolder(this.GetContext().GetDocument().GetRootFolder(), xmlNode, true);
         }
     }
 
     protected override void SaveDocument()
     {
-        this.GetDocument().Save(this.method_21().method_0().Path);
+        this.GetDocument().Save(this.GetContext().GetPlace().Path);
     }
 
     private void ExportFolder(Folder folder, XmlNode parentNode, bool isRoot)
     {
-        if ((this.method_21().method_6() != null) && this.method_21().method_6().imethod_8())
+        if ((this.GetContext().GetProgressReporter() != null) && this.GetContext().GetProgressReporter().IsCancellationPending())
         {
             throw new TaskCancelException();
         }
@@ -101,7 +101,7 @@ internal partial class XbelExporter : BackgroundTask
             {
                 ModificationAction? change;
                 IBookmarkNode current = enumerator.Current;
-                if ((this.method_21().method_6() != null) && this.method_21().method_6().imethod_8())
+                if ((this.GetContext().GetProgressReporter() != null) && this.GetContext().GetProgressReporter().IsCancellationPending())
                 {
                     throw new TaskCancelException();
                 }

@@ -48,7 +48,7 @@ internal sealed class XbelImportTask : ImportTaskBase
     {
         // Cancellation is checked once per folder level, not per bookmark, so a large flat folder
         // is read to its end before a cancel takes effect.
-        if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationRequested())
+        if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending())
         {
             throw new PrileDex.Transmute.Bookmarks.Processing.TaskCancelException();
         }

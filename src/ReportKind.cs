@@ -1,0 +1,7 @@
+/// <summary>
+/// The kind of a progress report.
+/// </summary>
+public enum ReportKind
+{
+	Info
+}
