@@ -66,17 +66,14 @@ internal sealed class BookmarkFilter
         {
             string pattern;
 
-            if (rule.GetIsCaseSensitive())
+            if (rule.GetIsRequired())
                 pattern = String.Format("^{0}$", Regex.Escape(rule.GetValue()));
             else
                 pattern = String.Format(".*{0}.*", Regex.Escape(rule.GetValue()));
 
-            if (Regex.IsMatch(text, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsHidden() ? RegexOptions.None : RegexOptions.IgnoreCase)))
+            if (Regex.IsMatch(text, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsCaseSensitive() ? RegexOptions.None : RegexOptions.IgnoreCase)))
             {
                 matched = true;
-
-                if (rule.GetIsNegated())
-                    matched = !matched;
             }
         }
 
@@ -95,18 +92,15 @@ internal sealed class BookmarkFilter
                 {
                     string pattern;
 
-                    if (rule.GetIsCaseSensitive())
+                    if (rule.GetIsRequired())
                         pattern = String.Format("^{0}$", Regex.Escape(rule.GetValue()));
                     else
                         pattern = String.Format(".*{0}.*", Regex.Escape(rule.GetValue()));
 
 
-                    if (Regex.IsMatch(value, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsHidden() ? RegexOptions.None : RegexOptions.IgnoreCase)))
+                    if (Regex.IsMatch(value, pattern, RegexOptions.CultureInvariant | RegexOptions.Singleline | (rule.GetIsCaseSensitive() ? RegexOptions.None : RegexOptions.IgnoreCase)))
                     {
                         matched = true;
-
-                        if (rule.GetIsNegated())
-                            matched = !matched;
 
                         if (matched)
                             return true;
@@ -153,6 +147,10 @@ internal sealed class BookmarkFilter
                 matched = BookmarkFilter.MatchesNode(rule, folder);
             }
 
+            // A negated term keeps the nodes in which none of the fields matches.
+            if (rule.GetIsNegated())
+                matched = !matched;
+
             if (!rule.GetOperator().HasValue || isFirst)
             {
                 if (result.HasValue && !result.Value && !matched)
@@ -161,7 +159,7 @@ internal sealed class BookmarkFilter
                 if (!matched)
                     result = false;
             }
-            else if (rule.GetOperator().Value == (CombineMode.AND))
+            else if (rule.GetOperator().Value == (CombineMode.And))
             {
                 if (result.HasValue && !result.Value)
                     result = false;
@@ -170,7 +168,7 @@ internal sealed class BookmarkFilter
                 else
                     result = true;
             }
-            else if (rule.GetOperator().Value == (CombineMode.OR))
+            else if (rule.GetOperator().Value == (CombineMode.Or))
             {
                 if (result.HasValue && result.Value)
                     result = true;
@@ -179,7 +177,7 @@ internal sealed class BookmarkFilter
                 else
                     result = false;
             }
-            else if (rule.GetOperator().Value == (CombineMode.NAND))
+            else if (rule.GetOperator().Value == (CombineMode.Xor))
             {
                 if (result.HasValue && !result.Value && matched)
                     result = true;
