@@ -54,7 +54,6 @@ namespace TransmutePro.Tests
             Assert.Equal(ModificationAction.Delete, created.GetChange());
             Assert.Equal(ModificationAction.Create, ((Bookmark)toolbar.GetChildren()[0]).GetChange());
             Assert.Same(toolbar, root.FindFolder("Bookmarks Toolbar"));
-            Assert.Null(root.FindFolder("Bookmarks Menu"));
 
             document.CommitChanges(true, false);
             Assert.Equal(new IBookmarkNode[] { toolbar }, root.GetChildren());

@@ -91,16 +91,19 @@ namespace PrileDex.Transmute.Bookmarks.Processing
 			}
 			if (place.PlacementKind == BookmarkPlacementKind.SpecifiedFolder)
 			{
-				Folder folder = root.FindFolder(place.Placement);
-				if (folder == null && place.CreateNamedFolder)
+				// FindFolder adds the folder when it is missing, so look first.
+				foreach (IBookmarkNode child in root.GetChildren())
 				{
-					folder = NodeTreeOperations.AddFolder(root, place.Placement);
+					if (child is Folder && child.GetName() == place.Placement)
+					{
+						return (Folder)child;
+					}
 				}
-				if (folder == null)
+				if (!place.CreateNamedFolder)
 				{
 					throw new DirectoryNotFoundException(place.Placement);
 				}
-				return folder;
+				return root.FindFolder(place.Placement);
 			}
 			return root;
 		}
