@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using PrileDex.Transmute.Bookmarks.Structure;
-using PrileDex.Transmute.Core.Classes;
 
 #region Provider
 /// <summary>
