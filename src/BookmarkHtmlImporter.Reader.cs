@@ -20,11 +20,12 @@ internal sealed partial class BookmarkHtmlImporter
 	/// <summary>
 	/// Reads the file line by line: H3 lines make folders, A lines bookmarks, HR lines separators,
 	/// DD lines descriptions; DL opens the list of the folder just read and /DL closes it. The
-	/// pending count is the number of lists open.
+	/// pending count is the number of lists open. The menu folder is the root, the toolbar the
+	/// folder flagged PERSONAL_TOOLBAR_FOLDER.
 	/// </summary>
 	protected override void OnImporting()
 	{
-		this.OnCreating();
+		this.GetContext().GetDocument().SetMenuFolder(this.GetContext().GetDocument().GetRootFolder());
 		this.SetPendingCount(0);
 		Folder current = this.GetContext().GetDocument().GetRootFolder();
 		Folder folder = null;
