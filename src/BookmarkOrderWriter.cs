@@ -14,12 +14,12 @@ internal class BookmarkOrderWriter : BackgroundTask
 	{
 	}
 
-	protected override void OnBeforeCopy()
+	protected override void SaveDocument()
 	{
-		Directory.CreateDirectory(this.GetSettings().method_0().Path);
-		if (this.GetSettings().method_2().GetRootFolder() != null)
+		Directory.CreateDirectory(this.GetContext().GetPlace().Path);
+		if (this.GetContext().GetDocument().GetRootFolder() != null)
 		{
-			this.WriteFavoritesOrder(this.GetSettings().method_2().GetRootFolder(), this.GetSettings().method_0().Path, true);
+			this.WriteFavoritesOrder(this.GetContext().GetDocument().GetRootFolder(), this.GetContext().GetPlace().Path, true);
 		}
 	}
 
@@ -32,7 +32,7 @@ internal class BookmarkOrderWriter : BackgroundTask
 	/// </summary>
 	protected virtual void WriteFavoritesOrder(Folder folder, string path, bool recursive)
 	{
-		if (this.GetSettings().method_6() != null && this.GetSettings().method_6().IsCancellationPending())
+		if (this.GetContext().GetProgressReporter() != null && this.GetContext().GetProgressReporter().IsCancellationPending())
 		{
 			throw new PrileDex.Transmute.Bookmarks.Processing.TaskCancelException();
 		}
@@ -44,7 +44,7 @@ internal class BookmarkOrderWriter : BackgroundTask
 			}
 			string target = Path.Combine(path, FileNameHelper.GetValidFileName(child.GetName()) + (child is Folder ? string.Empty : ".url"));
 			// The Id of a node read from this Favorites folder is the path it was read from.
-			string source = child.GetId() != null && Path.IsPathRooted(child.GetId()) && FileNameHelper.GetRelativePath(this.GetSettings().method_0().Path, child.GetId(), false) != null ? child.GetId() : null;
+			string source = child.GetId() != null && Path.IsPathRooted(child.GetId()) && FileNameHelper.GetRelativePath(this.GetContext().GetPlace().Path, child.GetId(), false) != null ? child.GetId() : null;
 			if (child.GetChange() == ModificationAction.Delete)
 			{
 				if (File.Exists(source))

@@ -53,7 +53,7 @@ internal sealed partial class DefaultPasswordSource
         this.GeneratePropertyFromString("NAME", folder.GetName());
         this.GeneratePropertyFromString("CREATED", this.GenerateLocalDateHexadecimal(folder.GetCreated()));
 
-        if (folder == this.GetSettings().method_2().GetTrashFolder() || (folder is OperaFolder && ((OperaFolder)folder).method_49())) {
+        if (folder == this.GetContext().GetDocument().GetTrashFolder() || (folder is OperaFolder && ((OperaFolder)folder).method_49())) {
             this.GeneratePropertyFromString("TRASH FOLDER", "YES");
             this.SetTrashWritten(true);
         }
