@@ -46,7 +46,7 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
         {
             if (editor.ShowDialog(this) == DialogResult.OK)
             {
-                this.GetExploreItems().Add(editor.GetItem());
+                this.GetExploreItems().Add(editor.BuildExploreItem());
             }
         }
     }
@@ -57,7 +57,7 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
         {
             if (editor.ShowDialog(this) == DialogResult.OK)
             {
-                this.GetExploreItems().Insert(index, editor.GetItem());
+                this.GetExploreItems().Insert(index, editor.BuildExploreItem());
             }
         }
     }
@@ -75,10 +75,10 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
             {
                 // Only the first selected row is edited, even when several are selected. With
                 // nothing selected the method does nothing.
-                editor.SetItem((ExploreItem) base.Items[base.SelectedIndices[0]]);
+                editor.LoadExploreItem((ExploreItem) base.Items[base.SelectedIndices[0]]);
                 if (editor.ShowDialog(this) == DialogResult.OK)
                 {
-                    ((ExploreItem) base.Items[base.SelectedIndices[0]]).Copy(editor.GetItem());
+                    ((ExploreItem) base.Items[base.SelectedIndices[0]]).Copy(editor.BuildExploreItem());
                     // The item is updated in place with Copy, so the bound list is not told of the
                     // change by itself. ResetItem raises the change notice that makes the row
                     // redraw.
@@ -546,68 +546,3 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
 
 }
 
-
-/// <summary>
-/// Holds what one porting job needs: the activity, the source and target documents, and the host.
-/// The default constructor fills in empty objects but leaves the host null. The setters accept any
-/// value, including null.
-/// </summary>
-internal sealed class PortingSession
-{
-    private IBookmarkHost host;
-    private Activity activity = new Activity();
-    private Document sourceDocument = new Document();
-    private Document targetDocument = new Document();
-
-    public PortingSession()
-    {
-    }
-
-    public PortingSession(Activity activity, Document sourceDocument, Document targetDocument, IBookmarkHost host)
-    {
-        this.activity = activity;
-        this.sourceDocument = sourceDocument;
-        this.targetDocument = targetDocument;
-        this.host = host;
-    }
-
-    public Activity GetActivity()
-    {
-        return this.activity;
-    }
-
-    public void SetActivity(Activity value)
-    {
-        this.activity = value;
-    }
-
-    public Document GetSourceDocument()
-    {
-        return this.sourceDocument;
-    }
-
-    public void SetSourceDocument(Document value)
-    {
-        this.sourceDocument = value;
-    }
-
-    public Document GetTargetDocument()
-    {
-        return this.targetDocument;
-    }
-
-    public void SetTargetDocument(Document value)
-    {
-        this.targetDocument = value;
-    }
-
-    internal IBookmarkHost GetHost()
-    {
-        return this.host;
-    }
-
-    internal void SetHost(IBookmarkHost value)
-    {
-        this.host = value;
-    }
-}
