@@ -130,7 +130,7 @@ internal sealed partial class DefaultPasswordSource : BackgroundTask
     protected override void SaveDocument()
     {
         // The whole file is built in memory and written in one step after copying is done.
-        using (StreamWriter writer = FileOpener.smethod_3(this.GetContext().GetPlace().Path)) {
+        using (StreamWriter writer = FileOpener.CreateText(this.GetContext().GetPlace().Path)) {
             writer.Write(this.GetOutput().ToString());
         }
     }
