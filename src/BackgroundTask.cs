@@ -80,11 +80,17 @@ public class BackgroundTask : TaskBase
     }
 
     /// <summary>
-    /// The backup path; a folder gets the place's file name inside it.
+    /// The backup path; a folder gets the place's file name inside it. An address other than a
+    /// file's is kept as it is.
     /// </summary>
     protected virtual Uri GetBackupUri()
     {
         string path = this.GetContext().GetPlace().BackupPath;
+        Uri uri;
+        if (Uri.TryCreate(path, UriKind.Absolute, out uri) && !uri.IsFile)
+        {
+            return uri;
+        }
         if (Directory.Exists(path))
         {
             path = Path.Combine(path, Path.GetFileName(this.GetContext().GetPlace().Path));

@@ -891,9 +891,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         {
             image.Save(memoryStream, ImageFormat.Png);
 
-            // GetBuffer returns the whole underlying buffer, which can be longer than the stream.
-            // Bytes after Length are included in the stored data.
-            data = memoryStream.GetBuffer();
+            data = memoryStream.ToArray();
         }
             
         return data;
