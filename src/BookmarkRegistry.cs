@@ -21,6 +21,7 @@ internal sealed class BookmarkRegistry
         this.Register(new InternetExplorerBrowser());
         this.Register(new EdgeFavoritesSource());
         this.Register(new OperaBrowser());
+        this.Register(new FirefoxSqlBrowser());
         this.Register(new SeaMonkeyBrowser());
         this.Register(new KMeleonBrowser());
         this.Register(new KonquerorBrowserFormat());
