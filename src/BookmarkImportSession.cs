@@ -12,6 +12,10 @@ public sealed class BookmarkImportSession
     /// </summary>
     private PrileDex.Transmute.Bookmarks.Structure.Document document = new PrileDex.Transmute.Bookmarks.Structure.Document();
     private bool cancelled;
+    /// <summary>
+    /// Set when the run was started from the command line, with nobody to answer a question.
+    /// </summary>
+    private bool executedFromCommandLine;
     private IBookmarkHost progressReporter;
 
     /// <summary>
@@ -71,6 +75,11 @@ public sealed class BookmarkImportSession
     internal void SetCancelled(bool value)
     {
         cancelled = value;
+    }
+
+    internal void SetExecutedFromCommandLine(bool value)
+    {
+        executedFromCommandLine = value;
     }
 
     internal IBookmarkHost GetProgressReporter()

@@ -15,10 +15,11 @@ sealed class NormalizeTask : TaskBase
 	/// <summary>
 	/// Used only by RemoveAll and kept for the whole run. The first bookmark found for a URI is
 	/// kept. Because a folder's own bookmarks are checked before its subfolders, a bookmark in a
-	/// parent folder wins over one in a deeper folder.
+	/// parent folder wins over one in a deeper folder. Keys are the whole URL text: Uri equality
+	/// ignores the fragment, so http://x/#a and http://x/#b would count as duplicates.
 	/// </summary>
-	private Dictionary<Uri, IBookmarkNode> seenUris =
-		new Dictionary<Uri,IBookmarkNode>();
+	private Dictionary<string, IBookmarkNode> seenUris =
+		new Dictionary<string,IBookmarkNode>();
 	#endregion
 	
 	#region Properties
@@ -32,12 +33,12 @@ sealed class NormalizeTask : TaskBase
 		job = value;
 	} // Job
 
-	protected Dictionary<Uri,IBookmarkNode> GetSeenUris()
+	protected Dictionary<string,IBookmarkNode> GetSeenUris()
 	{
 		return seenUris;
 	} // SeenUris
 	
-	protected void SetSeenUris (Dictionary<Uri,IBookmarkNode> value)
+	protected void SetSeenUris (Dictionary<string,IBookmarkNode> value)
 	{
 		seenUris = value;
 	} // SeenUris
@@ -88,13 +89,13 @@ sealed class NormalizeTask : TaskBase
 		#region Remove Duplicate URIs In Nodes
 		// A new dictionary for each folder means RemovePerFolder compares a bookmark only with its
 		// siblings, never with bookmarks in subfolders.
-		Dictionary<Uri,IBookmarkNode> folderUris = null;
+		Dictionary<string,IBookmarkNode> folderUris = null;
 		
 		// set up the dictionary if the task is to remove duplicates per folder
 		// because this dictionary must be emptied after each folder is populated
 		if (this.GetJob().GetPlace().DuplicateRemoveKind == DuplicateSearchKind.RemovePerFolder)
 		{
-			folderUris = new Dictionary<Uri, IBookmarkNode>();
+			folderUris = new Dictionary<string, IBookmarkNode>();
 		}
 		
 		// remove duplicates from each node if desired
@@ -116,14 +117,14 @@ sealed class NormalizeTask : TaskBase
 						if (currentBookmark.GetUri() != null)
 						{
 							// remove the duplicate node if the URI has already been encountered
-							if (folderUris.ContainsKey (currentBookmark.GetUri()))
+							if (folderUris.ContainsKey (Bookmark.ToUrlString (currentBookmark.GetUri())))
 							{
 								collection.RemoveChild (currentBookmark);
 							}
 							else
 							{
 								// add the URI since it was not found
-								folderUris.Add (currentBookmark.GetUri(), currentBookmark);
+								folderUris.Add (Bookmark.ToUrlString (currentBookmark.GetUri()), currentBookmark);
 							}
 						}
 					}
@@ -133,14 +134,14 @@ sealed class NormalizeTask : TaskBase
 						if (currentBookmark.GetUri() != null)
 						{
 							// remove the duplicate node if the URI has already been encountered
-							if (this.GetSeenUris().ContainsKey (currentBookmark.GetUri()))
+							if (this.GetSeenUris().ContainsKey (Bookmark.ToUrlString (currentBookmark.GetUri())))
 							{
 								collection.RemoveChild (currentBookmark);
 							}
 							else
 							{
 								// add the URI since it was not found
-								this.GetSeenUris().Add (currentBookmark.GetUri(), currentBookmark);
+								this.GetSeenUris().Add (Bookmark.ToUrlString (currentBookmark.GetUri()), currentBookmark);
 							}
 						}
 					}

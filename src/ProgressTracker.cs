@@ -13,12 +13,19 @@ public sealed class ProgressTracker
 	}
 
 	/// <summary>
-	/// The steps carry weights only and none reports a share done, so the percentage stays 0;
-	/// tasks report their progress with SetProgress instead.
+	/// The weighted mean of the steps' percentages done; 0 with no steps. Steps of weights 100 and
+	/// 20 with the first done make 83.3.
 	/// </summary>
 	public float GetPercent()
 	{
-		return 0f;
+		float weight = 0f;
+		float done = 0f;
+		foreach (FloatSetting counter in this.counters.Values)
+		{
+			weight += counter.GetValue();
+			done += counter.GetValue() * counter.GetProgress();
+		}
+		return weight > 0f ? done / weight : 0f;
 	}
 
 	public void Reset()

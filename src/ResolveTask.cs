@@ -41,8 +41,8 @@ internal sealed class ResolveTask : TaskBase
 
     /// <summary>
     /// The argument must be a PlaceDocumentArgs with both a document and a place; otherwise
-    /// ArgumentNullException is thrown. When type, bookmark and folder orders are all None, the
-    /// tree is left untouched.
+    /// ArgumentNullException is thrown. When type, all, bookmark and folder orders are all None,
+    /// the tree is left untouched.
     /// </summary>
     protected override void backgroundWorker_0_DoWork(object sender, DoWorkEventArgs e)
     {
@@ -50,7 +50,7 @@ internal sealed class ResolveTask : TaskBase
 
         if (GetOptions() != null && GetOptions().GetDocument() != null && GetOptions().GetPlace() != null)
         {
-            if (GetOptions().GetPlace().TypeSortOrder == SortTypeKind.None && GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.None && GetOptions().GetPlace().FolderSortOrder == SortItemKind.None)
+            if (GetOptions().GetPlace().TypeSortOrder == SortTypeKind.None && GetOptions().GetPlace().AllSortOrder == SortItemKind.None && GetOptions().GetPlace().BookmarkSortOrder == SortItemKind.None && GetOptions().GetPlace().FolderSortOrder == SortItemKind.None)
                 return;
 
             // A fresh map per run means Reversed uses the indices of this run's starting order.
@@ -124,6 +124,13 @@ internal sealed class ResolveTask : TaskBase
 
         if (sObject1 is Folder && sObject2 is Bookmark && GetOptions().GetPlace().TypeSortOrder == SortTypeKind.BookmarksFirst)
             return true;
+
+        // A pair already in type order stays, or the order below could undo it.
+        if (sObject1 is Folder && sObject2 is Bookmark && GetOptions().GetPlace().TypeSortOrder == SortTypeKind.FoldersFirst)
+            return false;
+
+        if (sObject1 is Bookmark && sObject2 is Folder && GetOptions().GetPlace().TypeSortOrder == SortTypeKind.BookmarksFirst)
+            return false;
 
 
 

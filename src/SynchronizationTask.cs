@@ -146,9 +146,8 @@ internal sealed partial class SynchronizationTask : TaskBase
         instance0.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));
         instance0.AddCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));
         BookmarkImportSession details = new BookmarkImportSession(place, doc0, this);
-        // The scope flag is passed to SetCancelled; it is true only when the activity scope
-        // includes ExecutedFromCommandLine.
-        details.SetCancelled(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
+        // The scope flag is true only when the activity scope includes ExecutedFromCommandLine.
+        details.SetExecutedFromCommandLine(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
         instance0.StartAsync(details);
         // This blocks the calling thread until the import's completion handler calls Set.
         workerDone.WaitOne();
@@ -242,7 +241,7 @@ internal sealed partial class SynchronizationTask : TaskBase
         BookmarkImportSession details = new BookmarkImportSession(place, document, this);
         // The command-line scope flag is passed through to the export arguments, as in
         // ImportDocument.
-        details.SetCancelled(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
+        details.SetExecutedFromCommandLine(Convert.ToBoolean(this.GetSyncContext().GetScope() & ActivityScope.ExecutedFromCommandLine));
         instance0.StartAsync(details);
         workerDone.WaitOne();
         instance0.RemoveCompleted(new RunWorkerCompletedEventHandler(OnWorkerCompleted));

@@ -461,8 +461,8 @@ public class TaskBase : IBookmarkHost
 	}
 
 	/// <summary>
-	/// After this, Completed is not raised for the cancelled run, because the handlers are
-	/// detached.
+	/// The worker and its handlers stay, so the cancelled run still ends with Completed (its
+	/// Cancelled set when the work stopped for it) and can read IsCancellationPending meanwhile.
 	/// </summary>
 	public void Cancel()
 	{
@@ -476,7 +476,5 @@ public class TaskBase : IBookmarkHost
 		{
 			this.SetPaused(false);
 		}
-		this.DetachWorkerHandlers();
-		this.SetWorker(null);
 	}
 }

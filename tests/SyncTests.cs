@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using PrileDex.Transmute.Bookmarks.Filtering;
+using PrileDex.Transmute.Bookmarks.Porting;
+using PrileDex.Transmute.Bookmarks.Processing;
+using PrileDex.Transmute.Bookmarks.Structure;
+using Xunit;
+
+namespace TransmutePro.Tests
+{
+    public class SyncTests
+    {
+        static Bookmark B(string name, string url, int year = 2020)
+        {
+            Bookmark bookmark = new Bookmark();
+            bookmark.SetName(name);
+            bookmark.SetUri(new Uri(url));
+            bookmark.SetModified(new DateTime(year, 1, 1));
+            return bookmark;
+        }
+
+        static T Fill<T>(T folder, string name, IBookmarkNode[] children) where T : ContainerNode
+        {
+            folder.SetName(name);
+            foreach (IBookmarkNode child in children)
+            {
+                child.SetParent(folder);
+                folder.GetChildren().Add(child);
+            }
+            return folder;
+        }
+
+        static Folder F(string name, params IBookmarkNode[] children)
+        {
+            return Fill(new Folder(), name, children);
+        }
+
+        static Document Doc(params IBookmarkNode[] children)
+        {
+            Document doc = new Document();
+            Folder root = Fill(new Folder(), "Root", children);
+            root.SetParent(doc);
+            doc.GetChildren().Add(root);
+            doc.SetRootFolder(root);
+            doc.ClearChangedFlags();
+            return doc;
+        }
+
+        /// <summary>The live (not deleted or detached) nodes by name, sorted; a folder as name(children).</summary>
+        static string Describe(Folder folder)
+        {
+            List<string> names = new List<string>();
+            foreach (IBookmarkNode node in folder.GetChildren())
+                if (node.GetChange() != ModificationAction.Delete && node.GetChange() != ModificationAction.Detach)
+                    names.Add(node is Folder ? node.GetName() + "(" + Describe((Folder)node) + ")" : node.GetName());
+            names.Sort(StringComparer.Ordinal);
+            return string.Join(",", names.ToArray());
+        }
+
+        static string NewTempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Theory]
+        [InlineData("Add", "A,B new,F(C),X old", "A,B old,D,F(C),G(E),X new")]
+        [InlineData("Update", "A,B new,F(C),X old", "A,B new,D,F(C),G(E),X new")]
+        [InlineData("Mirror", "A,B new,F(C),X old", "A,B new,F(C),X old")]
+        [InlineData("Synchronize", "A,B new,D,F(C),G(E),X new", "A,B new,D,F(C),G(E),X new")]
+        public void PresetsChangeEachSideAsNamed(string preset, string sourceAfter, string targetAfter)
+        {
+            Document source = Doc(B("A", "http://a.example/"), B("B new", "http://b.example/", 2022), F("F", B("C", "http://c.example/")), B("X old", "http://x.example/", 2020));
+            Document target = Doc(B("B old", "http://b.example/", 2021), B("D", "http://d.example/"), F("G", B("E", "http://e.example/")), B("X new", "http://x.example/", 2023));
+            Activity activity = new Activity();
+            activity.Actions = new Dictionary<string, ModificationActionSet> {
+                { "Add", ModificationActionSet.AddActionSet }, { "Update", ModificationActionSet.UpdateActionSet },
+                { "Mirror", ModificationActionSet.MirrorActionSet }, { "Synchronize", ModificationActionSet.SynchronizeActionSet } }[preset];
+
+            RunWorkerCompletedEventArgs result = new MergeTask().Execute(new PortingSession(activity, source, target, null));
+
+            Assert.Null(result.Error);
+            Assert.Equal(sourceAfter, Describe(source.GetRootFolder()));
+            Assert.Equal(targetAfter, Describe(target.GetRootFolder()));
+            Assert.Equal(sourceAfter != "A,B new,F(C),X old", source.GetIsChanged());   // only a changed side is written
+        }
+
+        [Fact]
+        public void SourceItemsGoToTheNamedFolderAndFiltersLeaveNodesOut()
+        {
+            Document source = Doc(B("A", "http://a.example/"), B("Skip", "http://skip.example/"));
+            Document target = Doc(B("T", "http://t.example/"));
+            Activity activity = new Activity();
+            activity.Actions = ModificationActionSet.MirrorActionSet;
+            Expression notSkip = new Expression();
+            notSkip.Scope = Expression.ItemKind.Bookmark;
+            notSkip.LeftValue = "URL";
+            notSkip.ComparisonOperator = ComparisonOperator.NotContains;
+            notSkip.RightValue1 = "skip";
+            activity.Source.FilterExpressions = new List<Expression> { notSkip };
+            activity.Target.PlacementKind = BookmarkPlacementKind.SpecifiedFolder;
+            activity.Target.Placement = "Imported";
+            activity.Target.CreateNamedFolder = true;
+
+            Assert.Null(new MergeTask().Execute(new PortingSession(activity, source, target, null)).Error);
+            Assert.Equal("Imported(A),T", Describe(target.GetRootFolder()));   // the mirror stays inside the placement folder
+
+            activity.Target.CreateNamedFolder = false;
+            activity.Target.Placement = "Missing";
+            Assert.IsType<DirectoryNotFoundException>(new MergeTask().Execute(new PortingSession(activity, source, target, null)).Error);
+        }
+
+        [Fact]
+        public void ValidationMarksOnlyTheDeadLinkDeleted()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            new Thread(delegate ()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext request = server.GetContext();
+                        request.Response.StatusCode = request.Request.Url.AbsolutePath == "/live" ? 200 : 404;
+                        request.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                Bookmark live = B("live", "http://127.0.0.1:" + port + "/live"), dead = B("dead", "http://127.0.0.1:" + port + "/dead");
+                Document doc = Doc(live, F("sub", dead));
+                BookmarksPlace place = new BookmarksPlace();
+                place.ValidateBookmarks = true;
+
+                Assert.Null(new BookmarkValidationWorker().Execute(new BookmarkContext(place, doc, null)).Error);
+                Assert.Null(live.GetChange());
+                Assert.Equal(ModificationAction.Delete, dead.GetChange());   // marked for the exporters, still in its folder
+                Assert.Equal("live,sub()", Describe(doc.GetRootFolder()));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void SortKeepsFoldersFirstAndSortsByNameAlone()
+        {
+            Document doc = Doc(F("z"), F("a"), B("m", "http://m.example/"));
+            BookmarksPlace place = new BookmarksPlace();
+            place.TypeSortOrder = SortTypeKind.FoldersFirst;
+            place.AllSortOrder = SortItemKind.Name;
+            Assert.Null(new ResolveTask().Execute(new PlaceDocumentArgs(place, doc, null)).Error);
+            Assert.Equal(new[] { "a", "z", "m" }, Names(doc.GetRootFolder()));
+
+            doc = Doc(B("b", "http://b.example/"), F("c"), B("a", "http://a.example/"));
+            place.TypeSortOrder = SortTypeKind.None;
+            Assert.Null(new ResolveTask().Execute(new PlaceDocumentArgs(place, doc, null)).Error);
+            Assert.Equal(new[] { "a", "b", "c" }, Names(doc.GetRootFolder()));
+        }
+
+        static string[] Names(Folder folder)
+        {
+            List<string> names = new List<string>();
+            foreach (IBookmarkNode node in folder.GetChildren())
+                names.Add(node.GetName());
+            return names.ToArray();
+        }
+
+        [Fact]
+        public void DuplicatesNeedTheWholeUrlAndEmptiedFoldersGo()
+        {
+            Bookmark inbox = B("inbox", "http://mail.example/#inbox"), sent = B("sent", "http://mail.example/#sent");
+            Bookmark first = B("a", "http://a.example/"), second = B("a again", "http://a.example/"), nested = B("a nested", "http://a.example/");
+            Folder emptied = F("dups", nested);
+            Document doc = Doc(inbox, sent, first, second, emptied);
+            BookmarksPlace place = new BookmarksPlace();
+            place.DuplicateRemoveKind = DuplicateSearchKind.RemoveAll;
+            place.RemoveEmptyFolders = true;
+
+            Assert.Null(new NormalizeTask().Execute(new NormalizeArgs(place, doc, null)).Error);
+            Assert.Equal("a,inbox,sent", Describe(doc.GetRootFolder()));
+            Assert.Equal(ModificationAction.Delete, emptied.GetChange());
+
+            doc = Doc(first = B("a", "http://a.example/"), F("sub", nested = B("a nested", "http://a.example/")), second = B("a again", "http://a.example/"));
+            place.DuplicateRemoveKind = DuplicateSearchKind.RemovePerFolder;
+            Assert.Null(new NormalizeTask().Execute(new NormalizeArgs(place, doc, null)).Error);
+            Assert.Equal("a,sub(a nested)", Describe(doc.GetRootFolder()));   // per folder: the nested copy stays
+        }
+    }
+}
