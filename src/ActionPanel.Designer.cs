@@ -150,25 +150,25 @@ internal sealed partial class ActionPanel
         this.uxActionValue.Anchor = System.Windows.Forms.AnchorStyles.Left;
         this.uxActionValue.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.uxActionValue.Location = new System.Drawing.Point(3, 3);
-        this.uxActionValue.Menu = null;
+        this.uxActionValue.SetMenu(null);
         this.uxActionValue.Name = "uxActionValue";
         this.uxActionValue.Padding = new System.Windows.Forms.Padding(3);
-        this.uxActionValue.SelectedMenuItem = null;
+        this.uxActionValue.SetSelectedItem(null);
         this.uxActionValue.Size = new System.Drawing.Size(140, 30);
         this.uxActionValue.TabIndex = 0;
         this.uxActionValue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.uxActionValue.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         this.uxActionValue.UseVisualStyleBackColor = true;
-        this.uxActionValue.SelectedMenuItemChanged += new System.EventHandler(this.OnActionValueClick);
+        this.uxActionValue.AddSelectedItemChanged(new System.EventHandler(this.OnActionValueClick));
         // 
         // uxDetailsGroup
         // 
-        this.uxDetailsGroup.CollapsedHeight = null;
+        this.uxDetailsGroup.SetExpandedHeight(null);
         this.uxContantLayout.SetColumnSpan(this.uxDetailsGroup, 2);
         this.uxDetailsGroup.Controls.Add(this.uxDetailsGroupLayout);
         this.uxDetailsGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxDetailsGroup.CaptionForeColor = System.Drawing.Color.Black;
-        this.uxDetailsGroup.CaptionLineColor = System.Drawing.Color.Black;
+        this.uxDetailsGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxDetailsGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxDetailsGroup.Location = new System.Drawing.Point(3, 44);
         this.uxDetailsGroup.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
         this.uxDetailsGroup.Name = "uxDetailsGroup";

@@ -23,10 +23,10 @@ internal sealed partial class ActionPanel : UserControl
         InitializeComponent();
 
         /* Intializes the menus and controls within this action panel. */
-        InitializeActionMenu();
         // The combo boxes must be filled before anything selects a preset, because
         // UpdateComboBoxToValue can only pick among existing items.
         PopulateComboBoxes();
+        InitializeActionMenu();
         InitializeText();
         InitializePlatformSettings();
     }
@@ -117,10 +117,10 @@ internal sealed partial class ActionPanel : UserControl
         uxFormatMenu.Items.Add(customMenuItem);
         // Assigning the menu before selecting Add means the initial selection already has items to
         // choose from.
-        uxActionValue.Menu = uxFormatMenu;
+        uxActionValue.SetMenu(uxFormatMenu);
         // Selecting Add here raises SelectedMenuItemChanged while m_lock is false, so the Add
         // preset's details and description are shown at startup.
-        uxActionValue.SelectedMenuItem = addMenuItem;
+        uxActionValue.SetSelectedItem(addMenuItem);
     }
 
     /// <summary>
@@ -153,34 +153,34 @@ internal sealed partial class ActionPanel : UserControl
 
         /* Update the menu actions. */
         if (actionSet.Equals(ModificationActionSet.AddActionSet))
-            foreach (ToolStripItem item in uxActionValue.Menu.Items)
+            foreach (ToolStripItem item in uxActionValue.GetMenu().Items)
             {
                 if (item.Name.Equals("uxAction" + ModificationActionSet.AddActionSet.Id + "MenuItem"))
-                    uxActionValue.SelectedMenuItem = item;
+                    uxActionValue.SetSelectedItem(item);
             }
         else if (actionSet.Equals(ModificationActionSet.UpdateActionSet))
-            foreach (ToolStripItem item in uxActionValue.Menu.Items)
+            foreach (ToolStripItem item in uxActionValue.GetMenu().Items)
             {
                 if (item.Name.Equals("uxAction" + ModificationActionSet.UpdateActionSet.Id + "MenuItem"))
-                    uxActionValue.SelectedMenuItem = item;
+                    uxActionValue.SetSelectedItem(item);
             }
         else if (actionSet.Equals(ModificationActionSet.MirrorActionSet))
-            foreach (ToolStripItem item in uxActionValue.Menu.Items)
+            foreach (ToolStripItem item in uxActionValue.GetMenu().Items)
             {
                 if (item.Name.Equals("uxAction" + ModificationActionSet.MirrorActionSet.Id + "MenuItem"))
-                    uxActionValue.SelectedMenuItem = item;
+                    uxActionValue.SetSelectedItem(item);
             }
         else if (actionSet.Equals(ModificationActionSet.SynchronizeActionSet))
-            foreach (ToolStripItem item in uxActionValue.Menu.Items)
+            foreach (ToolStripItem item in uxActionValue.GetMenu().Items)
             {
                 if (item.Name.Equals("uxAction" + ModificationActionSet.SynchronizeActionSet.Id + "MenuItem"))
-                    uxActionValue.SelectedMenuItem = item;
+                    uxActionValue.SetSelectedItem(item);
             }
         else /* Custom */
-            foreach (ToolStripItem item in uxActionValue.Menu.Items)
+            foreach (ToolStripItem item in uxActionValue.GetMenu().Items)
             {
                 if (item.Name.Equals("uxAction" + ModificationActionSet.CustomId + "MenuItem"))
-                    uxActionValue.SelectedMenuItem = item;
+                    uxActionValue.SetSelectedItem(item);
             }
 
         /* Update the details showing. */
@@ -380,7 +380,7 @@ internal sealed partial class ActionPanel : UserControl
         // Menu items are told apart by the name built in InitializeActionMenu from each action
         // set's Id, so these literals only match while the Ids are "Add", "Update", "Mirror",
         // "Synchronize" and "Custom".
-        if ((uxActionValue.SelectedMenuItem.Name.Equals("uxActionAddMenuItem")))
+        if ((uxActionValue.GetSelectedItem().Name.Equals("uxActionAddMenuItem")))
         {
             SetEditable(false);
             uxActionDescription.Text = ModificationActionSet.AddActionSet.Description;
@@ -389,28 +389,28 @@ internal sealed partial class ActionPanel : UserControl
             if (!m_lock)
                 UpdateActionSet(ModificationActionSet.AddActionSet);
         }
-        else if ((uxActionValue.SelectedMenuItem.Name.Equals("uxActionUpdateMenuItem")))
+        else if ((uxActionValue.GetSelectedItem().Name.Equals("uxActionUpdateMenuItem")))
         {
             SetEditable(false);
             uxActionDescription.Text = ModificationActionSet.UpdateActionSet.Description;
             if (!m_lock)
                 UpdateActionSet(ModificationActionSet.UpdateActionSet);
         }
-        else if ((uxActionValue.SelectedMenuItem.Name.Equals("uxActionMirrorMenuItem")))
+        else if ((uxActionValue.GetSelectedItem().Name.Equals("uxActionMirrorMenuItem")))
         {
             SetEditable(false);
             uxActionDescription.Text = ModificationActionSet.MirrorActionSet.Description;
             if (!m_lock)
                 UpdateActionSet(ModificationActionSet.MirrorActionSet);
         }
-        else if ((uxActionValue.SelectedMenuItem.Name.Equals("uxActionSynchronizeMenuItem")))
+        else if ((uxActionValue.GetSelectedItem().Name.Equals("uxActionSynchronizeMenuItem")))
         {
             SetEditable(false);
             uxActionDescription.Text = ModificationActionSet.SynchronizeActionSet.Description;
             if (!m_lock)
                 UpdateActionSet(ModificationActionSet.SynchronizeActionSet);
         }
-        else if ((uxActionValue.SelectedMenuItem.Name.Equals("uxActionCustomMenuItem")))
+        else if ((uxActionValue.GetSelectedItem().Name.Equals("uxActionCustomMenuItem")))
         {
             // Choosing Custom only unlocks the detail controls and keeps whatever values they
             // already show, so the custom set starts from the last preset displayed.
@@ -434,8 +434,8 @@ internal sealed partial class ActionPanel : UserControl
         // Under Mono the caption and its tab of the details group are hidden.
         if (PlatformInfo.IsMono())
         {
-            uxDetailsGroup.IsCaptionTabVisible = false;
-            uxDetailsGroup.IsCaptionVisible = false;
+            uxDetailsGroup.SetCollapsible(false);
+            uxDetailsGroup.SetCaptionVisible(false);
         }
     }
 }

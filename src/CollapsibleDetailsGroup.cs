@@ -18,6 +18,8 @@ internal sealed class CollapsibleDetailsGroup : Panel
 
 	private bool expanded = true;
 
+	private bool captionVisible = true;
+
 	public CollapsibleDetailsGroup()
 	{
 		SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
@@ -54,6 +56,16 @@ internal sealed class CollapsibleDetailsGroup : Panel
 		this.collapsible = collapsible;
 	}
 
+	/// <summary>
+	/// A group without its caption shows its controls alone.
+	/// </summary>
+	public void SetCaptionVisible(bool captionVisible)
+	{
+		this.captionVisible = captionVisible;
+		PerformLayout();
+		Invalidate();
+	}
+
 	public void SetExpanded(bool expanded)
 	{
 		this.expanded = expanded;
@@ -74,6 +86,10 @@ internal sealed class CollapsibleDetailsGroup : Panel
 
 	private int GetHeaderHeight()
 	{
+		if (!captionVisible)
+		{
+			return 0;
+		}
 		return Font.Height + 4;
 	}
 
@@ -92,6 +108,10 @@ internal sealed class CollapsibleDetailsGroup : Panel
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		base.OnPaint(e);
+		if (!captionVisible)
+		{
+			return;
+		}
 		string caption = (collapsible ? (expanded ? "- " : "+ ") : string.Empty) + Text;
 		Size size = TextRenderer.MeasureText(e.Graphics, caption, Font);
 		TextRenderer.DrawText(e.Graphics, caption, Font, new Point(0, 0), headerTextColor);

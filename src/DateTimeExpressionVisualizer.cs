@@ -255,11 +255,11 @@ internal sealed class DateTimeExpressionVisualizer : UserControl, IExpressionEdi
 			expression.RightValueKind = Expression.ValueKind.DateAndTime;
 			// The "u" pattern writes "yyyy-MM-dd HH:mm:ssZ" from the UTC value. At UTC+2, a local
 			// 14:30 on 5 March is stored as "...-03-05 12:30:00Z", so saved rules do not depend on
-			// the machine's zone.
-			expression.RightValue1 = this.uxDate1.Value.ToUniversalTime().ToString("u");
+			// the machine's zone. The day comes from the date picker, the time from the time picker.
+			expression.RightValue1 = (this.uxDate1.Value.Date + this.uxTime1.Value.TimeOfDay).ToUniversalTime().ToString("u");
 			if (rightHandSideValue1AndValue2)
 			{
-				expression.RightValue2 = this.uxDate2.Value.ToUniversalTime().ToString("u");
+				expression.RightValue2 = (this.uxDate2.Value.Date + this.uxTime2.Value.TimeOfDay).ToUniversalTime().ToString("u");
 			}
 		}
 		else if (this.uxDatesEnabled.Checked && !this.uxTimesEnabled.Checked)
@@ -304,13 +304,13 @@ internal sealed class DateTimeExpressionVisualizer : UserControl, IExpressionEdi
 			// its current value and no error is raised.
 			if (DateTime.TryParse(expression.RightValue1, out tempDate))
 			{
-				this.uxDate1.Value = tempDate;
+				this.uxDate1.Value = this.uxTime1.Value = tempDate;
 			}
 			if (rightHandSideValue1AndValue2)
 			{
 				if (DateTime.TryParse(expression.RightValue2, out tempDate))
 				{
-					this.uxDate2.Value = tempDate;
+					this.uxDate2.Value = this.uxTime2.Value = tempDate;
 				}
 			}
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.TransmutePro;
 
 internal sealed class PreviewForm : Form
 {
@@ -62,8 +63,8 @@ internal sealed class PreviewForm : Form
         this.uxTargetLocation.Text = targetPlace.ToString();
         toolTip.SetToolTip(uxTargetLocation, targetPlace.ToString());
 
-        this.uxSourceTree.method_1(sourceDocument);
-        this.uxTargetTree.method_1(targetDocument);
+        this.uxSourceTree.SetRootNode(sourceDocument);
+        this.uxTargetTree.SetRootNode(targetDocument);
     }
 
     private void ApplyLocalization()
@@ -338,7 +339,7 @@ internal sealed class PreviewForm : Form
         //
         //uxSourceTree
         //
-        this.uxSourceTree.method_1(null);
+        this.uxSourceTree.SetRootNode(null);
         this.uxSourceTree.Dock = System.Windows.Forms.DockStyle.Fill;
         this.uxSourceTree.ImageIndex = 0;
         this.uxSourceTree.Location = new System.Drawing.Point(3, 22);
@@ -349,7 +350,7 @@ internal sealed class PreviewForm : Form
         //
         //uxTargetTree
         //
-        this.uxTargetTree.method_1(null);
+        this.uxTargetTree.SetRootNode(null);
         this.uxTargetTree.Dock = System.Windows.Forms.DockStyle.Fill;
         this.uxTargetTree.ImageIndex = 0;
         this.uxTargetTree.Location = new System.Drawing.Point(3, 22);

@@ -113,7 +113,7 @@ internal sealed class TextExpressionVisualizer : UserControl, IExpressionEditor
     /// Maps the selected index to a value kind and an operator. Length bounds are copied as raw
     /// text, and nothing here checks that they are numbers.
     /// </summary>
-    public Expression BuildExpression()
+    public Expression GetExpression()
     {
         // If no branch matches (e.g. index -1), the expression keeps the defaults of its own
         // constructor, and only CaseSensitive is set.
@@ -253,7 +253,7 @@ internal sealed class TextExpressionVisualizer : UserControl, IExpressionEditor
     /// branches covers leaves the choice and the text boxes unchanged, but the case flag and the
     /// layout are still applied.
     /// </summary>
-    public void ApplyExpression(Expression expression)
+    public void SetExpression(Expression expression)
     {
         // Kind is tested first because Equal and NotEqual occur under both Text and TextLength.
         if (expression.RightValueKind == Expression.ValueKind.Text && expression.ComparisonOperator == ComparisonOperator.Contains)
