@@ -141,7 +141,7 @@ internal sealed partial class ActionPanel
         this.uxContantLayout.Name = "uxContantLayout";
         this.uxContantLayout.RowCount = 2;
         this.uxContantLayout.RowStyles.Add(new System.Windows.Forms.RowStyle());
-        this.uxContantLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+        this.uxContantLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
         this.uxContantLayout.Size = new System.Drawing.Size(689, 375);
         this.uxContantLayout.TabIndex = 0;
         // 

@@ -45,7 +45,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
     {
       if (dialog.ShowDialog(this) == DialogResult.OK)
       {
-        GetActivities().Add(dialog.GetResult());
+        GetActivities().Add(dialog.GetActivity());
       }
     }
     finally
@@ -64,7 +64,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
       {
         // The new activity takes the place of the item at index, and that item and everything
         // after it move down by one.
-        GetActivities().Insert(index, dialog.GetResult());
+        GetActivities().Insert(index, dialog.GetActivity());
       }
     }
     finally
@@ -88,7 +88,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
       {
         // The dialog receives the selected activity itself. Once it is confirmed, ResetItem raises
         // ListChanged so the bound list redraws that row.
-        dialog.SetInputSource((Activity)Items[this.SelectedIndices[0]]);
+        dialog.SetActivity((Activity)Items[this.SelectedIndices[0]]);
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
           this.GetActivities().ResetItem(this.SelectedIndices[0]);
@@ -158,7 +158,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
 
     BeginUpdate();
 
-    ListItemMover.MoveUp(GetActivities(), selected.ToArray());
+    new ListReorderer().ShiftEarlierBounded(GetActivities(), selected);
 
     ReselectActivities(selected);
 
@@ -176,7 +176,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
 
     BeginUpdate();
 
-    ListItemMover.MoveDown(GetActivities(), selected.ToArray());
+    new ListReorderer().ShiftLater(GetActivities(), selected);
 
     ReselectActivities(selected);
 
@@ -194,7 +194,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
 
     BeginUpdate();
 
-    ListItemMover.MoveToEnd(GetActivities(), selected.ToArray());
+    new ListReorderer().ShiftLaterBounded(GetActivities(), selected);
 
     ReselectActivities(selected);
 
@@ -212,7 +212,7 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
 
     BeginUpdate();
 
-    ListItemMover.MoveToStart(GetActivities(), selected.ToArray());
+    new ListReorderer().ShiftEarlier(GetActivities(), selected);
 
     ReselectActivities(selected);
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Filtering;
 using PrileDex.Transmute.Bookmarks.Porting;
+using PrileDex.TransmutePro;
 
 #endregion
 
@@ -189,7 +190,7 @@ internal sealed class BookmarkPlacePanel : UserControl
         uxBackupCollection.Text = StringResources.GetString("241");
         uxBackupCollectionOnlyIfChanging.Text = StringResources.GetString("242");
         uxBackupPathLabel.Text = StringResources.GetString("211");
-        uxBackupPathValue.SetCustomPath(StringResources.GetString("454"));
+        uxBackupPathValue.SetBrowseTitle(StringResources.GetString("454"));
         
         // Sorting tab
         uxTargetSortingPage.Text = StringResources.GetString("243");
@@ -224,11 +225,8 @@ internal sealed class BookmarkPlacePanel : UserControl
 
         // Filtering tab
         uxFilteringPage.Text = StringResources.GetString("253");
-        uxFilteringList.GetControlGrid().SetNoun(StringResources.GetString("254"));
-        uxFilteringList.GetControlGrid().SetNounPlural(StringResources.GetString("256"));
-        uxFilteringList.GetControlGrid().SetDeleteToolTip(StringResources.GetString("255"));
-        uxFilteringList.GetControlGrid().SetNewToolTip(StringResources.GetString("259"));
-        uxFilteringList.GetControlGrid().SetDeleteConfirmation(StringResources.GetString("260"));
+        uxFilteringList.GetControlGrid().SetRemoveText(StringResources.GetString("255"));
+        uxFilteringList.GetControlGrid().SetAddText(StringResources.GetString("259"));
 
         // Optimizing tab
         uxOptimizingPage.Text = StringResources.GetString("266");
@@ -298,14 +296,14 @@ internal sealed class BookmarkPlacePanel : UserControl
             ToolStripItem foundItem = FindFormatMenuItem("ChromeJson");
             if (foundItem != null)
             {
-                uxTargetFormatValue.SetSelection(foundItem);
+                uxTargetFormatValue.SetSelectedItem(foundItem);
             }
-            else if (uxTargetFormatValue.GetContainerMenu() != null && uxTargetFormatValue.GetContainerMenu().Items.Count > 0)
+            else if (uxTargetFormatValue.GetMenu() != null && uxTargetFormatValue.GetMenu().Items.Count > 0)
             {
                 // Falls back to the first menu entry when no "ChromeJson" key is registered. If
                 // the menu is empty, nothing is selected, and the following OnProviderChanged call
                 // in ResetFormatSelection casts a null selection.
-                uxTargetFormatValue.SetSelection(uxTargetFormatValue.GetContainerMenu().Items[0]);
+                uxTargetFormatValue.SetSelectedItem(uxTargetFormatValue.GetMenu().Items[0]);
             }
             // A null place only picks a format. The folder, sorting and other tabs keep their
             // current values, which the Reset methods set.
@@ -316,12 +314,12 @@ internal sealed class BookmarkPlacePanel : UserControl
         {
             // When no menu item matches the stored key, FindFormatMenuItem returns null and the
             // selection is cleared.
-            uxTargetFormatValue.SetSelection(FindFormatMenuItem(bookmarksPlace.BookmarkHandler));
+            uxTargetFormatValue.SetSelectedItem(FindFormatMenuItem(bookmarksPlace.BookmarkHandler));
         }
         // The list selection is cleared first so the stored path text is not replaced by a list
         // entry.
-        uxTargetPathValue.GetPathBrowseControl().SelectedItem = null;
-        uxTargetPathValue.GetPathBrowseControl().Text = bookmarksPlace.Path;
+        uxTargetPathValue.GetPathBox().SelectedItem = null;
+        uxTargetPathValue.GetPathBox().Text = bookmarksPlace.Path;
         uxTargetUsernameValue.Text = bookmarksPlace.Username ?? string.Empty;
         uxTargetPasswordValue.Text = bookmarksPlace.Password ?? string.Empty;
 
@@ -561,10 +559,10 @@ internal sealed class BookmarkPlacePanel : UserControl
 
         // This cast assumes a format is selected. A null selection throws when GetFormatKey is
         // called.
-        bookmarksPlace.BookmarkHandler = ((BookmarkFormatMenuItem) uxTargetFormatValue.GetSelection()).GetFormatKey();
+        bookmarksPlace.BookmarkHandler = ((BookmarkFormatMenuItem) uxTargetFormatValue.GetSelectedItem()).GetFormatKey();
         // Quote characters and the surrounding whitespace are stripped from the path. For example,
         // `  "C:\b.html" ` becomes `C:\b.html`.
-        bookmarksPlace.Path = uxTargetPathValue.GetSelection().Replace("\"", String.Empty).Trim();
+        bookmarksPlace.Path = uxTargetPathValue.GetPath().Replace("\"", String.Empty).Trim();
         bookmarksPlace.Username = uxTargetUsernameValue.Text;
         bookmarksPlace.Password = uxTargetPasswordValue.Text;
 
@@ -575,7 +573,7 @@ internal sealed class BookmarkPlacePanel : UserControl
         // backups
         bookmarksPlace.BackupOnlyWhenChanged = uxBackupCollectionOnlyIfChanging.Checked;
         bookmarksPlace.Backup = uxBackupCollection.Checked;
-        bookmarksPlace.BackupPath = uxBackupPathValue.GetSelection();
+        bookmarksPlace.BackupPath = uxBackupPathValue.GetPath();
 
         // sorting
         if (uxTargetSortingTypeDoNotSort.Checked)
@@ -711,7 +709,7 @@ internal sealed class BookmarkPlacePanel : UserControl
 
     private void OnTargetProviderChanged(object sender, EventArgs e)
     {
-        OnProviderChanged(uxTargetFormatValue.GetSelection());
+        OnProviderChanged(uxTargetFormatValue.GetSelectedItem());
     }
 
     /// <summary>
@@ -737,7 +735,7 @@ internal sealed class BookmarkPlacePanel : UserControl
             uxTargetFormatMenu.Items.Add(menuProvider);
         }
 
-        uxTargetFormatValue.SetContainerMenu(uxTargetFormatMenu);
+        uxTargetFormatValue.SetMenu(uxTargetFormatMenu);
     }
 
     protected void ResetFormatSelection()
@@ -745,7 +743,7 @@ internal sealed class BookmarkPlacePanel : UserControl
         // A null place resets the stored place and selects the default format, so a later
         // BuildBookmarksPlace creates a new object.
         SetBookmarksPlace(null);
-        OnProviderChanged(uxTargetFormatValue.GetSelection());
+        OnProviderChanged(uxTargetFormatValue.GetSelectedItem());
     }
 
     private void uxTargetNewFolderChoice_CheckedChanged(object sender, EventArgs e)
@@ -842,19 +840,19 @@ internal sealed class BookmarkPlacePanel : UserControl
         if (selectedProvider.GetAccessType() == BookmarkFormat.File)
         {
             uxTargetPathValue.Enabled = true;
-            uxTargetPathValue.SetFileBrowseMode(PathSelectionMode.File);
+            uxTargetPathValue.SetSelectionMode(PathSelectionMode.File);
         }
         else if (selectedProvider.GetAccessType() == BookmarkFormat.Folder)
         {
             uxTargetPathValue.Enabled = true;
-            uxTargetPathValue.SetFileBrowseMode(PathSelectionMode.Directory);
+            uxTargetPathValue.SetSelectionMode(PathSelectionMode.Directory);
         }
         else
         {
             // Formats with no browse or dropdown path get a disabled, empty path box, and the
             // authentication group is collapsed.
             uxTargetPathValue.Enabled = false;
-            uxTargetPathValue.SetFileBrowseMode(PathSelectionMode.Directory);
+            uxTargetPathValue.SetSelectionMode(PathSelectionMode.Directory);
             uxTargetPathValue.SetPath(string.Empty);
 
             uxTargetAuthenticationGroup.SetExpanded(false);
@@ -863,10 +861,10 @@ internal sealed class BookmarkPlacePanel : UserControl
         //
         // Update the path panel
         //
-        uxTargetPathValue.SetCustomPath(selectedProvider.GetBrowseTitle());
-        uxTargetPathValue.SetRequired(selectedProvider.GetFileMustExist());
+        uxTargetPathValue.SetBrowseTitle(selectedProvider.GetBrowseTitle());
+        uxTargetPathValue.SetCheckPathExists(selectedProvider.GetFileMustExist());
         uxTargetPathValue.SetDefaultExtension(selectedProvider.GetDefaultExtension());
-        uxTargetPathValue.SetFilter(selectedProvider.GetFileFilter());
+        uxTargetPathValue.SetFileFilter(selectedProvider.GetFileFilter());
         // The list is always rebuilt. Passing true selects the first provider path, which replaces
         // any path text that was typed before the format changed.
         ResetPathValueList(selectedProvider, true);
@@ -884,24 +882,24 @@ internal sealed class BookmarkPlacePanel : UserControl
     void ResetPathValueList(IBookmarkFormat selectedProvider, bool saveSelectedIndex)
     {
         // Reset the items for the second combo box
-        uxTargetPathValue.GetPathBrowseControl().BeginUpdate();
-        uxTargetPathValue.GetPathBrowseControl().Items.Clear();
-        uxTargetPathValue.GetPathBrowseControl().Text = string.Empty;
+        uxTargetPathValue.GetPathBox().BeginUpdate();
+        uxTargetPathValue.GetPathBox().Items.Clear();
+        uxTargetPathValue.GetPathBox().Text = string.Empty;
         List<string> providerPathList = selectedProvider.GetBookmarkFiles();
         if (providerPathList != null)
         {
             foreach (string currentPath in providerPathList)
             {
-                uxTargetPathValue.GetPathBrowseControl().Items.Add(currentPath);
+                uxTargetPathValue.GetPathBox().Items.Add(currentPath);
             }
 
             // select first
-            if (saveSelectedIndex && uxTargetPathValue.GetPathBrowseControl().Items.Count != 0)
+            if (saveSelectedIndex && uxTargetPathValue.GetPathBox().Items.Count != 0)
             {
-                uxTargetPathValue.GetPathBrowseControl().SelectedIndex = 0;
+                uxTargetPathValue.GetPathBox().SelectedIndex = 0;
             }
         }
-        uxTargetPathValue.GetPathBrowseControl().EndUpdate();
+        uxTargetPathValue.GetPathBox().EndUpdate();
     }
 
     /// <summary>
@@ -1062,7 +1060,7 @@ internal sealed class BookmarkPlacePanel : UserControl
     /// </summary>
     private void InitializeFilteringList()
     {
-        uxFilteringList.NewItemGenerator = new ListPanel.ControlProvider(CreateFilteringListControl);
+        uxFilteringList.controlProvider = new ListPanel.ControlProvider(CreateFilteringListControl);
     }
 
     private Control CreateFilteringListControl()
@@ -1334,11 +1332,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         // 
         this.uxTargetFormatGroup.AutoSize = true;
         this.uxTargetFormatGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.uxTargetFormatGroup.SetFixedHeight(null);
+        this.uxTargetFormatGroup.SetExpandedHeight(null);
         this.uxTargetFormatGroup.Controls.Add(this.uxTargetFormatGroupLayout);
         this.uxTargetFormatGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxTargetFormatGroup.SetTitleColor(System.Drawing.Color.Black);
-        this.uxTargetFormatGroup.SetBorderColor(System.Drawing.Color.Black);
+        this.uxTargetFormatGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxTargetFormatGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxTargetFormatGroup.Location = new System.Drawing.Point(3, 3);
         this.uxTargetFormatGroup.Name = "uxTargetFormatGroup";
         this.uxTargetFormatGroup.Padding = new System.Windows.Forms.Padding(8);
@@ -1369,26 +1367,26 @@ internal sealed class BookmarkPlacePanel : UserControl
         this.uxTargetFormatValue.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.uxTargetFormatValue.Location = new System.Drawing.Point(22, 3);
         this.uxTargetFormatValue.Margin = new System.Windows.Forms.Padding(22, 3, 3, 3);
-        this.uxTargetFormatValue.SetContainerMenu(null);
+        this.uxTargetFormatValue.SetMenu(null);
         this.uxTargetFormatValue.Name = "uxTargetFormatValue";
         this.uxTargetFormatValue.Padding = new System.Windows.Forms.Padding(3);
-        this.uxTargetFormatValue.SetSelection(null);
+        this.uxTargetFormatValue.SetSelectedItem(null);
         this.uxTargetFormatValue.Size = new System.Drawing.Size(140, 30);
         this.uxTargetFormatValue.TabIndex = 0;
         this.uxTargetFormatValue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.uxTargetFormatValue.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         this.uxTargetFormatValue.UseVisualStyleBackColor = true;
-        this.uxTargetFormatValue.AddValueChangedHandler(new System.EventHandler(this.OnTargetProviderChanged));
+        this.uxTargetFormatValue.AddSelectedItemChanged(new System.EventHandler(this.OnTargetProviderChanged));
         // 
         // uxTargetPathGroup
         // 
         this.uxTargetPathGroup.AutoSize = true;
         this.uxTargetPathGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.uxTargetPathGroup.SetFixedHeight(null);
+        this.uxTargetPathGroup.SetExpandedHeight(null);
         this.uxTargetPathGroup.Controls.Add(this.uxTargetLocationGroupLayout);
         this.uxTargetPathGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxTargetPathGroup.SetTitleColor(System.Drawing.Color.Black);
-        this.uxTargetPathGroup.SetBorderColor(System.Drawing.Color.Black);
+        this.uxTargetPathGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxTargetPathGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxTargetPathGroup.Location = new System.Drawing.Point(3, 79);
         this.uxTargetPathGroup.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
         this.uxTargetPathGroup.Name = "uxTargetPathGroup";
@@ -1421,12 +1419,12 @@ internal sealed class BookmarkPlacePanel : UserControl
         // uxTargetAuthenticationGroup
         // 
         this.uxTargetAuthenticationGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.uxTargetAuthenticationGroup.SetFixedHeight(null);
+        this.uxTargetAuthenticationGroup.SetExpandedHeight(null);
         this.uxTargetLocationGroupLayout.SetColumnSpan(this.uxTargetAuthenticationGroup, 2);
         this.uxTargetAuthenticationGroup.Controls.Add(this.uxTargetAuthenticationGroupLayout);
         this.uxTargetAuthenticationGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxTargetAuthenticationGroup.SetTitleColor(System.Drawing.Color.Black);
-        this.uxTargetAuthenticationGroup.SetBorderColor(System.Drawing.Color.Black);
+        this.uxTargetAuthenticationGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxTargetAuthenticationGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxTargetAuthenticationGroup.SetExpanded(true);
         this.uxTargetAuthenticationGroup.Location = new System.Drawing.Point(22, 32);
         this.uxTargetAuthenticationGroup.Margin = new System.Windows.Forms.Padding(22, 3, 3, 3);
@@ -1518,7 +1516,6 @@ internal sealed class BookmarkPlacePanel : UserControl
         this.uxTargetPathValue.SetReadOnly(false);
         this.uxTargetPathValue.Size = new System.Drawing.Size(451, 23);
         this.uxTargetPathValue.TabIndex = 0;
-        this.uxTargetPathValue.SetValidateRequireSelection(false);
         // 
         // uxTargetFolderPage
         // 
@@ -1553,11 +1550,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         // 
         this.uxTargetFolderGroup.AutoSize = true;
         this.uxTargetFolderGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.uxTargetFolderGroup.SetFixedHeight(null);
+        this.uxTargetFolderGroup.SetExpandedHeight(null);
         this.uxTargetFolderGroup.Controls.Add(this.uxTargetFolderGroupLayout);
         this.uxTargetFolderGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxTargetFolderGroup.SetTitleColor(System.Drawing.Color.Black);
-        this.uxTargetFolderGroup.SetBorderColor(System.Drawing.Color.Black);
+        this.uxTargetFolderGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxTargetFolderGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxTargetFolderGroup.Location = new System.Drawing.Point(3, 3);
         this.uxTargetFolderGroup.Name = "uxTargetFolderGroup";
         this.uxTargetFolderGroup.Padding = new System.Windows.Forms.Padding(8);
@@ -1723,11 +1720,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         // 
         this.uxCollectionGroup.AutoSize = true;
         this.uxCollectionGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.uxCollectionGroup.SetFixedHeight(null);
+        this.uxCollectionGroup.SetExpandedHeight(null);
         this.uxCollectionGroup.Controls.Add(this.uxCollectionGroupLayout);
         this.uxCollectionGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxCollectionGroup.SetTitleColor(System.Drawing.Color.Black);
-        this.uxCollectionGroup.SetBorderColor(System.Drawing.Color.Black);
+        this.uxCollectionGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxCollectionGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxCollectionGroup.Location = new System.Drawing.Point(3, 3);
         this.uxCollectionGroup.Name = "uxCollectionGroup";
         this.uxCollectionGroup.Padding = new System.Windows.Forms.Padding(8);
@@ -1780,11 +1777,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         // 
         this.uxBackupGroup.AutoSize = true;
         this.uxBackupGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.uxBackupGroup.SetFixedHeight(null);
+        this.uxBackupGroup.SetExpandedHeight(null);
         this.uxBackupGroup.Controls.Add(this.uxBackupGroupLayout);
         this.uxBackupGroup.Dock = System.Windows.Forms.DockStyle.Top;
-        this.uxBackupGroup.SetTitleColor(System.Drawing.Color.Black);
-        this.uxBackupGroup.SetBorderColor(System.Drawing.Color.Black);
+        this.uxBackupGroup.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.uxBackupGroup.SetHeaderLineColor(System.Drawing.Color.Black);
         this.uxBackupGroup.Location = new System.Drawing.Point(3, 89);
         this.uxBackupGroup.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
         this.uxBackupGroup.Name = "uxBackupGroup";
@@ -1834,12 +1831,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         this.uxBackupPathValue.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
         this.uxBackupPathValue.SetBrowseButtonImage(((System.Drawing.Image)(resources.GetObject("uxBackupPathValue.BrowseButtonImage"))));
         this.uxBackupPathValue.Location = new System.Drawing.Point(60, 26);
-        this.uxBackupPathValue.SetFileBrowseMode(PathSelectionMode.Directory);
+        this.uxBackupPathValue.SetSelectionMode(PathSelectionMode.Directory);
         this.uxBackupPathValue.Name = "uxBackupPathValue";
         this.uxBackupPathValue.SetReadOnly(false);
         this.uxBackupPathValue.Size = new System.Drawing.Size(451, 23);
         this.uxBackupPathValue.TabIndex = 2;
-        this.uxBackupPathValue.SetValidateRequireSelection(false);
         // 
         // uxBackupOptionLayout
         // 
@@ -2431,11 +2427,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         // 
         this.optionsGroupBox1.AutoSize = true;
         this.optionsGroupBox1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.optionsGroupBox1.SetFixedHeight(null);
+        this.optionsGroupBox1.SetExpandedHeight(null);
         this.optionsGroupBox1.Controls.Add(this.doubleBufferedTableLayoutPanel1);
         this.optionsGroupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.optionsGroupBox1.SetTitleColor(System.Drawing.Color.Black);
-        this.optionsGroupBox1.SetBorderColor(System.Drawing.Color.Black);
+        this.optionsGroupBox1.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.optionsGroupBox1.SetHeaderLineColor(System.Drawing.Color.Black);
         this.optionsGroupBox1.Location = new System.Drawing.Point(3, 3);
         this.optionsGroupBox1.Name = "optionsGroupBox1";
         this.optionsGroupBox1.Padding = new System.Windows.Forms.Padding(8);
@@ -2466,10 +2462,10 @@ internal sealed class BookmarkPlacePanel : UserControl
         this.dropDownButton1.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.dropDownButton1.Location = new System.Drawing.Point(22, 3);
         this.dropDownButton1.Margin = new System.Windows.Forms.Padding(22, 3, 3, 3);
-        this.dropDownButton1.SetContainerMenu(null);
+        this.dropDownButton1.SetMenu(null);
         this.dropDownButton1.Name = "dropDownButton1";
         this.dropDownButton1.Padding = new System.Windows.Forms.Padding(3);
-        this.dropDownButton1.SetSelection(null);
+        this.dropDownButton1.SetSelectedItem(null);
         this.dropDownButton1.Size = new System.Drawing.Size(140, 30);
         this.dropDownButton1.TabIndex = 0;
         this.dropDownButton1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -2480,11 +2476,11 @@ internal sealed class BookmarkPlacePanel : UserControl
         // 
         this.optionsGroupBox2.AutoSize = true;
         this.optionsGroupBox2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        this.optionsGroupBox2.SetFixedHeight(null);
+        this.optionsGroupBox2.SetExpandedHeight(null);
         this.optionsGroupBox2.Controls.Add(this.doubleBufferedTableLayoutPanel2);
         this.optionsGroupBox2.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.optionsGroupBox2.SetTitleColor(System.Drawing.Color.Black);
-        this.optionsGroupBox2.SetBorderColor(System.Drawing.Color.Black);
+        this.optionsGroupBox2.SetHeaderTextColor(System.Drawing.Color.Black);
+        this.optionsGroupBox2.SetHeaderLineColor(System.Drawing.Color.Black);
         this.optionsGroupBox2.Location = new System.Drawing.Point(3, 79);
         this.optionsGroupBox2.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
         this.optionsGroupBox2.Name = "optionsGroupBox2";
@@ -2534,7 +2530,6 @@ internal sealed class BookmarkPlacePanel : UserControl
         this.fileSelector1.SetReadOnly(false);
         this.fileSelector1.Size = new System.Drawing.Size(451, 23);
         this.fileSelector1.TabIndex = 1;
-        this.fileSelector1.SetValidateRequireSelection(false);
         // 
         // doubleBufferedTableLayoutPanel3
         // 

@@ -8,6 +8,7 @@ using PrileDex.Transmute.Bookmarks;
 using PrileDex.Transmute.Bookmarks.Structure;
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Bookmarks.Processing;
+using PrileDex.TransmutePro;
 
 internal sealed partial class EditActivityDialog : Form
 {

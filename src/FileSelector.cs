@@ -38,6 +38,11 @@ internal sealed class FileSelector : UserControl
 		return uxPath;
 	}
 
+	public string GetPath()
+	{
+		return uxPath.Text;
+	}
+
 	public void SetPath(string path)
 	{
 		uxPath.Text = path;

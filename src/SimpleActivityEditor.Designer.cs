@@ -109,14 +109,14 @@ internal sealed partial class SimpleActivityEditor
 		// 
 		this.uxOptionsGroup.AutoSize = true;
 		this.uxOptionsGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-		this.uxOptionsGroup.SetCollapsedHeight(null);
+		this.uxOptionsGroup.SetExpandedHeight(null);
 		this.uxOptionsGroup.Controls.Add(this.uxOptionsGroupLayout);
 		this.uxOptionsGroup.Dock = System.Windows.Forms.DockStyle.Top;
 		this.uxOptionsGroup.Location = new System.Drawing.Point(3, 275);
 		this.uxOptionsGroup.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
 		this.uxOptionsGroup.Name = "uxOptionsGroup";
 		this.uxOptionsGroup.Padding = new System.Windows.Forms.Padding(8);
-		this.uxOptionsGroup.SetShowCollapseButton(false);
+		this.uxOptionsGroup.SetCollapsible(false);
 		this.uxOptionsGroup.Size = new System.Drawing.Size(544, 52);
 		this.uxOptionsGroup.TabIndex = 4;
 		this.uxOptionsGroup.TabStop = false;
@@ -152,14 +152,14 @@ internal sealed partial class SimpleActivityEditor
 		// 
 		this.uxActionGroup.AutoSize = true;
 		this.uxActionGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-		this.uxActionGroup.SetCollapsedHeight(null);
+		this.uxActionGroup.SetExpandedHeight(null);
 		this.uxActionGroup.Controls.Add(this.uxActionGroupLayout);
 		this.uxActionGroup.Dock = System.Windows.Forms.DockStyle.Top;
 		this.uxActionGroup.Location = new System.Drawing.Point(3, 101);
 		this.uxActionGroup.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
 		this.uxActionGroup.Name = "uxActionGroup";
 		this.uxActionGroup.Padding = new System.Windows.Forms.Padding(8);
-		this.uxActionGroup.SetShowCollapseButton(false);
+		this.uxActionGroup.SetCollapsible(false);
 		this.uxActionGroup.Size = new System.Drawing.Size(544, 65);
 		this.uxActionGroup.TabIndex = 3;
 		this.uxActionGroup.TabStop = false;
@@ -188,7 +188,7 @@ internal sealed partial class SimpleActivityEditor
 		this.uxAction.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		this.uxAction.Location = new System.Drawing.Point(22, 3);
 		this.uxAction.Margin = new System.Windows.Forms.Padding(22, 3, 3, 3);
-		this.uxAction.SetDropDown(null);
+		this.uxAction.SetMenu(null);
 		this.uxAction.Name = "uxAction";
 		this.uxAction.Padding = new System.Windows.Forms.Padding(3);
 		this.uxAction.SetSelectedItem(null);
@@ -212,14 +212,14 @@ internal sealed partial class SimpleActivityEditor
 		// 
 		this.uxTargetGroup.AutoSize = true;
 		this.uxTargetGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-		this.uxTargetGroup.SetCollapsedHeight(null);
+		this.uxTargetGroup.SetExpandedHeight(null);
 		this.uxTargetGroup.Controls.Add(this.uxTargetGroupLayout);
 		this.uxTargetGroup.Dock = System.Windows.Forms.DockStyle.Top;
 		this.uxTargetGroup.Location = new System.Drawing.Point(3, 177);
 		this.uxTargetGroup.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
 		this.uxTargetGroup.Name = "uxTargetGroup";
 		this.uxTargetGroup.Padding = new System.Windows.Forms.Padding(8);
-		this.uxTargetGroup.SetShowCollapseButton(false);
+		this.uxTargetGroup.SetCollapsible(false);
 		this.uxTargetGroup.Size = new System.Drawing.Size(544, 87);
 		this.uxTargetGroup.TabIndex = 2;
 		this.uxTargetGroup.TabStop = false;
@@ -248,7 +248,7 @@ internal sealed partial class SimpleActivityEditor
 		this.uxTargetFormat.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		this.uxTargetFormat.Location = new System.Drawing.Point(22, 14);
 		this.uxTargetFormat.Margin = new System.Windows.Forms.Padding(22, 3, 3, 3);
-		this.uxTargetFormat.SetDropDown(null);
+		this.uxTargetFormat.SetMenu(null);
 		this.uxTargetFormat.Name = "uxTargetFormat";
 		this.uxTargetFormat.Padding = new System.Windows.Forms.Padding(3);
 		this.uxTargetFormat.SetSelectedItem(null);
@@ -294,10 +294,8 @@ internal sealed partial class SimpleActivityEditor
 		this.uxTargetPath.SetBrowseButtonImage(((System.Drawing.Image)(resources.GetObject("uxTargetPath.BrowseButtonImage"))));
 		this.uxTargetPath.Location = new System.Drawing.Point(3, 3);
 		this.uxTargetPath.Name = "uxTargetPath";
-		this.uxTargetPath.SetRememberRecentlyUsedFiles(false);
 		this.uxTargetPath.Size = new System.Drawing.Size(351, 20);
 		this.uxTargetPath.TabIndex = 0;
-		this.uxTargetPath.SetUseRecentlyUsedFilesButton(false);
 		// 
 		// uxTargetAuthenticationLayout
 		// 
@@ -362,13 +360,13 @@ internal sealed partial class SimpleActivityEditor
 		// 
 		this.uxSourceGroup.AutoSize = true;
 		this.uxSourceGroup.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-		this.uxSourceGroup.SetCollapsedHeight(null);
+		this.uxSourceGroup.SetExpandedHeight(null);
 		this.uxSourceGroup.Controls.Add(this.uxSourceGroupLayout);
 		this.uxSourceGroup.Dock = System.Windows.Forms.DockStyle.Top;
 		this.uxSourceGroup.Location = new System.Drawing.Point(3, 3);
 		this.uxSourceGroup.Name = "uxSourceGroup";
 		this.uxSourceGroup.Padding = new System.Windows.Forms.Padding(8);
-		this.uxSourceGroup.SetShowCollapseButton(false);
+		this.uxSourceGroup.SetCollapsible(false);
 		this.uxSourceGroup.Size = new System.Drawing.Size(544, 87);
 		this.uxSourceGroup.TabIndex = 1;
 		this.uxSourceGroup.TabStop = false;
@@ -398,7 +396,7 @@ internal sealed partial class SimpleActivityEditor
 		this.uxSourceFormat.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 		this.uxSourceFormat.Location = new System.Drawing.Point(22, 14);
 		this.uxSourceFormat.Margin = new System.Windows.Forms.Padding(22, 3, 3, 3);
-		this.uxSourceFormat.SetDropDown(null);
+		this.uxSourceFormat.SetMenu(null);
 		this.uxSourceFormat.Name = "uxSourceFormat";
 		this.uxSourceFormat.Padding = new System.Windows.Forms.Padding(3);
 		this.uxSourceFormat.SetSelectedItem(null);
@@ -444,10 +442,8 @@ internal sealed partial class SimpleActivityEditor
 		this.uxSourcePath.SetBrowseButtonImage(((System.Drawing.Image)(resources.GetObject("uxSourcePath.BrowseButtonImage"))));
 		this.uxSourcePath.Location = new System.Drawing.Point(3, 3);
 		this.uxSourcePath.Name = "uxSourcePath";
-		this.uxSourcePath.SetRememberRecentlyUsedFiles(false);
 		this.uxSourcePath.Size = new System.Drawing.Size(351, 20);
 		this.uxSourcePath.TabIndex = 0;
-		this.uxSourcePath.SetUseRecentlyUsedFilesButton(false);
 		// 
 		// uxSourceAuthenticationLayout
 		// 

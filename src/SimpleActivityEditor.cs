@@ -53,9 +53,9 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			item.Text = format.GetName();
 			uxFormatMenu.Items.Add(item);
 		}
-		uxSourceFormat.SetDropDown(uxFormatMenu);
+		uxSourceFormat.SetMenu(uxFormatMenu);
 		// Both buttons share one menu instance, and each keeps its own selected item.
-		uxTargetFormat.SetDropDown(uxFormatMenu);
+		uxTargetFormat.SetMenu(uxFormatMenu);
 	}
 
 	protected void InitializeActionMenu()
@@ -96,7 +96,7 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			}
 			uxFormatMenu_1.Items.Add(item);
 		}
-		uxAction.SetDropDown(uxFormatMenu_1);
+		uxAction.SetMenu(uxFormatMenu_1);
 	}
 
 	internal ActionMenuItem FindCustomActionItem()
@@ -266,11 +266,11 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			authenticationLayout.Visible = false;
 
 			fileSelector.Enabled = true;
-			fileSelector.SetSelectionMode(PathSelectionMode.NonUri);
-			fileSelector.SetFilenameFilters(handler.GetFileFilter());
+			fileSelector.SetSelectionMode(PathSelectionMode.File);
+			fileSelector.SetFileFilter(handler.GetFileFilter());
 			fileSelector.SetDefaultExtension(handler.GetDefaultExtension());
-			fileSelector.SetFileMustExist(handler.GetFileMustExist());
-			fileSelector.SetBasePath(handler.GetBrowseTitle());
+			fileSelector.SetCheckPathExists(handler.GetFileMustExist());
+			fileSelector.SetBrowseTitle(handler.GetBrowseTitle());
 		}
 		else if (handler.GetAccessType() == BookmarkFormat.Folder)
 		{
@@ -278,11 +278,11 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			authenticationLayout.Visible = false;
 
 			fileSelector.Enabled = true;
-			fileSelector.SetSelectionMode(PathSelectionMode.FileUri);
-			fileSelector.SetFilenameFilters(handler.GetFileFilter());
+			fileSelector.SetSelectionMode(PathSelectionMode.Directory);
+			fileSelector.SetFileFilter(handler.GetFileFilter());
 			fileSelector.SetDefaultExtension(handler.GetDefaultExtension());
-			fileSelector.SetFileMustExist(handler.GetFileMustExist());
-			fileSelector.SetBasePath(handler.GetBrowseTitle());
+			fileSelector.SetCheckPathExists(handler.GetFileMustExist());
+			fileSelector.SetBrowseTitle(handler.GetBrowseTitle());
 		}
 		else
 		{
@@ -310,9 +310,9 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 	private void SetupFileMenu(FileSelector fileSelector, IBookmarkFormat format, bool preserveSelection)
 	{	
 		// BeginUpdate and EndUpdate bracket the rebuild so the list redraws once.
-		fileSelector.GetRecentlyUsedFilenames().BeginUpdate();
-		fileSelector.GetRecentlyUsedFilenames().Items.Clear();
-		fileSelector.GetRecentlyUsedFilenames().Text = string.Empty;
+		fileSelector.GetPathBox().BeginUpdate();
+		fileSelector.GetPathBox().Items.Clear();
+		fileSelector.GetPathBox().Text = string.Empty;
 
 		List<string> paths = format.GetBookmarkFiles();
 
@@ -320,14 +320,14 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 		{
 			foreach (var path in paths) 
 			{
-				fileSelector.GetRecentlyUsedFilenames().Items.Add(path);
+				fileSelector.GetPathBox().Items.Add(path);
 			}
-			if (fileSelector.GetRecentlyUsedFilenames().Items.Count > 0)
+			if (fileSelector.GetPathBox().Items.Count > 0)
 			{
-				fileSelector.GetRecentlyUsedFilenames().SelectedIndex = 0;
+				fileSelector.GetPathBox().SelectedIndex = 0;
 			}
 		}
-		fileSelector.GetRecentlyUsedFilenames().EndUpdate();
+		fileSelector.GetPathBox().EndUpdate();
 	}
 
 	protected void LoadActivity(Activity activity)
@@ -345,13 +345,13 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			}
 			else 
 			{
-				if (uxSourceFormat.GetDropDown() != null && uxSourceFormat.GetDropDown().Items.Count > 0)
+				if (uxSourceFormat.GetMenu() != null && uxSourceFormat.GetMenu().Items.Count > 0)
 				{
-					uxSourceFormat.SetSelectedItem(uxSourceFormat.GetDropDown().Items[0]);
+					uxSourceFormat.SetSelectedItem(uxSourceFormat.GetMenu().Items[0]);
 				}
-				if (uxTargetFormat.GetDropDown() != null && uxTargetFormat.GetDropDown().Items.Count > 0) 
+				if (uxTargetFormat.GetMenu() != null && uxTargetFormat.GetMenu().Items.Count > 0) 
 				{
-					uxTargetFormat.SetSelectedItem(uxTargetFormat.GetDropDown().Items[0]);
+					uxTargetFormat.SetSelectedItem(uxTargetFormat.GetMenu().Items[0]);
 				}
 			}
 
@@ -363,9 +363,9 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 			}
 			else
 			{
-				if (uxAction.GetDropDown() != null && uxAction.GetDropDown().Items.Count > 0)
+				if (uxAction.GetMenu() != null && uxAction.GetMenu().Items.Count > 0)
 				{
-					uxAction.SetSelectedItem(uxAction.GetDropDown().Items[0]);
+					uxAction.SetSelectedItem(uxAction.GetMenu().Items[0]);
 				}
 			}
 			
@@ -384,8 +384,8 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 
 			// The selection is cleared first so that setting Text below is not replaced by a
 			// selected recent entry.
-			uxSourcePath.GetRecentlyUsedFilenames().SelectedItem = null;
-			uxSourcePath.GetRecentlyUsedFilenames().Text = activity.Source.Path;
+			uxSourcePath.GetPathBox().SelectedItem = null;
+			uxSourcePath.GetPathBox().Text = activity.Source.Path;
 			
 			uxSourceUsernameValue.Text = activity.Source.Username;
 			uxSourcePasswordValue.Text = activity.Source.Password;
@@ -397,8 +397,8 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 				uxTargetFormat.SetSelectedItem(FindFormatItem(activity.Target.BookmarkHandler));
 			}
 
-			uxTargetPath.GetRecentlyUsedFilenames().SelectedItem = null;
-			uxTargetPath.GetRecentlyUsedFilenames().Text = activity.Target.Path;
+			uxTargetPath.GetPathBox().SelectedItem = null;
+			uxTargetPath.GetPathBox().Text = activity.Target.Path;
 			
 			uxTargetUsernameValue.Text = activity.Target.Username;
 			uxTargetPasswordValue.Text = activity.Target.Password;
@@ -452,17 +452,17 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 		// This stripped and trimmed path is overwritten below for file-based formats, so only
 		// other kinds keep it. For a path typed as "C:\a b.html" with quotes and spaces, NonUri
 		// and FileUri formats keep the raw text.
-		_activity.Source.Path = uxSourcePath.GetFilename().Replace("\"", string.Empty).Trim();
+		_activity.Source.Path = uxSourcePath.GetPath().Replace("\"", string.Empty).Trim();
 
 		var sourceHandler = BookmarkRegistry.GetInstance().GetFormats()[_activity.Source.BookmarkHandler];
 
 		if (sourceHandler.GetAccessType() == BookmarkFormat.File)
 		{
-			_activity.Source.Path = uxSourcePath.GetFilename();
+			_activity.Source.Path = uxSourcePath.GetPath();
 		}
 		else if (sourceHandler.GetAccessType() == BookmarkFormat.Folder)
 		{
-			_activity.Source.Path = uxSourcePath.GetFilename();
+			_activity.Source.Path = uxSourcePath.GetPath();
 		}
 		else
 		{
@@ -474,17 +474,17 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 		}
 
 		_activity.Target.BookmarkHandler = ((FormatMenuItem)uxTargetFormat.GetSelectedItem()).GetFormatKey();
-		_activity.Target.Path = uxTargetPath.GetFilename().Replace("\"", string.Empty).Trim();
+		_activity.Target.Path = uxTargetPath.GetPath().Replace("\"", string.Empty).Trim();
 
 		var targetHandler = BookmarkRegistry.GetInstance().GetFormats()[_activity.Target.BookmarkHandler];
 
 		if (targetHandler.GetAccessType() == BookmarkFormat.File)
 		{
-			_activity.Target.Path = uxTargetPath.GetFilename();
+			_activity.Target.Path = uxTargetPath.GetPath();
 		}
 		else if (targetHandler.GetAccessType() == BookmarkFormat.Folder)
 		{
-			_activity.Target.Path = uxTargetPath.GetFilename();
+			_activity.Target.Path = uxTargetPath.GetPath();
 		}
 		else
 		{

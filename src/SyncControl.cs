@@ -1,5 +1,6 @@
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Sync;
+using PrileDex.TransmutePro;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -188,17 +189,17 @@ public class SyncControl : System.Windows.Forms.UserControl
 
     private void uxMoveActivitiesToTop_Click(object sender, EventArgs e)
     {
-        uxActivities.MoveSelectedUp();
+        uxActivities.MoveSelectedToStart();
     }
 
     private void uxMoveActivitiesUp_Click(object sender, EventArgs e)
     {
-        uxActivities.MoveSelectedDown();
+        uxActivities.MoveSelectedUp();
     }
 
     private void uxMoveActivitiesDown_Click(object sender, EventArgs e)
     {
-        uxActivities.MoveSelectedToStart();
+        uxActivities.MoveSelectedDown();
     }
 
     private void uxMoveActivitiesToBottom_Click(object sender, EventArgs e)
@@ -605,8 +606,8 @@ public class SyncControl : System.Windows.Forms.UserControl
             {
                 // The message shown is that of the root exception, while the copyable details are
                 // built from the full exception passed in.
-                Exception error = ExceptionHelper.GetRootException(e.Error);
-                ShowStatus(string.Format(StringResources.GetString("302"), error.Message), ExceptionHelper.GetDetails(e.Error));
+                Exception error = ErrorUnwrapper.Unwrap(e.Error);
+                ShowStatus(string.Format(StringResources.GetString("302"), error.Message), e.Error.ToString());
                 // A locked database also gets a modal message box with extra guidance, on top of
                 // the status text.
                 if ((error != null) && error.Message.StartsWith("The database file is locked"))
