@@ -239,12 +239,20 @@ internal sealed class ActivityListBox : OwnerDrawListBoxBase
     BeginUpdate();
     
     // The selection is rebuilt from object positions taken after the list has changed, so it
-    // follows the items rather than their old indices.
-    SelectedItems.Clear();
-
+    // follows the items rather than their old indices. The others are unselected only after, as
+    // an empty selection moves the bound list's position, and with it the selection (Mono), to
+    // the first item.
     for (int i = 0; i < activities.Count; i++)
     {
       SelectedIndices.Add(GetActivities().IndexOf(activities[i]));
+    }
+
+    for (int i = Items.Count - 1; i >= 0; i--)
+    {
+      if (!activities.Contains(GetActivities()[i]))
+      {
+        SetSelected(i, false);
+      }
     }
 
     EndUpdate();

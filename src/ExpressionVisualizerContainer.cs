@@ -117,8 +117,10 @@ internal sealed class ExpressionVisualizerContainer : UserControl
         this.uxContent.SuspendLayout();
         this.SuspendLayout();
         this.uxScope.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.uxScope.Name = "uxScope";
         this.uxScope.Width = 90;
         this.uxProperty.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.uxProperty.Name = "uxProperty";
         this.uxProperty.Width = 100;
         this.uxContent.AutoSize = true;
         this.uxContent.AutoSizeMode = AutoSizeMode.GrowAndShrink;
@@ -132,6 +134,7 @@ internal sealed class ExpressionVisualizerContainer : UserControl
         this.uxContent.Controls.Add(this.uxProperty, 1, 0);
         this.uxContent.Dock = DockStyle.Top;
         this.uxContent.Margin = new Padding(0);
+        this.uxContent.Name = "uxContent";
         this.AutoSize = true;
         this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
         this.Controls.Add(this.uxContent);
