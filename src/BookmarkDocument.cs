@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Net;
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Bookmarks.Structure;
 
@@ -13,6 +15,8 @@ using PrileDex.Transmute.Bookmarks.Structure;
 public sealed class BookmarkDocument : IBookmarkSource
 {
 	private Document document;
+
+	private BookmarksPlace place;
 
 	private EventHandler reloaded;
 	private EventHandler refreshed;
@@ -56,6 +60,49 @@ public sealed class BookmarkDocument : IBookmarkSource
 	public bool HasUnsavedChanges()
 	{
 		return this.document != null && this.document.GetIsChanged();
+	}
+
+	/// <summary>
+	/// Reads the collection at the location through the format's importer, as the sync run reads a
+	/// place; an error of the import is thrown here, wrapped in an AppException.
+	/// </summary>
+	public void Load(string format, Uri uri, NetworkCredential credential)
+	{
+		BookmarksPlace place = new BookmarksPlace();
+		place.BookmarkHandler = format;
+		place.Path = uri == null ? null : uri.IsFile ? uri.LocalPath : uri.AbsoluteUri;
+		if (credential != null)
+		{
+			place.Username = credential.UserName;
+			place.Password = credential.Password;
+		}
+		ImportTaskBase importer = BookmarkRegistry.GetInstance().GetFormats()[format].GetImporter();
+		importer.Reset();
+		BookmarkImportSession session = new BookmarkImportSession(place);
+		RunWorkerCompletedEventArgs result = importer.Execute(session);
+		if (result.Error != null)
+		{
+			throw new AppException(result.Error.Message, result.Error);
+		}
+		this.place = place;
+		Open(session.GetDocument());
+	}
+
+	/// <summary>
+	/// Writes the collection back where it was read, through the format's exporter; the deleted
+	/// nodes then go and every mark is cleared.
+	/// </summary>
+	public void Save()
+	{
+		BackgroundTask exporter = BookmarkRegistry.GetInstance().GetFormats()[this.place.BookmarkHandler].GetExporter();
+		exporter.Reset();
+		RunWorkerCompletedEventArgs result = exporter.Execute(new BookmarkImportSession(this.place, this.document, null));
+		if (result.Error != null)
+		{
+			throw result.Error;
+		}
+		this.document.CommitChanges(false, true);
+		OnEvent(this.refreshed);
 	}
 
 	/// <summary>
