@@ -81,6 +81,16 @@ public sealed class CollectionPropertyView : UserControl
 		InitializeComponent();
 		LocalizeLabels();
 
+		// Under Mono a table's percent row takes all the height the panel offers, so one property
+		// row would fill the panel; each row table is sized to its content instead.
+		if(PlatformInfo.IsMono())
+		{
+			foreach(Label label in GetLabels())
+			{
+				((TableLayoutPanel)label.Parent).RowStyles[0] = new RowStyle(SizeType.AutoSize);
+			}
+		}
+
 		// At design time the source is not wired up and no values are loaded, so the designer
 		// shows the control without needing a bookmark source.
 		if(LicenseManager.UsageMode != LicenseUsageMode.Designtime)

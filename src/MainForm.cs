@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
 using PrileDex.TransmutePro;
+using PrileDex.TransmutePro.Explore;
 using PrileDex.TransmutePro.Properties;
+using PrileDex.TransmutePro.Views.Collection;
 
 /// <summary>
 /// The main window: a menu and a content area holding the views, of which one is shown at a time.
@@ -24,6 +27,7 @@ internal sealed class MainForm : Form
 
 	private string arguments;
 	private List<IContentView> views = new List<IContentView>();
+	private ExploreItemCollection exploreItems;
 	// Only a check asked for from the menu reports that there is no newer version, or its error.
 	private bool updateCheckRequested;
 
@@ -61,6 +65,62 @@ internal sealed class MainForm : Form
 	/// </summary>
 	private void CreateViews()
 	{
+		// The filter history and the explore sources are kept in the settings between starts.
+		if (Settings.Default.FilterHistory == null)
+		{
+			Settings.Default.FilterHistory = new StringCollection();
+		}
+		CollectionView.SetFilterHistory(Settings.Default.FilterHistory);
+		exploreItems = Settings.Default.ExploreItems ?? ExploreItemCollection.GetDefault();
+		Settings.Default.ExploreItems = exploreItems;
+		AddCollectionViews();
+		uxToolsMenu.DropDownItems.Add(new ToolStripMenuItem("&Explore Sources...", null, uxExploreSourcesMenuItem_Click));
+	}
+
+	/// <summary>
+	/// A CollectionView for each explore source that has none and is not hidden.
+	/// </summary>
+	private void AddCollectionViews()
+	{
+		foreach (ExploreItem item in exploreItems)
+		{
+			if (item.View == null && item.Display != ExploreItem.DisplayMode.Hide)
+			{
+				item.View = new CollectionView(item);
+				AddView(item.View, item.ToString());
+			}
+		}
+	}
+
+	/// <summary>
+	/// Edits the explore sources; a removed or hidden source's view goes if it may close.
+	/// </summary>
+	private void uxExploreSourcesMenuItem_Click(object sender, EventArgs e)
+	{
+		using (ExploreConfigForm form = new ExploreConfigForm(exploreItems))
+		{
+			form.ShowDialog(this);
+		}
+		foreach (IContentView view in views.ToArray())
+		{
+			CollectionView collectionView = view as CollectionView;
+			if (collectionView != null && (!exploreItems.Contains(collectionView.GetExploreItem()) || collectionView.GetExploreItem().Display == ExploreItem.DisplayMode.Hide) && view.CanClose(CloseReason.UserClosing))
+			{
+				collectionView.GetExploreItem().View = null;
+				views.Remove(view);
+				uxContent.Controls.Remove(collectionView);
+				foreach (ToolStripItem item in uxViewMenu.DropDownItems)
+				{
+					if (item.Tag == view)
+					{
+						uxViewMenu.DropDownItems.Remove(item);
+						break;
+					}
+				}
+			}
+		}
+		AddCollectionViews();
+		Settings.Default.Save();
 	}
 
 	/// <summary>
@@ -75,6 +135,7 @@ internal sealed class MainForm : Form
 		views.Add(view);
 
 		ToolStripMenuItem item = new ToolStripMenuItem(text);
+		item.Tag = view;
 		item.Click += delegate { ShowContentView(view); };
 		uxViewMenu.DropDownItems.Add(item);
 	}
@@ -176,6 +237,8 @@ internal sealed class MainForm : Form
 	private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
 	{
 		UpdateChecker.RemoveUpdateChecked(UpdateChecker_UpdateChecked);
+		// The views' layouts and the filter history, as closing left them.
+		Settings.Default.Save();
 	}
 
 	private void uxExitMenuItem_Click(object sender, EventArgs e)

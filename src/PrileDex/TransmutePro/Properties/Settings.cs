@@ -70,6 +70,17 @@ namespace PrileDex.TransmutePro.Properties
             set { this["ToolSettings"] = value; }
         }
 
+        /// <summary>
+        /// The explore sources, each with its view's layout; null until they are first kept.
+        /// </summary>
+        [UserScopedSetting]
+        [SettingsSerializeAs(SettingsSerializeAs.Xml)]
+        public Explore.ExploreItemCollection ExploreItems
+        {
+            get { return (Explore.ExploreItemCollection)this["ExploreItems"]; }
+            set { this["ExploreItems"] = value; }
+        }
+
         [ApplicationScopedSetting]
         [DefaultSettingValue("False")]
         public bool SettingsReadOnly
