@@ -161,7 +161,7 @@ namespace TransmutePro.Tests
         {
             string dir = NewFolder();
             BookmarksPlace place = Place("XBEL", Path.Combine(dir, "new.xml"));
-            Assert.ThrowsAny<Exception>(() => Import(place));
+            Assert.Equal(StringResources.GetString("319"), Assert.ThrowsAny<Exception>(() => Import(place)).Message);
 
             place.Create = true;
             Document document = Import(place);
@@ -169,12 +169,22 @@ namespace TransmutePro.Tests
             Assert.Empty(document.GetRootFolder().GetChildren());
             Directory.Delete(dir, true);
         }
+    }
 
+    // Runs alone: it points HOME at a temporary folder.
+    [CollectionDefinition("HOME", DisableParallelization = true)]
+    public class HomeCollection
+    {
+    }
+
+    [Collection("HOME")]
+    public class ProfileDiscoveryTests
+    {
         [Fact]
         public void BookmarkFilesAreFoundThroughProfilesIni()
         {
             // Firefox keeps profiles.ini in ~/.mozilla/firefox here; a profile path is relative to it or absolute.
-            string home = NewFolder();
+            string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string firefox = Path.Combine(home, ".mozilla", "firefox");
             string absolute = Path.Combine(home, "elsewhere");
             Directory.CreateDirectory(Path.Combine(firefox, "Profiles", "ab.default"));
