@@ -18,6 +18,7 @@ internal sealed class BookmarkRegistry
         this.Register(new ChromeBrowser());
         this.Register(new FirefoxBrowser());
         this.Register(new FirefoxJsonImporter());
+        this.Register(new FirefoxSqlBrowser());
         this.Register(new SeaMonkeyBrowser());
         this.Register(new KMeleonBrowser());
         this.Register(new KonquerorBrowserFormat());
