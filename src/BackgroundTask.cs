@@ -99,11 +99,11 @@ public class BackgroundTask : TaskBase
     }
 
     /// <summary>
-    /// Copies the place's file, as it is before this run writes it, to the backup path.
+    /// Copies the place's file, as it is before this run writes it, to the backup path or address.
     /// </summary>
     protected virtual void BackupTarget()
     {
-        File.Copy(this.GetContext().GetPlace().Path, this.GetBackupUri().LocalPath, true);
+        RemoteFileTransfer.UploadBytes(File.ReadAllBytes(this.GetContext().GetPlace().Path), this.GetBackupUri(), null);
     }
 
     /// <summary>
