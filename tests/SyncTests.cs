@@ -5,10 +5,12 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Xml.Serialization;
 using PrileDex.Transmute.Bookmarks.Filtering;
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Bookmarks.Processing;
 using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.Transmute.Sync;
 using Xunit;
 
 namespace TransmutePro.Tests
@@ -114,6 +116,76 @@ namespace TransmutePro.Tests
             activity.Target.CreateNamedFolder = false;
             activity.Target.Placement = "Missing";
             Assert.IsType<DirectoryNotFoundException>(new MergeTask().Execute(new PortingSession(activity, source, target, null)).Error);
+        }
+
+        [Fact]
+        public void CommandLineRunWritesTheTargetProfile()
+        {
+            string dir = NewTempDir();
+            string xbel = Path.Combine(dir, "source.xbel"), html = Path.Combine(dir, "target.html"), profile = Path.Combine(dir, "p.transmute");
+            File.WriteAllText(xbel, "<?xml version=\"1.0\"?><xbel version=\"1.0\"><folder><title>News</title>"
+                + "<bookmark href=\"http://news.example/a\"><title>Daily</title></bookmark></folder></xbel>");
+            Activity activity = new Activity();
+            activity.Source.BookmarkHandler = "XBEL";
+            activity.Source.Path = xbel;
+            activity.Target.BookmarkHandler = "FirefoxHtml";
+            activity.Target.Path = html;
+            activity.Target.Create = true;
+            activity.Actions = ModificationActionSet.AddActionSet;
+            TransmuteProfile written = new TransmuteProfile();
+            written.Activities.Add(activity);
+            using (FileStream stream = File.Create(profile))
+                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, written);
+
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(profile));
+                string first = File.ReadAllText(html);
+                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(profile));
+                Assert.Equal(first, File.ReadAllText(html));   // a second run finds everything matched
+                Assert.Equal(2, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "none.transmute")));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            string text = File.ReadAllText(html);
+            Assert.Contains("http://news.example/a", text);
+            Assert.Contains("Daily", text);
+            Assert.Contains("News", text);
+        }
+
+        [Fact]
+        public void AStoppedRunCompletesAsCancelled()
+        {
+            string dir = NewTempDir();
+            Activity activity = new Activity();
+            activity.Source.BookmarkHandler = activity.Target.BookmarkHandler = "XBEL";
+            activity.Source.Path = Path.Combine(dir, "a.xbel");
+            activity.Target.Path = Path.Combine(dir, "b.xbel");
+            activity.Source.Create = activity.Target.Create = true;
+            SynchronizationTask task = new SynchronizationTask();
+            RunWorkerCompletedEventArgs result = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            task.AddCompleted(delegate (object sender, RunWorkerCompletedEventArgs e) { result = e; done.Set(); });
+
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                task.Reset();
+                task.StartAsync(new ActivityContainer(new List<Activity> { activity }));
+                task.Cancel();
+                Assert.True(done.WaitOne(20000));   // the view learns that the run ended
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            Assert.True(result.Cancelled);
+            Assert.False(task.IsBusy());
         }
 
         [Fact]
