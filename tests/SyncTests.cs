@@ -131,6 +131,8 @@ namespace TransmutePro.Tests
             activity.Target.BookmarkHandler = "FirefoxHtml";
             activity.Target.Path = html;
             activity.Target.Create = true;
+            activity.Target.Backup = true;
+            activity.Target.BackupPath = Directory.CreateDirectory(Path.Combine(dir, "backup")).FullName;
             activity.Actions = ModificationActionSet.AddActionSet;
             TransmuteProfile written = new TransmuteProfile();
             written.Activities.Add(activity);
@@ -145,6 +147,7 @@ namespace TransmutePro.Tests
                 string first = File.ReadAllText(html);
                 Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(profile));
                 Assert.Equal(first, File.ReadAllText(html));   // a second run finds everything matched
+                Assert.Equal(first, File.ReadAllText(Path.Combine(dir, "backup", "target.html")));   // backed up, changed or not
                 Assert.Equal(2, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "none.transmute")));
             }
             finally
