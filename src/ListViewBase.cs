@@ -34,6 +34,32 @@ internal class ListViewBase : ListView
 		}
 	}
 
+	/// <summary>
+	/// In the details view, widens the last column over the width the columns leave free, so the
+	/// rows reach the list's right edge.
+	/// </summary>
+	public void UpdateVisibleContentWidth()
+	{
+		if (View != View.Details || Columns.Count == 0)
+		{
+			return;
+		}
+		int width = 0;
+		ColumnHeader last = Columns[0];
+		foreach (ColumnHeader column in Columns)
+		{
+			width += column.Width;
+			if (column.DisplayIndex > last.DisplayIndex)
+			{
+				last = column;
+			}
+		}
+		if (width < ClientSize.Width)
+		{
+			last.Width += ClientSize.Width - width;
+		}
+	}
+
 	public void ClearSortIndicator()
 	{
 		foreach (ColumnHeader column in Columns)

@@ -75,6 +75,7 @@ internal sealed class MainForm : Form
 		Settings.Default.ExploreItems = exploreItems;
 		AddCollectionViews();
 		uxToolsMenu.DropDownItems.Add(new ToolStripMenuItem("&Explore Sources...", null, uxExploreSourcesMenuItem_Click));
+		AddView(new SearchToolView(), "&Search");
 	}
 
 	/// <summary>

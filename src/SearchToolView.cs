@@ -10,6 +10,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Structure;
+using PrileDex.TransmutePro;
 using PrileDex.TransmutePro.Views.Tool.Search;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
@@ -101,8 +102,8 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
 
         // The list view uses the state and sorter objects held by this view. Replacing them later
         // through the setters does not update the list view.
-        this.uxListView.SetListState(this.GetListState());
-        this.uxListView.SetColumnSorter(this.GetColumnSorter());
+        this.uxListView.SetSource(this.GetListState());
+        this.uxListView.SetImageProvider(this.GetColumnSorter());
 
         this.searchWorker = new BackgroundWorker();
         this.searchWorker.WorkerSupportsCancellation = true;
@@ -203,7 +204,7 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
         this.uxRatingCriteriaCheckBox.Text = StringResources.GetString("2003");
         this.uxValidatedCriteriaCheckBox.Text = StringResources.GetString("2012");
         this.uxSearch.Text = StringResources.GetString("2064");
-        this.uxListView.ApplyLocalization();
+        this.uxListView.ApplyLocalizedText();
     }
 
     public bool CanClose(CloseReason closeReason)
@@ -334,7 +335,7 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
         // from their designer defaults.
         return new SearchToolViewSettings
                {
-                   CollectionListViewState = this.uxListView.GetListViewState(),
+                   CollectionListViewState = this.uxListView.GetViewState(),
                };
     }
 
@@ -349,7 +350,7 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
             return;
         }
 
-        this.uxListView.LoadListViewState(searchToolViewSettings.CollectionListViewState);
+        this.uxListView.ApplyViewState(searchToolViewSettings.CollectionListViewState);
     }
 
     /// <summary>
@@ -617,7 +618,7 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
         {
             // This runs on the worker thread and reads this.searchFields, which is filled once in
             // the constructor and not changed afterwards.
-            list = this.FindNodes(argument.GetLocation(), argument.GetQuery());
+            list = this.FindNodes(argument.GetNode(), argument.GetText());
         }
         e.Result = list;
     }
@@ -705,8 +706,8 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
     protected bool MatchText(FilterRule searchTerm, string searchValue)
     {
         bool foundMatch = false;
-        // A missing term value or a missing field value never matches. Because this returns before
-        // the negation step, a negated term also gives false for an empty field.
+        // A missing term value or a missing field value never matches, so a negated term holds
+        // for an empty field.
         if (!string.IsNullOrEmpty(searchTerm.GetValue()) && !string.IsNullOrEmpty(searchValue))
         {
             string pattern;
@@ -723,13 +724,11 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
             if (Regex.IsMatch(searchValue, pattern, RegexOptions.Singleline | RegexOptions.CultureInvariant | (searchTerm.GetIsHidden() ? RegexOptions.None : RegexOptions.IgnoreCase)))
             {
                 foundMatch = true;
-                // Negation is applied only inside the match branch, so in this method a negated
-                // term yields false whether the value matched or not.
-                if (searchTerm.GetIsNegated())
-                {
-                    foundMatch = !foundMatch;
-                }
             }
+        }
+        if (searchTerm.GetIsNegated())
+        {
+            foundMatch = !foundMatch;
         }
         return foundMatch;
     }
@@ -763,10 +762,6 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
                     if (Regex.IsMatch(searchValue, pattern, RegexOptions.Singleline | RegexOptions.CultureInvariant | (searchTerm.GetIsHidden() ? RegexOptions.None : RegexOptions.IgnoreCase)))
                     {
                         foundMatch = true;
-                        if (searchTerm.GetIsNegated())
-                        {
-                            foundMatch = !foundMatch;
-                        }
                         if (foundMatch)
                         {
                             break;
@@ -774,6 +769,11 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
                     }
                 }
             }
+        }
+        // A negated term holds when none of the values matches.
+        if (searchTerm.GetIsNegated())
+        {
+            foundMatch = !foundMatch;
         }
         return foundMatch;
     }
@@ -1084,6 +1084,15 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
     /// <returns>true if the item matches, false if not.</returns>
     protected bool MatchNodeCriteria(FilterRule searchTerm, Node node, List<string> defaultPropertiesListToSearch)
     {
+        // A negated term holds where the term without its negation matches none of the listed
+        // properties.
+        if (searchTerm.GetIsNegated())
+        {
+            searchTerm.SetIsNegated(false);
+            bool found = this.MatchNodeCriteria(searchTerm, node, defaultPropertiesListToSearch);
+            searchTerm.SetIsNegated(true);
+            return !found;
+        }
         if (node is Bookmark)
         {
             Bookmark bookmark = (Bookmark) node;
@@ -1431,15 +1440,21 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
             return forcedLocation;
         }
         NodeCollection location = null;
-        // Only the descendants path applies the kind filter. The children path takes every direct
-        // child whatever the types setting.
         if (subFolders)
         {
             location = new NodeCollection(folder.GetChildren().FilterByKind(nodeTypeFilter));
         }
         else
         {
-            location = new NodeCollection(folder.GetChildren());
+            // The direct children of the kinds asked for.
+            location = new NodeCollection();
+            foreach (IBookmarkNode child in folder.GetChildren())
+            {
+                if ((nodeTypeFilter.HasFlag(NodeKinds.Folder) && child is Folder) || (nodeTypeFilter.HasFlag(NodeKinds.Bookmark) && child is Bookmark))
+                {
+                    location.Add(child);
+                }
+            }
         }
 
         if (location != null)
@@ -1451,8 +1466,8 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
                 // is added only once.
                 foreach (Node node3 in forcedLocation)
                 {
-                    // The comparison is made against the node itself.
-                    if (node3.GetId().Equals(node2))
+                    // Nodes without an id are never taken for one another.
+                    if (node3.GetId() != null && node3.GetId().Equals(node2.GetId()))
                     {
                         exists = true;
                         break;
@@ -1796,13 +1811,13 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
         // uxListView
         //
         this.uxListView.AllowDrop = true;
-        this.uxListView.SetListState(null);
+        this.uxListView.SetSource(null);
         this.uxContentLayout.SetColumnSpan(this.uxListView, 3);
         this.uxListView.Dock = DockStyle.Fill;
         this.uxListView.FullRowSelect = true;
         this.uxListView.GridLines = true;
         this.uxListView.HideSelection = false;
-        this.uxListView.SetColumnSorter(null);
+        this.uxListView.SetImageProvider(null);
         this.uxListView.LabelEdit = true;
         this.uxListView.Location = new Point(3, 159);
         this.uxListView.Name = "uxListView";
