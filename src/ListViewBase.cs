@@ -36,7 +36,7 @@ internal class ListViewBase : ListView
 
 	/// <summary>
 	/// In the details view, widens the last column over the width the columns leave free, so the
-	/// rows reach the list's right edge.
+	/// rows reach across the list.
 	/// </summary>
 	public void UpdateVisibleContentWidth()
 	{
@@ -54,9 +54,11 @@ internal class ListViewBase : ListView
 				last = column;
 			}
 		}
-		if (width < ClientSize.Width)
+		// Room is left for a vertical scroll bar, so the rows never need a horizontal one.
+		int visible = ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
+		if (width < visible)
 		{
-			last.Width += ClientSize.Width - width;
+			last.Width += visible - width;
 		}
 	}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Structure;
 using PrileDex.TransmutePro.Properties;
@@ -9,6 +10,13 @@ using Xunit;
 
 namespace TransmutePro.Tests
 {
+    // Mono's windows on two test threads at once hang: this window runs alone.
+    [CollectionDefinition("SearchWindow", DisableParallelization = true)]
+    public class SearchWindowCollection
+    {
+    }
+
+    [Collection("SearchWindow")]
     public class SearchToolTests
     {
         static T Field<T>(object owner, string name)
@@ -42,6 +50,9 @@ namespace TransmutePro.Tests
         {
             Field<TextBox>(view, "uxStandardQueryTextBox").Text = query;
             Button search = Field<Button>(view, "uxSearch");
+            // Mono posts a worker's completion to the first thread that made a window, which may be
+            // another test's: without a context it comes on a pool thread and the view invokes itself.
+            SynchronizationContext.SetSynchronizationContext(null);
             search.PerformClick();
             DateTime end = DateTime.Now.AddSeconds(20);
             while ((!search.Enabled || Field<System.ComponentModel.BackgroundWorker>(view, "searchWorker").IsBusy) && DateTime.Now < end)
