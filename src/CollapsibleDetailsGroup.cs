@@ -105,6 +105,15 @@ internal sealed class CollapsibleDetailsGroup : Panel
 		}
 	}
 
+	/// <summary>
+	/// A group that sizes itself leaves room for its caption.
+	/// </summary>
+	public override Size GetPreferredSize(Size proposedSize)
+	{
+		Size size = base.GetPreferredSize(proposedSize);
+		return new Size(size.Width, size.Height + GetHeaderHeight());
+	}
+
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		base.OnPaint(e);

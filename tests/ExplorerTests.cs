@@ -148,6 +148,16 @@ namespace TransmutePro.Tests
             Assert.Equal(new[] { "2027", "News" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });   // Tools gone
             Assert.True(model.HasUnsavedChanges());
 
+            // The property panel edits every selected item.
+            list.FindItemsFor(example, true)[0].Selected = true;
+            list.FindItemsFor(bookmark, true)[0].Selected = true;
+            Find<CollectionPropertyViewEditItem>(view, "uxItemRatingEdit").BeginEdit();
+            Find<RatingBox>(view, "uxItemRatingValue").Text = "4";
+            Find<CollectionPropertyViewEditItem>(view, "uxItemRatingEdit").CommitEdit();
+            Assert.Equal(new float?[] { 4, 4 }, new[] { ((Bookmark)example).GetRating(), bookmark.GetRating() });
+            Assert.Equal(ModificationAction.Create, bookmark.GetChange());
+            list.SelectedItems.Clear();
+
             list.FindItemsFor(example, true)[0].Selected = true;
             list.MoveItemsToTop();
             Assert.Same(example, root.GetChildren()[0]);
