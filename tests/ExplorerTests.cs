@@ -208,6 +208,9 @@ namespace TransmutePro.Tests
             Settings.Default.ExploreItems = kept;
             using (MainForm main = new MainForm(""))
             {
+                main.Show();
+                CollectionView shown = (CollectionView)kept[0].View;
+                Pump(() => shown.GetCollectionModel().IsLoaded() || !shown.Visible);
                 Assert.NotNull(kept[0].View);
                 Assert.NotNull(kept[1].View);
                 Assert.Null(kept[2].View);   // hidden
