@@ -108,7 +108,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		base.GetContext().GetDocument().GetOtherFolder().SetCanDelete(false);
 		base.GetContext().GetDocument().GetOtherFolder().SetCanRename(false);
 		base.GetContext().GetDocument().GetOtherFolder().SetCanMove(false);
-		// The menu folder is also passed to method_14 here, matching what ImportFolder does for
+		// The menu folder is also passed to SetIncomingFolder here, matching what ImportFolder does for
 		// MenuFolder.
 		base.GetContext().GetDocument().SetIncomingFolder(base.GetContext().GetDocument().GetMenuFolder());
 	}
@@ -295,7 +295,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 		bookmark.SetParent(container);
 		if (container != null && container is Folder)
 		{
-			// The parent folder's name is passed to method_15 before the bookmark's own name is
+			// The parent folder's name is passed to SetFolderName before the bookmark's own name is
 			// set.
 			bookmark.SetFolderName(((Folder)container).GetName());
 		}
