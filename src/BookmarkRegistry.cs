@@ -19,6 +19,9 @@ internal sealed class BookmarkRegistry
         this.Register(new FirefoxBrowser());
         this.Register(new FirefoxJsonImporter());
         this.Register(new FirefoxSqlBrowser());
+        this.Register(new InternetExplorerBrowser());
+        this.Register(new EdgeFavoritesSource());
+        this.Register(new OperaBrowser());
         this.Register(new SeaMonkeyBrowser());
         this.Register(new KMeleonBrowser());
         this.Register(new KonquerorBrowserFormat());
