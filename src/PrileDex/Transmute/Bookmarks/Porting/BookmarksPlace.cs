@@ -103,5 +103,13 @@ namespace PrileDex.Transmute.Bookmarks.Porting
         place.FilterExpressions = new List<Expression>(FilterExpressions);
       return place;
     }
+
+    /// <summary>
+    /// The place as the preview names it: its path, or its format key where it has none.
+    /// </summary>
+    public override string ToString ()
+    {
+      return string.IsNullOrEmpty(Path) ? BookmarkHandler : Path;
+    }
   }
 }

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PrileDex.Transmute.Bookmarks.Filtering;
+using PrileDex.Transmute.Bookmarks.Porting;
+using Xunit;
+
+namespace TransmutePro.Tests
+{
+    public class SyncViewTests
+    {
+        static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                    yield return inner;
+            }
+        }
+
+        static T Find<T>(Control root, string name) where T : Control
+        {
+            return All(root).OfType<T>().First(c => c.Name == name);
+        }
+
+        static void Click(Control root, string item)
+        {
+            All(root).OfType<ToolStrip>().SelectMany(s => s.Items.Find(item, true)).First().PerformClick();
+        }
+
+        static void Commit(ComboBox box, object item)
+        {
+            box.SelectedItem = item;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        static BookmarkViewControl NewView(Form form)
+        {
+            BookmarkViewControl view = new BookmarkViewControl();
+            form.Controls.Add(view);
+            view.ShowView();
+            form.Show();
+            return view;
+        }
+
+        [Fact]
+        public void ProfileWithTwoActivitiesIsSavedAndOpenedAgain()
+        {
+            string profile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".transmute");
+            using (Form form = new Form())
+            {
+                BookmarkViewControl view = NewView(form);
+                EditActivityDialog.SetCurrentMode(0);
+                foreach (string name in new[] { "a", "b" })
+                {
+                    // The express dialog as the list's Add builds it: a path per side and an action preset.
+                    using (EditActivityDialog dialog = new EditActivityDialog())
+                    {
+                        dialog.Show();
+                        Find<FileSelector>(dialog, "uxSourcePath").SetPath("/tmp/" + name + ".json");
+                        Find<FileSelector>(dialog, "uxTargetPath").SetPath("/tmp/" + name + ".xbel");
+                        ActionDropDownButton action = Find<ActionDropDownButton>(dialog, "uxAction");
+                        action.SetSelectedItem(action.GetMenu().Items[name == "a" ? "uxActionMirrorMenuItem" : "uxActionUpdateMenuItem"]);
+                        Find<Button>(dialog, "uxOK").PerformClick();
+                        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                        view.GetActivities().Add(dialog.GetActivity());
+                    }
+                }
+                Assert.True(view.SaveProfileTo(profile));
+                view.NewProfile();
+                Assert.Empty(view.GetActivities());
+                view.LoadProfile(profile);
+
+                List<Activity> read = view.GetActivities().ToList();
+                Assert.Equal(2, Find<ActivityListBox>(view, "uxActivities").Items.Count);
+                Assert.Equal(new[] { "/tmp/a.json", "/tmp/b.json" }, read.Select(a => a.Source.Path));
+                Assert.Equal("/tmp/b.xbel", read[1].Target.Path);
+                Assert.Equal(ModificationActionSet.MirrorActionSet, read[0].Actions);
+                Assert.Equal(ModificationActionSet.UpdateActionSet, read[1].Actions);
+                Assert.True(read[1].Target.Backup);   // the express default
+            }
+        }
+
+        [Fact]
+        public void AdvancedEditIsReadBackFromTheDialog()
+        {
+            EditActivityDialog.SetCurrentMode(1);
+            using (EditActivityDialog dialog = new EditActivityDialog())
+            {
+                dialog.Show();
+                ActionPanel actions = All(dialog).OfType<ActionPanel>().Single();
+                Assert.Equal(ModificationActionSet.AddActionSet, new ActionPanel().GetCurrentActionSet());   // the preset shown is the one read
+
+                BookmarkPlacePanel source = All(dialog).OfType<BookmarkPlacePanel>().First();
+                Find<RadioButton>(source, "uxTargetExistingFolderChoice").Checked = true;
+                Find<TextBox>(source, "uxTargetExistingFolderValue").Text = "Imported";
+                Find<RadioButton>(source, "uxTargetSortingTypeFoldersFirst").Checked = true;
+                Find<CheckBox>(source, "uxTargetSortingItemSortAllOption").Checked = true;
+                Find<ComboBox>(source, "uxTargetSortingItemSortAllProperty").SelectedIndex = 2;
+
+                // One filter rule, added by the list's add button: Created on or after a date and time.
+                Find<TabControl>(source, "uxTargetPages").SelectedTab = Find<TabPage>(source, "uxFilteringPage");
+                ReorderableRowPanel rows = All(source).OfType<ListPanel>().Single().GetControlGrid();
+                ((Button)rows.GetControlFromPosition(0, rows.RowCount - 1)).PerformClick();
+                ExpressionVisualizerContainer rule = All(source).OfType<ExpressionVisualizerContainer>().Single();
+                Commit(Find<ComboBox>(rule, "uxProperty"), "Created");
+                DateTimeExpressionVisualizer when = All(rule).OfType<DateTimeExpressionVisualizer>().Single();
+                Find<ComboBox>(when, "uxChoice").SelectedIndex = 4;
+                Find<DateTimePicker>(when, "uxDate1").Value = new DateTime(2021, 3, 4, 8, 0, 0);
+                Find<DateTimePicker>(when, "uxTime1").Value = new DateTime(2000, 1, 1, 13, 45, 0);
+
+                // A custom action set: Custom unlocks the details, then one detail is changed.
+                ActionDropDownButton preset = Find<ActionDropDownButton>(actions, "uxActionValue");
+                preset.SetSelectedItem(preset.GetMenu().Items["uxActionCustomMenuItem"]);
+                Find<ComboBox>(actions, "uxActionDetailsTargetOnlyValue").SelectedItem = StringResources.GetString("404");
+
+                // Express mode and back keeps what was entered.
+                Find<Button>(dialog, "uxMode").PerformClick();
+                Find<Button>(dialog, "uxMode").PerformClick();
+                Find<Button>(dialog, "uxOK").PerformClick();
+
+                Activity activity = dialog.GetActivity();
+                Assert.Equal(BookmarkPlacementKind.SpecifiedFolder, activity.Source.PlacementKind);
+                Assert.Equal("Imported", activity.Source.Placement);
+                Assert.Equal(SortTypeKind.FoldersFirst, activity.Source.TypeSortOrder);
+                Assert.Equal(SortItemKind.Created, activity.Source.AllSortOrder);
+                Expression filter = activity.Source.FilterExpressions.Single();
+                Assert.Equal("Created", filter.LeftValue);
+                Assert.Equal(ComparisonOperator.GreaterOrEqual, filter.ComparisonOperator);
+                Assert.Equal(new DateTime(2021, 3, 4, 13, 45, 0), DateTime.Parse(filter.RightValue1));
+                Assert.Equal(ModificationAction.Delete, activity.Actions.TargetActions.BookmarkOnly);
+                Assert.Equal(ModificationActionSet.AddActionSet.SourceActions, activity.Actions.SourceActions);
+            }
+        }
+
+        [Fact]
+        public void MoveCommandsMoveTheSelection()
+        {
+            using (Form form = new Form())
+            {
+                BookmarkViewControl view = NewView(form);
+                foreach (string name in new[] { "a", "b", "c", "d" })
+                {
+                    Activity activity = new Activity();
+                    activity.Source.Path = name;
+                    activity.Actions = ModificationActionSet.AddActionSet;
+                    view.GetActivities().Add(activity);
+                }
+                ActivityListBox list = Find<ActivityListBox>(view, "uxActivities");
+                Func<string> order = () => string.Concat(view.GetActivities().Select(a => a.Source.Path));
+                list.ClearSelected();
+                list.SetSelected(2, true);
+                Click(view, "uxMoveActivitiesUp");
+                Assert.Equal("acbd", order());
+                Click(view, "uxMoveActivitiesToTop");
+                Assert.Equal("cabd", order());
+                Click(view, "uxMoveActivitiesDown");
+                Assert.Equal("acbd", order());
+                Click(view, "uxMoveActivitiesToBottom");
+                Assert.Equal("abdc", order());
+                Assert.Equal(new[] { 3 }, list.SelectedIndices.Cast<int>());
+            }
+        }
+    }
+}
+
