@@ -652,6 +652,7 @@ public class SyncControl : System.Windows.Forms.UserControl
             uxProgress.Visible = true;
             // The run state is reset before the handlers are attached and the worker started.
             GetSyncTask().Reset();
+            GetSyncTask().SetPreviewHost(this);
             GetSyncTask().AddProgressChanged(SyncTask_ProgressChanged);
             GetSyncTask().AddCompleted(SyncTask_RunWorkerCompleted);
             GetSyncTask().StartAsync(context);

@@ -71,6 +71,7 @@ internal sealed partial class SynchronizationTask
         this.ResolveDocument(activity.Source, source);
         this.BeginStep(String.Format("{0}_{1}", index, TaskStep.SortTarget));
         this.ResolveDocument(activity.Target, target);
+        this.PreviewDocuments(activity, source, target);
         this.BeginStep(String.Format("{0}_{1}", index, TaskStep.ExportSource));
         this.ExportDocument(activity.Source, source);
         this.BeginStep(String.Format("{0}_{1}", index, TaskStep.ExportTarget));

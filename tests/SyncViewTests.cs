@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Filtering;
 using PrileDex.Transmute.Bookmarks.Porting;
@@ -27,9 +29,14 @@ namespace TransmutePro.Tests
             return All(root).OfType<T>().First(c => c.Name == name);
         }
 
+        static ToolStripItem Item(Control root, string item)
+        {
+            return All(root).OfType<ToolStrip>().SelectMany(s => s.Items.Find(item, true)).First();
+        }
+
         static void Click(Control root, string item)
         {
-            All(root).OfType<ToolStrip>().SelectMany(s => s.Items.Find(item, true)).First().PerformClick();
+            Item(root, item).PerformClick();
         }
 
         static void Commit(ComboBox box, object item)
@@ -165,6 +172,72 @@ namespace TransmutePro.Tests
                 Assert.Equal(new[] { 3 }, list.SelectedIndices.Cast<int>());
             }
         }
+    
+        /// <summary>
+        /// Starts a run with the view's Start button and waits for it to end, answering the
+        /// preview if one opens: OK (with "skip previews") or Cancel.
+        /// </summary>
+        static bool RunAndPreview(BookmarkViewControl view, bool confirm)
+        {
+            bool previewed = false;
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer())
+            {
+                answer.Interval = 50;
+                answer.Tick += delegate
+                {
+                    PreviewForm preview = Application.OpenForms.OfType<PreviewForm>().FirstOrDefault();
+                    if (preview != null && !previewed)
+                    {
+                        previewed = true;
+                        Find<CheckBox>(preview, "uxSkipPreviews").Checked = confirm;
+                        Find<Button>(preview, confirm ? "uxOK" : "uxCancel").PerformClick();
+                    }
+                };
+                answer.Start();
+                Click(view, "uxStart");
+                Stopwatch clock = Stopwatch.StartNew();
+                while (!Item(view, "uxStart").Enabled && clock.ElapsedMilliseconds < 30000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            Assert.True(Item(view, "uxStart").Enabled);
+            return previewed;
+        }
+
+        [Fact]
+        public void RunFromTheViewPreviewsThenWritesTheTarget()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string xbel = Path.Combine(dir, "source.xbel"), html = Path.Combine(dir, "target.html");
+            File.WriteAllText(xbel, "<?xml version=\"1.0\"?><xbel version=\"1.0\"><folder><title>News</title>"
+                + "<bookmark href=\"http://news.example/a\"><title>Daily</title></bookmark></folder></xbel>");
+            using (Form form = new Form())
+            {
+                BookmarkViewControl view = NewView(form);
+                Activity activity = new Activity();
+                activity.Source.BookmarkHandler = "XBEL";
+                activity.Source.Path = xbel;
+                activity.Target.BookmarkHandler = "FirefoxHtml";
+                activity.Target.Path = html;
+                activity.Target.Create = true;
+                activity.Actions = ModificationActionSet.AddActionSet;
+                view.GetActivities().Add(activity);
+                ToolStripItem status = Item(view, "uxStatusText");
+
+                Assert.True(RunAndPreview(view, false));   // Cancel in the preview cancels the run
+                Assert.Equal(StringResources.GetString("301"), status.Text);
+                Assert.False(File.Exists(html));
+                Assert.True(RunAndPreview(view, true));    // OK goes on to the export
+                Assert.Equal(StringResources.GetString("300"), status.Text);
+                string text = File.ReadAllText(html);
+                Assert.Contains("http://news.example/a", text);
+                Assert.Contains("Daily", text);
+                File.Delete(html);
+                Assert.False(RunAndPreview(view, true));   // "skip previews" holds for the session
+                Assert.True(File.Exists(html));
+            }
+        }
     }
 }
-
