@@ -720,7 +720,7 @@ public class SyncControl : System.Windows.Forms.UserControl
         //
         // uxStatus
         //
-        uxStatus.BackColor = System.Drawing.Color.Transparent;
+        uxStatus.BackColor = System.Drawing.SystemColors.Control;
         uxStatus.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { uxFileName, uxProgress, uxStatusText, uxCopyErrorDetails, uxClearStatus });
         uxStatus.Location = new System.Drawing.Point(0, 579);
         uxStatus.Name = "uxStatus";
