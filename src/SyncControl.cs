@@ -652,6 +652,7 @@ public class SyncControl : System.Windows.Forms.UserControl
             uxProgress.Visible = true;
             // The run state is reset before the handlers are attached and the worker started.
             GetSyncTask().Reset();
+            GetSyncTask().SetPreviewHost(this);
             GetSyncTask().AddProgressChanged(SyncTask_ProgressChanged);
             GetSyncTask().AddCompleted(SyncTask_RunWorkerCompleted);
             GetSyncTask().StartAsync(context);
@@ -719,7 +720,7 @@ public class SyncControl : System.Windows.Forms.UserControl
         //
         // uxStatus
         //
-        uxStatus.BackColor = System.Drawing.Color.Transparent;
+        uxStatus.BackColor = System.Drawing.SystemColors.Control;
         uxStatus.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { uxFileName, uxProgress, uxStatusText, uxCopyErrorDetails, uxClearStatus });
         uxStatus.Location = new System.Drawing.Point(0, 579);
         uxStatus.Name = "uxStatus";
