@@ -214,6 +214,7 @@ namespace TransmutePro.Tests
                 Assert.NotNull(kept[0].View);
                 Assert.NotNull(kept[1].View);
                 Assert.Null(kept[2].View);   // hidden
+                main.Close();
             }
         }
     }
