@@ -20,8 +20,10 @@ internal sealed class MainForm : Form
 	private ToolStripMenuItem uxExitMenuItem;
 	private ToolStripMenuItem uxViewMenu;
 	private ToolStripMenuItem uxToolsMenu;
+	private ToolStripMenuItem uxOptionsMenuItem;
 	private ToolStripMenuItem uxHelpMenu;
 	private ToolStripMenuItem uxCheckForUpdatesMenuItem;
+	private ToolStripMenuItem uxActivateMenuItem;
 	private ToolStripMenuItem uxAboutMenuItem;
 	private Panel uxContent;
 
@@ -252,6 +254,22 @@ internal sealed class MainForm : Form
 		CheckForUpdates();
 	}
 
+	private void uxOptionsMenuItem_Click(object sender, EventArgs e)
+	{
+		using (OptionsForm form = new OptionsForm())
+		{
+			form.ShowDialog(this);
+		}
+	}
+
+	private void uxActivateMenuItem_Click(object sender, EventArgs e)
+	{
+		using (ActivationForm form = new ActivationForm())
+		{
+			form.ShowDialog(this);
+		}
+	}
+
 	private void uxAboutMenuItem_Click(object sender, EventArgs e)
 	{
 		using (AboutForm form = new AboutForm())
@@ -271,8 +289,10 @@ internal sealed class MainForm : Form
 		uxExitMenuItem = new ToolStripMenuItem();
 		uxViewMenu = new ToolStripMenuItem();
 		uxToolsMenu = new ToolStripMenuItem();
+		uxOptionsMenuItem = new ToolStripMenuItem();
 		uxHelpMenu = new ToolStripMenuItem();
 		uxCheckForUpdatesMenuItem = new ToolStripMenuItem();
+		uxActivateMenuItem = new ToolStripMenuItem();
 		uxAboutMenuItem = new ToolStripMenuItem();
 		uxContent = new Panel();
 		uxMenu.SuspendLayout();
@@ -298,11 +318,17 @@ internal sealed class MainForm : Form
 		uxViewMenu.Text = "&View";
 
 		// uxToolsMenu
+		uxToolsMenu.DropDownItems.Add(uxOptionsMenuItem);
 		uxToolsMenu.Name = "uxToolsMenu";
 		uxToolsMenu.Text = "&Tools";
 
+		// uxOptionsMenuItem
+		uxOptionsMenuItem.Name = "uxOptionsMenuItem";
+		uxOptionsMenuItem.Text = "&Options...";
+		uxOptionsMenuItem.Click += new EventHandler(uxOptionsMenuItem_Click);
+
 		// uxHelpMenu
-		uxHelpMenu.DropDownItems.AddRange(new ToolStripItem[] { uxCheckForUpdatesMenuItem, uxAboutMenuItem });
+		uxHelpMenu.DropDownItems.AddRange(new ToolStripItem[] { uxCheckForUpdatesMenuItem, uxActivateMenuItem, uxAboutMenuItem });
 		uxHelpMenu.Name = "uxHelpMenu";
 		uxHelpMenu.Text = "&Help";
 
@@ -310,6 +336,11 @@ internal sealed class MainForm : Form
 		uxCheckForUpdatesMenuItem.Name = "uxCheckForUpdatesMenuItem";
 		uxCheckForUpdatesMenuItem.Text = "Check for &Updates";
 		uxCheckForUpdatesMenuItem.Click += new EventHandler(uxCheckForUpdatesMenuItem_Click);
+
+		// uxActivateMenuItem
+		uxActivateMenuItem.Name = "uxActivateMenuItem";
+		uxActivateMenuItem.Text = "&Activate...";
+		uxActivateMenuItem.Click += new EventHandler(uxActivateMenuItem_Click);
 
 		// uxAboutMenuItem
 		uxAboutMenuItem.Name = "uxAboutMenuItem";

@@ -11,6 +11,12 @@ namespace TransmutePro.Tests
 {
     public class StartTests
     {
+        public StartTests()
+        {
+            // Settings go to a file of this test's own, not the user's.
+            XmlUserSettingsProvider.SetCustomConfigPath(Path.Combine(NewTempDir(), "user.config"));
+        }
+
         static string NewTempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -19,21 +25,23 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
-        public void SettingsRoundTripThroughTheXmlProvider()
+        public void OptionsAreSavedAndReadBackAtTheNextStart()
         {
-            string config = Path.Combine(NewTempDir(), "user.config");
-            XmlUserSettingsProvider.SetCustomConfigPath(config);
-            Settings written = new Settings();
-            written.UpdateUrl = "http://h/u?a=1&b=<2>";
-            written.UpdateCheckFrequency = TimeSpan.FromDays(30);
-            written.LastUpdateCheck = new DateTime(2020, 5, 6, 7, 8, 9);
-            written.Save();
+            Settings.Default.UpdateUrl = "http://h/u?a=1&b=<2>";
+            Settings.Default.LastUpdateCheck = new DateTime(2020, 5, 6, 7, 8, 9);
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.Show();
+                ((CheckBox)form.Controls.Find("uxCheckForUpdates", true)[0]).Checked = false;
+                ((ComboBox)form.Controls.Find("uxUpdateCheckFrequency", true)[0]).SelectedIndex = 2;
+                ((Button)form.Controls.Find("uxOK", true)[0]).PerformClick();
+            }
 
             Settings read = new Settings();
-            Assert.Equal("http://h/u?a=1&b=<2>", read.UpdateUrl);   // a string comes back as written
+            Assert.False(read.UpdateCheckAutomatically);
             Assert.Equal(TimeSpan.FromDays(30), read.UpdateCheckFrequency);
+            Assert.Equal("http://h/u?a=1&b=<2>", read.UpdateUrl);   // a string comes back as written
             Assert.Equal(new DateTime(2020, 5, 6, 7, 8, 9), read.LastUpdateCheck);
-            Assert.True(read.UpdateCheckAutomatically);              // unset: the default
         }
 
         [Fact]
@@ -67,17 +75,104 @@ namespace TransmutePro.Tests
             }
         }
 
-        [Fact]
-        public void MainWindowOpens()
+        // A key of the right form (edition 1, a DER signature) signed by nobody.
+        const string MadeUpKey = "5E4554F5-FF99BB2E-302C0214-11111111-11111111-11111111-11111111-11111111-02142222-22222222-22222222-22222222-22222222-222222";
+
+        // Where the program looks for license.dat first, and where activation writes it.
+        static string SharedLicensePath()
         {
-            Settings.Default.UpdateCheckAutomatically = false;
-            using (MainForm form = new MainForm(null))
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Quasafen Software", AppInfo.ProductName(), "license.dat");
+        }
+
+        static object RunMain(params string[] args)
+        {
+            return typeof(AppInfo).Assembly.EntryPoint.Invoke(null, new object[] { args });
+        }
+
+        [Fact]
+        public void StartGivesTheDemoLicenseWithoutLicenseFileAndWithAMadeUpKey()
+        {
+            string license = SharedLicensePath();
+            Assert.False(File.Exists(license));
+            string missingProfile = Path.Combine(NewTempDir(), "none.xml");
+            AppInfo.SetLicense(null);
+            Assert.Equal(2, RunMain("/sync", missingProfile));
+            Assert.IsType<DemoLicense>(AppInfo.GetLicense());
+
+            bool madeFolder = !Directory.Exists(Path.GetDirectoryName(license));
+            Directory.CreateDirectory(Path.GetDirectoryName(license));
+            try
+            {
+                File.WriteAllText(license, "A. Tester\r\n" + MadeUpKey + "\r\n");
+                AppInfo.SetLicense(null);
+                Assert.Equal(2, RunMain("/sync", missingProfile));
+                Assert.IsType<DemoLicense>(AppInfo.GetLicense());
+                Assert.ThrowsAny<Exception>(() => FileLicenseProvider.ReadLicenseFile(license, typeof(ApplicationLauncher)));
+            }
+            finally
+            {
+                File.Delete(license);
+                if (madeFolder)
+                    Directory.Delete(Path.GetDirectoryName(license));
+            }
+        }
+
+        [Fact]
+        public void ActivationRefusesAKey()
+        {
+            using (ActivationForm form = new ActivationForm())
             {
                 form.Show();
-                Application.DoEvents();
+                form.Controls.Find("uxName", true)[0].Text = "A. Tester";
+                form.Controls.Find("uxKey", true)[0].Text = MadeUpKey;
+                bool messageShown = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != form)
+                        {
+                            messageShown = true;
+                            timer.Stop();
+                            open.Close();
+                            break;
+                        }
+                    }
+                };
+                timer.Start();
+                ((Button)form.Controls.Find("uxOK", true)[0]).PerformClick();
+                timer.Dispose();
+                Assert.True(messageShown);
+                Assert.False(File.Exists(SharedLicensePath()));   // refused: nothing written
                 Assert.True(form.Visible);
-                form.Close();
             }
+        }
+
+        [Fact]
+        public void MainWindowOpensFromTheStart()
+        {
+            Settings.Default.UpdateCheckAutomatically = false;
+            Form opened = null;
+            int views = 0, shown = 0;
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Application.Idle -= idle;
+                opened = Application.OpenForms[0];
+                foreach (Control view in opened.Controls.Find("uxContent", true)[0].Controls)
+                {
+                    views++;
+                    shown += view.Visible ? 1 : 0;
+                }
+                opened.Close();
+            };
+            Application.Idle += idle;
+            Assert.Equal(0, RunMain());
+            Assert.IsType<MainForm>(opened);
+            Assert.True(views > 0);
+            Assert.Equal(1, shown);   // one view at a time
         }
     }
 }

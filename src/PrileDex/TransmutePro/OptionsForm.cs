@@ -1,4 +1,5 @@
 using System;
+using PrileDex.TransmutePro.Views.Collection;
 
 namespace PrileDex.TransmutePro
 {
