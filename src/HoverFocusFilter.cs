@@ -11,10 +11,8 @@ internal sealed class HoverFocusFilter : IMessageFilter
         this.control = target;
     }
 
-    [DllImport("user32.dll", EntryPoint="GetCursorPos")]
-    private static extern bool GetCursorPos(ref Point point);
-    [DllImport("user32.dll", EntryPoint="SendMessage")]
-    private static extern int SendMessage(int hWnd, int msg, int wParam, int lParam);
+    private static bool GetCursorPos(ref Point point) => User32.GetCursorPos(ref point);
+    private static int SendMessage(int hWnd, int msg, int wParam, int lParam) => User32.SendMessage(hWnd, msg, wParam, lParam);
 
     public bool PreFilterMessage(ref Message message)
     {
