@@ -95,5 +95,7 @@ internal sealed partial class BookmarkHtmlImporter
 				}
 			}
 		}
+		// As on a new file, arriving items belong in the toolbar folder.
+		this.GetContext().GetDocument().SetIncomingFolder(this.GetContext().GetDocument().GetToolbarFolder());
 	}
 }

@@ -161,6 +161,40 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void ItemsArriveInTheTargetsIncomingFolder()
+        {
+            string dir = NewTempDir();
+            File.WriteAllText(Path.Combine(dir, "a.xbel"), "<?xml version=\"1.0\"?><xbel version=\"1.0\">"
+                + "<bookmark href=\"http://a.example/\"><title>A</title></bookmark></xbel>");
+            Activity activity = new Activity();
+            activity.Source.BookmarkHandler = "XBEL";
+            activity.Source.Path = Path.Combine(dir, "a.xbel");
+            activity.Target.BookmarkHandler = "ChromeJson";
+            activity.Target.Path = Path.Combine(dir, "Bookmarks");
+            activity.Target.Create = true;
+            activity.Actions = ModificationActionSet.AddActionSet;
+            TransmuteProfile profile = new TransmuteProfile();
+            profile.Activities.Add(activity);
+            using (FileStream stream = File.Create(Path.Combine(dir, "p.transmute")))
+                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, profile);
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            // Chrome's roots are written only through its bar, other and synced folders.
+            ImportTaskBase importer = BookmarkRegistry.GetInstance().GetFormats()["ChromeJson"].GetImporter();
+            importer.Reset();
+            Document written = (Document)importer.Execute(new BookmarkImportSession(activity.Target, new Document(), null)).Result;
+            Assert.Equal("A", written.GetMenuFolder().GetChildren()[0].GetName());
+        }
+
+        [Fact]
         public void AStoppedRunCompletesAsCancelled()
         {
             string dir = NewTempDir();

@@ -73,13 +73,15 @@ namespace PrileDex.Transmute.Bookmarks.Processing
 		}
 
 		/// <summary>
-		/// Where the source's items meet the target: its root folder, a new folder named by
+		/// Where the source's items meet the target: its incoming (else root) folder, a new folder named by
 		/// Placement (with the time in TimestampFormat when AppendTimestamp), or the named folder in
 		/// the root, made when CreateNamedFolder.
 		/// </summary>
 		private Folder GetPlacementFolder(BookmarksPlace place, Document document)
 		{
-			Folder root = document.GetRootFolder();
+			// The importers name the folder where arriving items belong (Chrome's and Firefox's roots
+			// are written only through their bar, menu and other folders).
+			Folder root = document.GetIncomingFolder() ?? document.GetRootFolder();
 			if (place.PlacementKind == BookmarkPlacementKind.NewFolder)
 			{
 				string name = place.Placement;
