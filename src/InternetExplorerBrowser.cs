@@ -4,15 +4,21 @@ using System.Drawing;
 using System.IO;
 
 /// <summary>
-/// Descriptor "InternetExplorer": the Favorites folder of .url shortcuts.
+/// Descriptor "InternetExplorer": the Favorites folder of .url shortcuts. Edge's descriptor derives from it.
 /// </summary>
-internal sealed class InternetExplorerBrowser : BrowserBase
+internal class InternetExplorerBrowser : BrowserBase
 {
-    private ImportTaskBase importTask = new BookmarkImporterBase();
-    private BackgroundTask exportTask = new BookmarkOrderWriter();
+    private ImportTaskBase importTask;
+    private BackgroundTask exportTask;
 
-    public InternetExplorerBrowser()
+    public InternetExplorerBrowser() : this(new BookmarkImporterBase(), new BookmarkOrderWriter())
     {
+    }
+
+    protected InternetExplorerBrowser(ImportTaskBase importTask, BackgroundTask exportTask)
+    {
+        this.importTask = importTask;
+        this.exportTask = exportTask;
     }
 
     public override string GetId()
