@@ -132,7 +132,7 @@ namespace TransmutePro.Tests
                 {
                     foreach (Form open in Application.OpenForms)
                     {
-                        if (open != form)
+                        if (open.Owner == form)
                         {
                             messageShown = true;
                             timer.Stop();
@@ -154,13 +154,17 @@ namespace TransmutePro.Tests
         public void MainWindowOpensFromTheStart()
         {
             Settings.Default.UpdateCheckAutomatically = false;
-            Form opened = null;
+            MainForm opened = null;
             int views = 0, shown = 0;
-            EventHandler idle = null;
-            idle = delegate
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
             {
-                Application.Idle -= idle;
-                opened = Application.OpenForms[0];
+                foreach (Form open in Application.OpenForms)
+                    opened = opened ?? open as MainForm;
+                if (opened == null || !opened.Visible)
+                    return;
+                timer.Stop();
                 foreach (Control view in opened.Controls.Find("uxContent", true)[0].Controls)
                 {
                     views++;
@@ -168,9 +172,10 @@ namespace TransmutePro.Tests
                 }
                 opened.Close();
             };
-            Application.Idle += idle;
+            timer.Start();
             Assert.Equal(0, RunMain());
-            Assert.IsType<MainForm>(opened);
+            timer.Dispose();
+            Assert.NotNull(opened);
             Assert.True(views > 0);
             Assert.Equal(1, shown);   // one view at a time
         }
