@@ -98,6 +98,11 @@ namespace TransmutePro.Tests
             AppInfo.SetLicense(null);
             Assert.Equal(2, RunMain("/sync", missingProfile));
             Assert.IsType<DemoLicense>(AppInfo.GetLicense());
+            using (AboutForm about = new AboutForm())
+            {
+                Assert.Equal("<Demo>", about.Controls.Find("uxLicensee", true)[0].Text);
+                Assert.NotEqual("", about.Controls.Find("uxAcknowledgmentsInfo", true)[0].Text);
+            }
 
             bool madeFolder = !Directory.Exists(Path.GetDirectoryName(license));
             Directory.CreateDirectory(Path.GetDirectoryName(license));
