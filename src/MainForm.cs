@@ -65,6 +65,13 @@ internal sealed class MainForm : Form
 	/// </summary>
 	private void CreateViews()
 	{
+		BookmarkViewControl syncView = new BookmarkViewControl();
+		if (!string.IsNullOrEmpty(arguments))
+		{
+			syncView.LoadProfile(arguments);
+		}
+		AddView(syncView, "&Sync Profile");
+
 		// The filter history and the explore sources are kept in the settings between starts.
 		if (Settings.Default.FilterHistory == null)
 		{

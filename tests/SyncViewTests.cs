@@ -8,12 +8,28 @@ using System.Threading;
 using System.Windows.Forms;
 using PrileDex.Transmute.Bookmarks.Filtering;
 using PrileDex.Transmute.Bookmarks.Porting;
+using PrileDex.TransmutePro.Properties;
 using Xunit;
 
 namespace TransmutePro.Tests
 {
+    /// <summary>
+    /// The sync view's windows run alone: a main window alive elsewhere would show another
+    /// test's update check result over them.
+    /// </summary>
+    [CollectionDefinition("Sync view", DisableParallelization = true)]
+    public class SyncViewCollection
+    {
+    }
+
+    [Collection("Sync view")]
     public class SyncViewTests
     {
+        public SyncViewTests()
+        {
+            Settings.Default.UpdateCheckAutomatically = false;
+        }
+
         static IEnumerable<Control> All(Control root)
         {
             foreach (Control child in root.Controls)
@@ -45,20 +61,20 @@ namespace TransmutePro.Tests
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
         }
 
-        static BookmarkViewControl NewView(Form form)
+        /// <summary>
+        /// The sync view as the main window builds it, shown.
+        /// </summary>
+        static BookmarkViewControl NewView(MainForm form)
         {
-            BookmarkViewControl view = new BookmarkViewControl();
-            form.Controls.Add(view);
-            view.ShowView();
             form.Show();
-            return view;
+            return All(form).OfType<BookmarkViewControl>().Single();
         }
 
         [Fact]
         public void ProfileWithTwoActivitiesIsSavedAndOpenedAgain()
         {
             string profile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".transmute");
-            using (Form form = new Form())
+            using (MainForm form = new MainForm(null))
             {
                 BookmarkViewControl view = NewView(form);
                 EditActivityDialog.SetCurrentMode(0);
@@ -80,8 +96,11 @@ namespace TransmutePro.Tests
                 Assert.True(view.SaveProfileTo(profile));
                 view.NewProfile();
                 Assert.Empty(view.GetActivities());
-                view.LoadProfile(profile);
-
+            }
+            // A profile named at the start opens in the sync view.
+            using (MainForm form = new MainForm(profile))
+            {
+                BookmarkViewControl view = NewView(form);
                 List<Activity> read = view.GetActivities().ToList();
                 Assert.Equal(2, Find<ActivityListBox>(view, "uxActivities").Items.Count);
                 Assert.Equal(new[] { "/tmp/a.json", "/tmp/b.json" }, read.Select(a => a.Source.Path));
@@ -147,7 +166,7 @@ namespace TransmutePro.Tests
         [Fact]
         public void MoveCommandsMoveTheSelection()
         {
-            using (Form form = new Form())
+            using (MainForm form = new MainForm(null))
             {
                 BookmarkViewControl view = NewView(form);
                 foreach (string name in new[] { "a", "b", "c", "d" })
@@ -194,6 +213,9 @@ namespace TransmutePro.Tests
                     }
                 };
                 answer.Start();
+                // As under Application.Run: the run reports back on the window's thread.
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 Click(view, "uxStart");
                 Stopwatch clock = Stopwatch.StartNew();
                 while (!Item(view, "uxStart").Enabled && clock.ElapsedMilliseconds < 30000)
@@ -201,6 +223,7 @@ namespace TransmutePro.Tests
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
+                SynchronizationContext.SetSynchronizationContext(context);
             }
             Assert.True(Item(view, "uxStart").Enabled);
             return previewed;
@@ -213,7 +236,7 @@ namespace TransmutePro.Tests
             string xbel = Path.Combine(dir, "source.xbel"), html = Path.Combine(dir, "target.html");
             File.WriteAllText(xbel, "<?xml version=\"1.0\"?><xbel version=\"1.0\"><folder><title>News</title>"
                 + "<bookmark href=\"http://news.example/a\"><title>Daily</title></bookmark></folder></xbel>");
-            using (Form form = new Form())
+            using (MainForm form = new MainForm(null))
             {
                 BookmarkViewControl view = NewView(form);
                 Activity activity = new Activity();
