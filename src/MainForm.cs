@@ -20,8 +20,10 @@ internal sealed class MainForm : Form
 	private ToolStripMenuItem uxExitMenuItem;
 	private ToolStripMenuItem uxViewMenu;
 	private ToolStripMenuItem uxToolsMenu;
+	private ToolStripMenuItem uxOptionsMenuItem;
 	private ToolStripMenuItem uxHelpMenu;
 	private ToolStripMenuItem uxCheckForUpdatesMenuItem;
+	private ToolStripMenuItem uxActivateMenuItem;
 	private ToolStripMenuItem uxAboutMenuItem;
 	private Panel uxContent;
 
@@ -65,6 +67,13 @@ internal sealed class MainForm : Form
 	/// </summary>
 	private void CreateViews()
 	{
+		BookmarkViewControl syncView = new BookmarkViewControl();
+		if (!string.IsNullOrEmpty(arguments))
+		{
+			syncView.LoadProfile(arguments);
+		}
+		AddView(syncView, "&Sync Profile");
+
 		// The filter history and the explore sources are kept in the settings between starts.
 		if (Settings.Default.FilterHistory == null)
 		{
@@ -253,6 +262,22 @@ internal sealed class MainForm : Form
 		CheckForUpdates();
 	}
 
+	private void uxOptionsMenuItem_Click(object sender, EventArgs e)
+	{
+		using (OptionsForm form = new OptionsForm())
+		{
+			form.ShowDialog(this);
+		}
+	}
+
+	private void uxActivateMenuItem_Click(object sender, EventArgs e)
+	{
+		using (ActivationForm form = new ActivationForm())
+		{
+			form.ShowDialog(this);
+		}
+	}
+
 	private void uxAboutMenuItem_Click(object sender, EventArgs e)
 	{
 		using (AboutForm form = new AboutForm())
@@ -272,8 +297,10 @@ internal sealed class MainForm : Form
 		uxExitMenuItem = new ToolStripMenuItem();
 		uxViewMenu = new ToolStripMenuItem();
 		uxToolsMenu = new ToolStripMenuItem();
+		uxOptionsMenuItem = new ToolStripMenuItem();
 		uxHelpMenu = new ToolStripMenuItem();
 		uxCheckForUpdatesMenuItem = new ToolStripMenuItem();
+		uxActivateMenuItem = new ToolStripMenuItem();
 		uxAboutMenuItem = new ToolStripMenuItem();
 		uxContent = new Panel();
 		uxMenu.SuspendLayout();
@@ -299,11 +326,17 @@ internal sealed class MainForm : Form
 		uxViewMenu.Text = "&View";
 
 		// uxToolsMenu
+		uxToolsMenu.DropDownItems.Add(uxOptionsMenuItem);
 		uxToolsMenu.Name = "uxToolsMenu";
 		uxToolsMenu.Text = "&Tools";
 
+		// uxOptionsMenuItem
+		uxOptionsMenuItem.Name = "uxOptionsMenuItem";
+		uxOptionsMenuItem.Text = "&Options...";
+		uxOptionsMenuItem.Click += new EventHandler(uxOptionsMenuItem_Click);
+
 		// uxHelpMenu
-		uxHelpMenu.DropDownItems.AddRange(new ToolStripItem[] { uxCheckForUpdatesMenuItem, uxAboutMenuItem });
+		uxHelpMenu.DropDownItems.AddRange(new ToolStripItem[] { uxCheckForUpdatesMenuItem, uxActivateMenuItem, uxAboutMenuItem });
 		uxHelpMenu.Name = "uxHelpMenu";
 		uxHelpMenu.Text = "&Help";
 
@@ -311,6 +344,11 @@ internal sealed class MainForm : Form
 		uxCheckForUpdatesMenuItem.Name = "uxCheckForUpdatesMenuItem";
 		uxCheckForUpdatesMenuItem.Text = "Check for &Updates";
 		uxCheckForUpdatesMenuItem.Click += new EventHandler(uxCheckForUpdatesMenuItem_Click);
+
+		// uxActivateMenuItem
+		uxActivateMenuItem.Name = "uxActivateMenuItem";
+		uxActivateMenuItem.Text = "&Activate...";
+		uxActivateMenuItem.Click += new EventHandler(uxActivateMenuItem_Click);
 
 		// uxAboutMenuItem
 		uxAboutMenuItem.Name = "uxAboutMenuItem";
