@@ -258,6 +258,7 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 				folder.SetCanRename(false);
 				folder.SetCanMove(false);
 				base.GetContext().GetDocument().SetMenuFolder(folder);
+				base.GetContext().GetDocument().SetIncomingFolder(folder);
 			}
 			else if (string.Equals(root, "tagsFolder", StringComparison.CurrentCulture))
 			{

@@ -97,8 +97,8 @@ namespace TransmutePro.Tests
                 "F|5|Unsorted Bookmarks||||\n" +
                 " B||Later|https://example.com/later|||\n",
                 Describe(document.GetRootFolder(), true));
-            Assert.Equal(new[] { "Bookmarks Menu", "Bookmarks Toolbar", "Unsorted Bookmarks" },
-                new[] { document.GetMenuFolder().GetName(), document.GetToolbarFolder().GetName(), document.GetOtherFolder().GetName() });
+            Assert.Equal(new[] { "Bookmarks Menu", "Bookmarks Toolbar", "Unsorted Bookmarks", "Bookmarks Menu" },
+                new[] { document.GetMenuFolder().GetName(), document.GetToolbarFolder().GetName(), document.GetOtherFolder().GetName(), document.GetIncomingFolder().GetName() });
 
             // Written as a backup and read back, the tree under the roots is the same (the roots get
             // new dates); the unsorted root keeps its own id.
