@@ -96,11 +96,14 @@ public class TaskBase : IBookmarkHost
 	}
 
 	/// <summary>
-	/// Handlers are isolated the same way. The worker is then dropped, so IsBusy returns false
-	/// afterwards.
+	/// Handlers are isolated the same way. The worker is dropped first, so IsBusy returns false
+	/// in them, and a run that a handler lets start again keeps its own worker.
 	/// </summary>
 	private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 	{
+		// Detach before nulling, or the old worker would keep a reference to this task's handlers.
+		this.DetachWorkerHandlers();
+		this.SetWorker(null);
 		if (this.completed != null)
 		{
 			Delegate[] invocationList = this.completed.GetInvocationList();
@@ -118,9 +121,6 @@ public class TaskBase : IBookmarkHost
 				index++;
 			}
 		}
-		// Detach before nulling, or the old worker would keep a reference to this task's handlers.
-		this.DetachWorkerHandlers();
-		this.SetWorker(null);
 	}
 
 	protected virtual void backgroundWorker_0_DoWork(object sender, DoWorkEventArgs e)

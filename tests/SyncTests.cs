@@ -195,6 +195,33 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void ATaskStartedAgainOnceItCompletedCompletesAgain()
+        {
+            // The sync run imports both sides of an XBEL to XBEL activity with the one importer,
+            // starting it again as soon as the first run's completion lets it go on.
+            BookmarksPlace place = new BookmarksPlace { BookmarkHandler = "XBEL", Path = Path.Combine(NewTempDir(), "a.xbel") };
+            File.WriteAllText(place.Path, "<?xml version=\"1.0\"?><xbel version=\"1.0\"></xbel>");
+            ImportTaskBase importer = BookmarkRegistry.GetInstance().GetFormats()["XBEL"].GetImporter();
+            ManualResetEvent second = new ManualResetEvent(false);
+            int runs = 0;
+            RunWorkerCompletedEventHandler handler = (sender, e) => { if (++runs == 1) { importer.Reset(); importer.StartAsync(new BookmarkImportSession(place, new Document(), null)); } else second.Set(); };
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            importer.Reset();
+            importer.AddCompleted(handler);
+            try
+            {
+                importer.StartAsync(new BookmarkImportSession(place, new Document(), null));
+                Assert.True(second.WaitOne(10000));
+            }
+            finally
+            {
+                importer.RemoveCompleted(handler);
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        [Fact]
         public void AStoppedRunCompletesAsCancelled()
         {
             string dir = NewTempDir();
