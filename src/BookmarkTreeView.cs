@@ -778,7 +778,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 					if (sorter.Compare(node, sibling) < 0) {
 						break;
 					}
-					position=(sibling.Index + 1);
+					position=(sibling.Index + (sibling.Index > node.Index ? 0 : 1));
 				}
 			}
 			if (position != node.Index) {

@@ -146,6 +146,9 @@ namespace TransmutePro.Tests
             NodeCollection copiedChildren = ((Folder)copied[0]).GetChildren();
             Assert.Equal(new[] { "BBC", "Sub" }, new[] { copiedChildren[0].GetName(), copiedChildren[1].GetName() });
             Assert.Equal(new[] { "2027", "News" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });   // Tools gone
+            typeof(BookmarkListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { new LabelEditEventArgs(list.Items.IndexOf(list.FindItemsFor(added, true)[0]), "Zed") });
+            Assert.Equal(new[] { "News", "Zed" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });   // a renamed folder moves down
             Assert.True(model.HasUnsavedChanges());
 
             // The property panel edits every selected item.
