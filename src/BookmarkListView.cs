@@ -2275,7 +2275,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
     {
         IDataObject dataObject = Clipboard.GetDataObject();
         // Any of the node list or the three text formats counts as pasteable.
-        if (!dataObject.GetDataPresent(typeof(List<Node>)) && !dataObject.GetDataPresent(DataFormats.StringFormat) &&
+        if (dataObject == null || !dataObject.GetDataPresent(typeof(List<Node>)) && !dataObject.GetDataPresent(DataFormats.StringFormat) &&
             !dataObject.GetDataPresent(DataFormats.Text) && !dataObject.GetDataPresent(DataFormats.UnicodeText))
         {
             return false;

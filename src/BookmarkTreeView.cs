@@ -1035,7 +1035,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 
 	private bool CanPaste() {
 		IDataObject dataObject = System.Windows.Forms.Clipboard.GetDataObject();
-		if (!dataObject.GetDataPresent(typeof(List<PrileDex.Transmute.Bookmarks.Structure.Node>)) && !dataObject.GetDataPresent(DataFormats.StringFormat) && !dataObject.GetDataPresent(DataFormats.Text) && !dataObject.GetDataPresent(DataFormats.UnicodeText)) {
+		if (dataObject == null || !dataObject.GetDataPresent(typeof(List<PrileDex.Transmute.Bookmarks.Structure.Node>)) && !dataObject.GetDataPresent(DataFormats.StringFormat) && !dataObject.GetDataPresent(DataFormats.Text) && !dataObject.GetDataPresent(DataFormats.UnicodeText)) {
 			return false;
 		}
 		return true;

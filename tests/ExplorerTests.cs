@@ -92,6 +92,8 @@ namespace TransmutePro.Tests
             Pump(() => list.Items.Count == 2);
             Assert.Equal(new[] { "BBC", "Sub" }, Names(list));
             list.Items[0].Selected = true;   // the property panel follows the selection
+            Clipboard.Clear();   // under Mono an empty clipboard has no data object: nothing to paste
+            Assert.False((bool)typeof(BookmarkListView).GetMethod("CanPaste", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null));
             Assert.Equal(new[] { list.Items[0].Text }, new[] { Find<CollectionPropertyView>(view, "uxProperties").GetNodes()[0].GetName() });
 
             ToolStripItem filter = Find<ToolStrip>(view, "uxToolStrip").Items["uxFilterToolItem"];
