@@ -202,6 +202,9 @@ internal sealed class XmlUserSettingsProvider : SettingsProvider
         {
             // Only changed user-scoped values are written. Other entries keep what the freshly
             // loaded file holds, because the document is reloaded on each save.
+            // Reading the value marks a list that its callers changed in place since the last save
+            // as changed, and serializes it anew.
+            _ = propertyValue.PropertyValue;
             if (propertyValue.IsDirty && !IsApplicationScoped(propertyValue.Property))
             {
                 // сохраняем значение в XmlNode

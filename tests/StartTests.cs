@@ -29,6 +29,7 @@ namespace TransmutePro.Tests
         {
             Settings.Default.UpdateUrl = "http://h/u?a=1&b=<2>";
             Settings.Default.LastUpdateCheck = new DateTime(2020, 5, 6, 7, 8, 9);
+            System.Collections.Specialized.StringCollection history = Settings.Default.FilterHistory = new System.Collections.Specialized.StringCollection();
             using (OptionsForm form = new OptionsForm())
             {
                 form.Show();
@@ -36,8 +37,11 @@ namespace TransmutePro.Tests
                 ((ComboBox)form.Controls.Find("uxUpdateCheckFrequency", true)[0]).SelectedIndex = 2;
                 ((Button)form.Controls.Find("uxOK", true)[0]).PerformClick();
             }
+            history.Add("kept");   // a list changed in place after a save is written at the next
+            Settings.Default.Save();
 
             Settings read = new Settings();
+            Assert.Equal(new[] { "kept" }, new System.Collections.Generic.List<string>(System.Linq.Enumerable.Cast<string>(read.FilterHistory)));
             Assert.False(read.UpdateCheckAutomatically);
             Assert.Equal(TimeSpan.FromDays(30), read.UpdateCheckFrequency);
             Assert.Equal("http://h/u?a=1&b=<2>", read.UpdateUrl);   // a string comes back as written
