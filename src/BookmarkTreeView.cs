@@ -301,6 +301,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 	public void ClearTree() {
 		BeginUpdate();
 		Nodes.Clear();
+		SelectedNode=(null);
 		EndUpdate();
 	}
 

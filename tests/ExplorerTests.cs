@@ -173,6 +173,10 @@ namespace TransmutePro.Tests
 
             Assert.False(view.TrySave());
             Assert.Equal(Xbel, File.ReadAllText(path));
+            tree.SelectedNode = tree.FindNode(news);
+            typeof(CollectionView).GetMethod("BeginLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { true });   // Revert
+            Pump(() => Names(list).Contains("Tools"));
+            Assert.Equal(new[] { "Example", "News", "Tools" }, Names(list));   // the list follows the reloaded document
             form.Close();
         }
 
