@@ -54,11 +54,6 @@ internal sealed class IconSelector : PictureBox
 		this.changed += handler;
 	}
 
-	public void RemoveChangedHandler(EventHandler handler)
-	{
-		this.changed -= handler;
-	}
-
 	protected override void OnClick(EventArgs e)
 	{
 		base.OnClick(e);
