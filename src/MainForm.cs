@@ -61,9 +61,9 @@ internal sealed class MainForm : Form
 	#region Views
 
 	/// <summary>
-	/// The views join here as their files come into the build: the sync view (BookmarkViewControl,
-	/// loading the profile named by the arguments), one CollectionView per explore source
-	/// (ExploreItemCollection.GetDefault() until sources are configured) and the SearchToolView.
+	/// The views: the sync view (BookmarkViewControl, loading the profile named by the arguments),
+	/// one CollectionView per explore source (ExploreItemCollection.GetDefault() until sources are
+	/// configured) and the SearchToolView.
 	/// </summary>
 	private void CreateViews()
 	{
