@@ -926,7 +926,7 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         {
             Folder folder = (Folder) (x);
             // Falls back to the default folder key when the provider is missing or has no key.
-            li.ImageKey = (GetImageProvider() != null ? GetImageProvider().GetImageKey(x) : null) ?? ColumnSorter.GetDefaultFolderKey();
+            li.ImageKey = (GetImageProvider() != null ? GetImageProvider().GetImageKey(x) : null) ?? ColumnSorter.GetFolderImageKey();
 
             li.Text = folder.GetName();
 

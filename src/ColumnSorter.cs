@@ -37,11 +37,6 @@ public sealed class ColumnSorter
 		return "bookmark";
 	}
 
-	public static string GetDefaultFolderKey()
-	{
-		return "closedFolder";
-	}
-
 	public static string GetFolderImageKey()
 	{
 		return "closedFolder";
