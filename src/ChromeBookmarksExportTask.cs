@@ -66,7 +66,7 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
     protected override void ResetState()
     {
         // Counters and the text buffer are cleared between runs; md5 and bookmarkRoots are
-        // replaced in LoadBookmarks.
+        // replaced in ExportToDocument.
         base.ResetState();
         this.bookmarkTypeId = 0;
         this.itemCount = 0;

@@ -886,7 +886,7 @@ public sealed class CollectionPropertyView : UserControl
 						if(firstSelectedItemURL == null)
 						{
 							// This comparison runs on the formatted string from
-							// Bookmark.smethod_0, not on the raw value of method_2, so two raw
+							// Bookmark.ToUrlString, not on the raw value of GetUri, so two raw
 							// values that format to the same text are treated as equal.
 							firstSelectedItemURL = Bookmark.ToUrlString(firstSelectedItemAsBookmark.GetUri());
 						}
@@ -1136,7 +1136,7 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						// The tags are compared as the single string from method_32, so the same
+						// The tags are compared as the single string from GetTagsText, so the same
 						// tags in a different order count as different.
 						if(firstSelectedItemTags == null)
 						{

@@ -680,7 +680,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
             }
         }
             
-        // A javascript bookmark whose method_18 value is set is keyed by that value with spaces
+        // A javascript bookmark whose GetUrl value is set is keyed by that value with spaces
         // changed to %20. This matches the URL that InsertPlace stores for the same bookmark. If
         // there is no match, it falls back to the normal URL form.
         if (bookmark.GetUri().Scheme.Equals("javascript") &&

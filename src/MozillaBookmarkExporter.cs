@@ -108,7 +108,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         {
             using (JsonWriter jsonWriter = new JsonWriter(writer))
             {
-                // The whole tree is built in memory by ImportBookmarks first and serialised in one
+                // The whole tree is built in memory by ExportToDocument first and serialised in one
                 // pass here. rootFolder must be set before this runs.
                 jsonWriter.SetWriteMode(WriteMode.Normal);
                 new JsonSerializer().Serialize(jsonWriter, this.GetRootFolder());
@@ -248,7 +248,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
     }
     private void AddBookmarkTags(PrileDex.Transmute.Bookmarks.Structure.Bookmark bookmark, JsonObject parent)
     {
-        // tagsFolder is set only by ImportBookmarks through CreateRootFolders, so calling this
+        // tagsFolder is set only by ExportToDocument through CreateRootFolders, so calling this
         // before that fails straight away.
         if (this.tagsFolder == null)
         {

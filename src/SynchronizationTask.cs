@@ -233,7 +233,7 @@ internal sealed partial class SynchronizationTask : TaskBase
 
         //Export asynchronously using an event.
         instance0.Reset();
-        // The reset must happen before imethod_15 starts the export, or a fast completion could be
+        // The reset must happen before StartAsync starts the export, or a fast completion could be
         // lost and the wait would never end.
         this.workerDone.Reset();
         instance0.AddProgressChanged(new ProgressChangedEventHandler(this.OnProgressChanged));

@@ -225,7 +225,7 @@ public class TaskBase : IBookmarkHost
 	}
 
 	/// <summary>
-	/// Throws while a run is active. Otherwise it clears the tracker's method_0 collection.
+	/// Throws while a run is active. Otherwise it clears the tracker's GetCounters collection.
 	/// </summary>
 	public virtual void Reset()
 	{

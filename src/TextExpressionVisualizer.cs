@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Single-row editor for one text condition. The 20 entries of uxChoice are addressed purely by
-/// index, so the item order here, in LocalizeChoices, BuildExpression and ApplyExpression must stay
+/// index, so the item order here, in LocalizeChoices, GetExpression and SetExpression must stay
 /// identical.
 /// </summary>
 internal sealed class TextExpressionVisualizer : UserControl, IExpressionEditor
@@ -24,7 +24,7 @@ internal sealed class TextExpressionVisualizer : UserControl, IExpressionEditor
         // Replaces the designer's English item list. This must run before SelectedIndex is set,
         // because clearing Items resets the selection.
         this.LocalizeChoices();
-        // Starting on "Contains" (index 0) means BuildExpression always finds a defined operator,
+        // Starting on "Contains" (index 0) means GetExpression always finds a defined operator,
         // even if the user never opens the list.
         this.uxChoice.SelectedIndex = 0;
         // SelectedIndex set from code does not raise SelectionChangeCommitted, so the column
@@ -69,7 +69,7 @@ internal sealed class TextExpressionVisualizer : UserControl, IExpressionEditor
     private void uxChoice_SelectionChangeCommitted(object sender, EventArgs e)
     {
         // This event fires only for user picks, not for code that sets SelectedIndex, which is why
-        // ApplyExpression relayouts itself.
+        // SetExpression relayouts itself.
         this.UpdateColumnStyles();
     }
     private void UpdateColumnStyles()
@@ -249,7 +249,7 @@ internal sealed class TextExpressionVisualizer : UserControl, IExpressionEditor
         return expression;
     }
     /// <summary>
-    /// The inverse of BuildExpression, matching on both kind and operator. A pair that none of the
+    /// The inverse of GetExpression, matching on both kind and operator. A pair that none of the
     /// branches covers leaves the choice and the text boxes unchanged, but the case flag and the
     /// layout are still applied.
     /// </summary>
