@@ -92,6 +92,8 @@ namespace TransmutePro.Tests
             Pump(() => list.Items.Count == 2);
             Assert.Equal(new[] { "BBC", "Sub" }, Names(list));
             list.Items[0].Selected = true;   // the property panel follows the selection
+            Clipboard.Clear();   // under Mono an empty clipboard has no data object: nothing to paste
+            Assert.False((bool)typeof(BookmarkListView).GetMethod("CanPaste", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null));
             Assert.Equal(new[] { list.Items[0].Text }, new[] { Find<CollectionPropertyView>(view, "uxProperties").GetNodes()[0].GetName() });
 
             ToolStripItem filter = Find<ToolStrip>(view, "uxToolStrip").Items["uxFilterToolItem"];
@@ -146,6 +148,9 @@ namespace TransmutePro.Tests
             NodeCollection copiedChildren = ((Folder)copied[0]).GetChildren();
             Assert.Equal(new[] { "BBC", "Sub" }, new[] { copiedChildren[0].GetName(), copiedChildren[1].GetName() });
             Assert.Equal(new[] { "2027", "News" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });   // Tools gone
+            typeof(BookmarkListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { new LabelEditEventArgs(list.Items.IndexOf(list.FindItemsFor(added, true)[0]), "Zed") });
+            Assert.Equal(new[] { "News", "Zed" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });   // a renamed folder moves down
             Assert.True(model.HasUnsavedChanges());
 
             // The property panel edits every selected item.
