@@ -84,7 +84,44 @@ internal sealed class MainForm : Form
 		Settings.Default.ExploreItems = exploreItems;
 		AddCollectionViews();
 		uxToolsMenu.DropDownItems.Add(new ToolStripMenuItem("&Explore Sources...", null, uxExploreSourcesMenuItem_Click));
-		AddView(new SearchToolView(), "&Search");
+		AddSearchTool(new SearchToolView());
+	}
+
+	/// <summary>
+	/// The search tool stands in a pane beside the view shown, so that a folder can be dragged to it
+	/// from a collection's tree; its menu entry shows or hides the pane.
+	/// </summary>
+	private void AddSearchTool(SearchToolView searchTool)
+	{
+		Panel toolPane = new Panel();
+		toolPane.Dock = DockStyle.Right;
+		toolPane.Width = 480;
+		toolPane.Visible = false;
+		toolPane.Controls.Add(searchTool);
+		Splitter toolSplitter = new Splitter();
+		toolSplitter.Dock = DockStyle.Right;
+		toolSplitter.Visible = false;
+		Controls.Add(toolSplitter);
+		Controls.Add(toolPane);
+		uxMenu.SendToBack();
+		uxContent.BringToFront();
+		views.Add(searchTool);
+
+		ToolStripMenuItem item = new ToolStripMenuItem("&Search");
+		item.Tag = searchTool;
+		item.Click += delegate
+		{
+			toolPane.Visible = toolSplitter.Visible = !toolPane.Visible;
+			if (toolPane.Visible)
+			{
+				searchTool.ShowView();
+			}
+			else
+			{
+				searchTool.HideView();
+			}
+		};
+		uxViewMenu.DropDownItems.Add(item);
 	}
 
 	/// <summary>
@@ -151,13 +188,13 @@ internal sealed class MainForm : Form
 	}
 
 	/// <summary>
-	/// Shows the view and hides the others.
+	/// Shows the view and hides the others; the search tool's pane stays as it is.
 	/// </summary>
 	private void ShowContentView(IContentView view)
 	{
 		foreach (IContentView other in views)
 		{
-			if (other != view)
+			if (other != view && !(other is SearchToolView))
 			{
 				other.HideView();
 			}
