@@ -75,17 +75,21 @@ public class BackgroundTask : TaskBase
     protected virtual bool GetBackupEnabled()
     {
         return this.GetContext().GetPlace().Backup
-            && !string.IsNullOrEmpty(this.GetContext().GetPlace().BackupPath)
             && File.Exists(this.GetContext().GetPlace().Path);
     }
 
     /// <summary>
-    /// The backup path; a folder gets the place's file name inside it. An address other than a
-    /// file's is kept as it is.
+    /// The backup path, else the place's file with ".bak" added; a folder gets the place's file name
+    /// inside it. An address other than a file's is kept as it is.
     /// </summary>
     protected virtual Uri GetBackupUri()
     {
         string path = this.GetContext().GetPlace().BackupPath;
+        if (string.IsNullOrEmpty(path))
+        {
+            // The express editor leaves the backup path empty: the copy goes beside the file.
+            path = this.GetContext().GetPlace().Path + ".bak";
+        }
         Uri uri;
         if (Uri.TryCreate(path, UriKind.Absolute, out uri) && !uri.IsFile)
         {

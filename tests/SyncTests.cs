@@ -172,6 +172,7 @@ namespace TransmutePro.Tests
             activity.Target.BookmarkHandler = "ChromeJson";
             activity.Target.Path = Path.Combine(dir, "Bookmarks");
             activity.Target.Create = true;
+            activity.Target.Backup = true;   // as the express editor sets it, with no backup path
             activity.Actions = ModificationActionSet.AddActionSet;
             TransmuteProfile profile = new TransmuteProfile();
             profile.Activities.Add(activity);
@@ -182,6 +183,8 @@ namespace TransmutePro.Tests
             try
             {
                 Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
+                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
+                Assert.True(File.Exists(activity.Target.Path + ".bak"));
             }
             finally
             {
