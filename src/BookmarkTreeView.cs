@@ -301,6 +301,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 	public void ClearTree() {
 		BeginUpdate();
 		Nodes.Clear();
+		SelectedNode=(null);
 		EndUpdate();
 	}
 
@@ -778,7 +779,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 					if (sorter.Compare(node, sibling) < 0) {
 						break;
 					}
-					position=(sibling.Index + 1);
+					position=(sibling.Index + (sibling.Index > node.Index ? 0 : 1));
 				}
 			}
 			if (position != node.Index) {
@@ -1035,7 +1036,7 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 
 	private bool CanPaste() {
 		IDataObject dataObject = System.Windows.Forms.Clipboard.GetDataObject();
-		if (!dataObject.GetDataPresent(typeof(List<PrileDex.Transmute.Bookmarks.Structure.Node>)) && !dataObject.GetDataPresent(DataFormats.StringFormat) && !dataObject.GetDataPresent(DataFormats.Text) && !dataObject.GetDataPresent(DataFormats.UnicodeText)) {
+		if (dataObject == null || !dataObject.GetDataPresent(typeof(List<PrileDex.Transmute.Bookmarks.Structure.Node>)) && !dataObject.GetDataPresent(DataFormats.StringFormat) && !dataObject.GetDataPresent(DataFormats.Text) && !dataObject.GetDataPresent(DataFormats.UnicodeText)) {
 			return false;
 		}
 		return true;
