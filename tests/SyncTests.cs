@@ -119,6 +119,24 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void MatchedSpecialFoldersMeetWhenTheTargetsIncomingFolderIsOne()
+        {
+            Folder bar = F("Bar", B("A", "http://a.example/")), menu = F("Menu", B("M", "http://m.example/")), targetBar = F("Bar"), targetMenu = F("Menu");
+            Document source = Doc(bar, menu), target = Doc(targetBar, targetMenu);
+            source.SetToolbarFolder(bar);
+            source.SetMenuFolder(menu);
+            target.SetToolbarFolder(targetBar);
+            target.SetMenuFolder(targetMenu);
+            target.SetIncomingFolder(targetMenu);   // as Chrome's and Firefox's importers name it
+            Activity activity = new Activity();
+            activity.Actions = ModificationActionSet.AddActionSet;
+            activity.Actions.MatchBookmarkToolbars = activity.Actions.MatchMenuFolders = true;
+
+            Assert.Null(new MergeTask().Execute(new PortingSession(activity, source, target, null)).Error);
+            Assert.Equal("Bar(A),Menu(M)", Describe(target.GetRootFolder()));
+        }
+
+        [Fact]
         public void CommandLineRunWritesTheTargetProfile()
         {
             string dir = NewTempDir();

@@ -42,7 +42,6 @@ namespace PrileDex.Transmute.Bookmarks.Processing
 			Document target = this.session.GetTargetDocument();
 
 			List<Folder[]> pairs = new List<Folder[]>();
-			this.AddPair(pairs, source.GetRootFolder(), this.GetPlacementFolder(this.session.GetActivity().Target, target));
 			if (this.actions.MatchBookmarkToolbars)
 			{
 				this.AddPair(pairs, source.GetToolbarFolder(), target.GetToolbarFolder());
@@ -55,6 +54,9 @@ namespace PrileDex.Transmute.Bookmarks.Processing
 			{
 				this.AddPair(pairs, source.GetOtherFolder(), target.GetOtherFolder());
 			}
+			// Last, so a target's incoming folder that is also its menu (or other) folder still meets
+			// the source's menu, not a copy of the source's whole tree.
+			this.AddPair(pairs, source.GetRootFolder(), this.GetPlacementFolder(this.session.GetActivity().Target, target));
 			foreach (Folder[] pair in pairs)
 			{
 				this.MergeFolders(pair[0], pair[1]);
