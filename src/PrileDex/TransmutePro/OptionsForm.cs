@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using PrileDex.TransmutePro.Views.Collection;
 
 namespace PrileDex.TransmutePro
@@ -8,6 +9,13 @@ namespace PrileDex.TransmutePro
         public OptionsForm()
         {
             InitializeComponent();
+            if (PlatformInfo.IsMono())
+            {
+                // Mono sizes these self-sizing groups far taller than their contents, which pushed
+                // the update check group out of the dialog: they keep their designed size.
+                uxPrivacyGroup.AutoSize = false;
+                uxUpdateCheckerGroup.AutoSize = false;
+            }
             ApplyResources();
             // ApplyResources must run before LoadSettings, because it clears and refills the
             // frequency list, which would drop any SelectedIndex set earlier.
