@@ -179,6 +179,38 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void ARunKeepsTheSourcesOrderAndItsSeparators()
+        {
+            string dir = NewTempDir();
+            File.WriteAllText(Path.Combine(dir, "a.html"), "<!DOCTYPE NETSCAPE-Bookmark-file-1>\n<DL><p>\n<DT><H3>Dev</H3>\n<DL><p>\n</DL><p>\n"
+                + "<DT><A HREF=\"http://first.example/\">First</A>\n<HR>\n<DT><A HREF=\"http://last.example/\">Last</A>\n</DL><p>\n");
+            Activity activity = new Activity();
+            activity.Source.BookmarkHandler = activity.Target.BookmarkHandler = "FirefoxHtml";
+            activity.Source.Path = Path.Combine(dir, "a.html");
+            activity.Target.Path = Path.Combine(dir, "b.html");
+            activity.Target.Create = true;
+            activity.Actions = ModificationActionSet.AddActionSet;
+            TransmuteProfile profile = new TransmuteProfile();
+            profile.Activities.Add(activity);
+            using (FileStream stream = File.Create(Path.Combine(dir, "p.transmute")))
+                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, profile);
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
+                string first = File.ReadAllText(activity.Target.Path);
+                Assert.Matches("Dev</H3>(.|\n)*</DL><p>\\s*<DT><A HREF=\"http://first.example/\"[^\n]*\n\\s*<HR>\n\\s*<DT><A HREF=\"http://last.example/\"", first);
+                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
+                Assert.Equal(first, File.ReadAllText(activity.Target.Path));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        [Fact]
         public void ItemsArriveInTheTargetsIncomingFolder()
         {
             string dir = NewTempDir();

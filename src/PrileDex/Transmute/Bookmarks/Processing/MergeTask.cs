@@ -140,70 +140,69 @@ namespace PrileDex.Transmute.Bookmarks.Processing
 			List<IBookmarkNode> sourceNodes = this.GetParticipants(sourceFolder, this.session.GetActivity().Source);
 			List<IBookmarkNode> targetNodes = this.GetParticipants(targetFolder, this.session.GetActivity().Target);
 
-			foreach (IBookmarkNode node in sourceNodes)
-			{
-				Bookmark sourceBookmark = node as Bookmark;
-				if (sourceBookmark == null)
-				{
-					continue;
-				}
-				Bookmark targetBookmark = (Bookmark)this.TakeMatch(targetNodes, sourceBookmark);
-				if (targetBookmark == null)
-				{
-					this.Apply(sourceActions.BookmarkOnly, sourceFolder, sourceBookmark, null);
-					this.Apply(targetActions.BookmarkMissing, targetFolder, null, sourceBookmark);
-					continue;
-				}
-				int age = CompareAge(sourceBookmark, targetBookmark);
-				this.Apply(age == 0 ? sourceActions.BookmarkSame : age > 0 ? sourceActions.BookmarkNewer : sourceActions.BookmarkOlder, sourceFolder, sourceBookmark, targetBookmark);
-				this.Apply(age == 0 ? targetActions.BookmarkSame : age < 0 ? targetActions.BookmarkNewer : targetActions.BookmarkOlder, targetFolder, targetBookmark, sourceBookmark);
-			}
-			foreach (IBookmarkNode node in targetNodes)
-			{
-				if (node is Bookmark)
-				{
-					this.Apply(targetActions.BookmarkOnly, targetFolder, node, null);
-					this.Apply(sourceActions.BookmarkMissing, sourceFolder, null, node);
-				}
-			}
+			// The children are taken in their order. A separator comes along only into a folder that held
+			// no bookmarks or separators when the run reached it (a new target, a folder the run creates),
+			// so an existing target's items and separators stay as they are.
+			bool targetEmpty = targetNodes.TrueForAll(child => child is Folder);
 
 			foreach (IBookmarkNode node in sourceNodes)
 			{
+				Bookmark sourceBookmark = node as Bookmark;
 				Folder sourceChild = node as Folder;
-				if (sourceChild == null || this.pairedFolders.Contains(sourceChild))
+				if (sourceBookmark != null)
 				{
-					continue;
-				}
-				Folder targetChild = (Folder)this.TakeMatch(targetNodes, sourceChild);
-				if (targetChild == null)
-				{
-					Folder created = this.Apply(targetActions.FolderMissing, targetFolder, null, sourceChild) as Folder;
-					this.Apply(sourceActions.FolderOnly, sourceFolder, sourceChild, null);
-					if (created != null)
+					Bookmark targetBookmark = (Bookmark)this.TakeMatch(targetNodes, sourceBookmark);
+					if (targetBookmark == null)
 					{
-						this.MergeFolders(sourceChild, created);
+						this.Apply(sourceActions.BookmarkOnly, sourceFolder, sourceBookmark, null);
+						this.Apply(targetActions.BookmarkMissing, targetFolder, null, sourceBookmark);
+						continue;
 					}
-					continue;
+					int age = CompareAge(sourceBookmark, targetBookmark);
+					this.Apply(age == 0 ? sourceActions.BookmarkSame : age > 0 ? sourceActions.BookmarkNewer : sourceActions.BookmarkOlder, sourceFolder, sourceBookmark, targetBookmark);
+					this.Apply(age == 0 ? targetActions.BookmarkSame : age < 0 ? targetActions.BookmarkNewer : targetActions.BookmarkOlder, targetFolder, targetBookmark, sourceBookmark);
 				}
-				Folder sourceResult = this.Apply(sourceActions.FolderMatched, sourceFolder, sourceChild, targetChild) as Folder;
-				Folder targetResult = this.Apply(targetActions.FolderMatched, targetFolder, targetChild, sourceChild) as Folder;
-				if (sourceResult != null && targetResult != null)
+				else if (sourceChild != null && !this.pairedFolders.Contains(sourceChild))
 				{
-					this.MergeFolders(sourceResult, targetResult);
+					Folder targetChild = (Folder)this.TakeMatch(targetNodes, sourceChild);
+					if (targetChild == null)
+					{
+						Folder created = this.Apply(targetActions.FolderMissing, targetFolder, null, sourceChild) as Folder;
+						this.Apply(sourceActions.FolderOnly, sourceFolder, sourceChild, null);
+						if (created != null)
+						{
+							this.MergeFolders(sourceChild, created);
+						}
+						continue;
+					}
+					Folder sourceResult = this.Apply(sourceActions.FolderMatched, sourceFolder, sourceChild, targetChild) as Folder;
+					Folder targetResult = this.Apply(targetActions.FolderMatched, targetFolder, targetChild, sourceChild) as Folder;
+					if (sourceResult != null && targetResult != null)
+					{
+						this.MergeFolders(sourceResult, targetResult);
+					}
+				}
+				else if (node is Separator && targetEmpty)
+				{
+					this.Apply(targetActions.BookmarkMissing, targetFolder, null, node);
 				}
 			}
 			foreach (IBookmarkNode node in targetNodes)
 			{
 				Folder targetChild = node as Folder;
-				if (targetChild == null || this.pairedFolders.Contains(targetChild))
+				if (node is Bookmark)
 				{
-					continue;
+					this.Apply(targetActions.BookmarkOnly, targetFolder, node, null);
+					this.Apply(sourceActions.BookmarkMissing, sourceFolder, null, node);
 				}
-				Folder created = this.Apply(sourceActions.FolderMissing, sourceFolder, null, targetChild) as Folder;
-				this.Apply(targetActions.FolderOnly, targetFolder, targetChild, null);
-				if (created != null)
+				else if (targetChild != null && !this.pairedFolders.Contains(targetChild))
 				{
-					this.MergeFolders(created, targetChild);
+					Folder created = this.Apply(sourceActions.FolderMissing, sourceFolder, null, targetChild) as Folder;
+					this.Apply(targetActions.FolderOnly, targetFolder, targetChild, null);
+					if (created != null)
+					{
+						this.MergeFolders(created, targetChild);
+					}
 				}
 			}
 		}
