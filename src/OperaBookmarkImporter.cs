@@ -136,7 +136,11 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
             operaBookmark.SetFolderName(((Folder)container).GetName());
         }
         operaBookmark.SetName(this.GetValue(values, "NAME"));
-        operaBookmark.SetShortName(this.GetValue(values, "SHORT NAME"));
+        string shortName = this.GetValue(values, "SHORT NAME");
+        if (!string.IsNullOrEmpty(shortName))
+        {
+            operaBookmark.GetKeywords().Add(shortName);
+        }
         string text = this.GetValue(values, "UNIQUEID");
         if (!string.IsNullOrEmpty(text) && !this.GetUsedIds().ContainsKey(text.ToUpperInvariant()))
         {

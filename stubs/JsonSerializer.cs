@@ -29,7 +29,8 @@ internal sealed class JsonSerializer
 
     /// <summary>
     /// Without a type the text is read into JsonObject (objects), JsonArray (arrays), string, long,
-    /// double, bool and null; an empty text gives null.
+    /// double, bool and null; an empty text gives null, and a text that ends inside an object or
+    /// array fails with a JsonReaderException.
     /// </summary>
     public object Deserialize(JsonReader reader, Type type)
     {
@@ -46,10 +47,10 @@ internal sealed class JsonSerializer
         if (input.TokenType == Newtonsoft.Json.JsonToken.StartObject)
         {
             JsonObject value = new JsonObject();
-            while (input.Read() && input.TokenType == Newtonsoft.Json.JsonToken.PropertyName)
+            while (ReadToken(input) == Newtonsoft.Json.JsonToken.PropertyName)
             {
                 string name = (string)input.Value;
-                input.Read();
+                ReadToken(input);
                 value[name] = ReadValue(input);
             }
             return value;
@@ -57,13 +58,22 @@ internal sealed class JsonSerializer
         if (input.TokenType == Newtonsoft.Json.JsonToken.StartArray)
         {
             JsonArray value = new JsonArray();
-            while (input.Read() && input.TokenType != Newtonsoft.Json.JsonToken.EndArray)
+            while (ReadToken(input) != Newtonsoft.Json.JsonToken.EndArray)
             {
                 value.Add(ReadValue(input));
             }
             return value;
         }
         return input.Value;
+    }
+
+    private static Newtonsoft.Json.JsonToken ReadToken(Newtonsoft.Json.JsonReader input)
+    {
+        if (!input.Read())
+        {
+            throw new Newtonsoft.Json.JsonReaderException("Unexpected end when reading JSON. Path '" + input.Path + "'.");
+        }
+        return input.TokenType;
     }
 
     private Newtonsoft.Json.JsonSerializer CreateSerializer()

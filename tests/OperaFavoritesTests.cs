@@ -108,6 +108,19 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void OperaShortNameIsTheBookmarksKeyword()
+        {
+            string dir = NewFolder();
+            string path = Path.Combine(dir, "opera6.adr");
+            File.WriteAllText(path, "Opera Hotlist version 2.0\n\n#URL\n\tID=1\n\tNAME=Wiki\n\tURL=http://wiki.example/\n\tSHORT NAME=w\n\n");
+
+            Document document = Import("Opera", path);
+
+            Assert.Equal(new[] { "w" }, ((Bookmark)document.GetRootFolder().GetChildren()[0]).GetKeywords());
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void OperaHotlistIsFoundThroughOpera6Ini()
         {
             string dir = NewFolder();

@@ -179,6 +179,37 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void ACutOffChromeSourceStopsTheRunBeforeTheTargetIsWritten()
+        {
+            string dir = NewTempDir();
+            File.WriteAllText(Path.Combine(dir, "Bookmarks"), "{\"roots\": {\"bookmark_bar\": {\"name\": \"Bar\", \"children\": [");
+            string xbel = Path.Combine(dir, "target.xbel"), text = "<?xml version=\"1.0\"?><xbel version=\"1.0\">"
+                + "<bookmark href=\"http://t.example/\"><title>T</title></bookmark></xbel>";
+            File.WriteAllText(xbel, text);
+            Activity activity = new Activity();
+            activity.Source.BookmarkHandler = "ChromeJson";
+            activity.Source.Path = Path.Combine(dir, "Bookmarks");
+            activity.Target.BookmarkHandler = "XBEL";
+            activity.Target.Path = xbel;
+            activity.Actions = ModificationActionSet.MirrorActionSet;
+            TransmuteProfile profile = new TransmuteProfile();
+            profile.Activities.Add(activity);
+            using (FileStream stream = File.Create(Path.Combine(dir, "p.transmute")))
+                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, profile);
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(2, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            Assert.Equal(text, File.ReadAllText(xbel));
+        }
+
+        [Fact]
         public void ItemsArriveInTheTargetsIncomingFolder()
         {
             string dir = NewTempDir();

@@ -83,13 +83,6 @@ namespace PrileDex.Transmute.Bookmarks.Structure
       return _keywords;
     }
 
-    private string _shortName;
-
-    public void SetShortName (string value)
-    {
-      _shortName = value;
-    }
-
     #endregion
 
     #region Notes
@@ -248,7 +241,6 @@ namespace PrileDex.Transmute.Bookmarks.Structure
       _iconData = bookmark._iconData;
       _keywords = new List<string>(bookmark.GetKeywords());
       _tags = new List<string>(bookmark.GetTags());
-      _shortName = bookmark._shortName;
       _notes = bookmark.GetNotes();
       _folderName = bookmark._folderName;
       _rating = bookmark.GetRating();
