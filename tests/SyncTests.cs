@@ -178,6 +178,25 @@ namespace TransmutePro.Tests
             Assert.Contains("News", text);
         }
 
+        /// <summary>Saves the activity as a profile in the folder and runs it as /sync does; gives the exit code.</summary>
+        static int RunProfile(Activity activity, string dir)
+        {
+            TransmuteProfile profile = new TransmuteProfile();
+            profile.Activities.Add(activity);
+            using (FileStream stream = File.Create(Path.Combine(dir, "p.transmute")))
+                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, profile);
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute"));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
         [Fact]
         public void ARunKeepsTheSourcesOrderAndItsSeparators()
         {
@@ -190,24 +209,31 @@ namespace TransmutePro.Tests
             activity.Target.Path = Path.Combine(dir, "b.html");
             activity.Target.Create = true;
             activity.Actions = ModificationActionSet.AddActionSet;
-            TransmuteProfile profile = new TransmuteProfile();
-            profile.Activities.Add(activity);
-            using (FileStream stream = File.Create(Path.Combine(dir, "p.transmute")))
-                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, profile);
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
-                string first = File.ReadAllText(activity.Target.Path);
-                Assert.Matches("Dev</H3>(.|\n)*</DL><p>\\s*<DT><A HREF=\"http://first.example/\"[^\n]*\n\\s*<HR>\n\\s*<DT><A HREF=\"http://last.example/\"", first);
-                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
-                Assert.Equal(first, File.ReadAllText(activity.Target.Path));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-            }
+
+            Assert.Equal(0, RunProfile(activity, dir));
+            string first = File.ReadAllText(activity.Target.Path);
+            Assert.Matches("Dev</H3>(.|\n)*</DL><p>\\s*<DT><A HREF=\"http://first.example/\"[^\n]*\n\\s*<HR>\n\\s*<DT><A HREF=\"http://last.example/\"", first);
+            Assert.Equal(0, RunProfile(activity, dir));
+            Assert.Equal(first, File.ReadAllText(activity.Target.Path));
+        }
+
+        [Fact]
+        public void ACutOffChromeSourceStopsTheRunBeforeTheTargetIsWritten()
+        {
+            string dir = NewTempDir();
+            File.WriteAllText(Path.Combine(dir, "Bookmarks"), "{\"roots\": {\"bookmark_bar\": {\"name\": \"Bar\", \"children\": [");
+            string xbel = Path.Combine(dir, "target.xbel"), text = "<?xml version=\"1.0\"?><xbel version=\"1.0\">"
+                + "<bookmark href=\"http://t.example/\"><title>T</title></bookmark></xbel>";
+            File.WriteAllText(xbel, text);
+            Activity activity = new Activity();
+            activity.Source.BookmarkHandler = "ChromeJson";
+            activity.Source.Path = Path.Combine(dir, "Bookmarks");
+            activity.Target.BookmarkHandler = "XBEL";
+            activity.Target.Path = xbel;
+            activity.Actions = ModificationActionSet.MirrorActionSet;
+
+            Assert.Equal(2, RunProfile(activity, dir));
+            Assert.Equal(text, File.ReadAllText(xbel));
         }
 
         [Fact]
@@ -224,22 +250,9 @@ namespace TransmutePro.Tests
             activity.Target.Create = true;
             activity.Target.Backup = true;   // as the express editor sets it, with no backup path
             activity.Actions = ModificationActionSet.AddActionSet;
-            TransmuteProfile profile = new TransmuteProfile();
-            profile.Activities.Add(activity);
-            using (FileStream stream = File.Create(Path.Combine(dir, "p.transmute")))
-                new XmlSerializer(typeof(TransmuteProfile)).Serialize(stream, profile);
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
-                Assert.Equal(0, new ApplicationLauncher().RunSyncFromProfile(Path.Combine(dir, "p.transmute")));
-                Assert.True(File.Exists(activity.Target.Path + ".bak"));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-            }
+            Assert.Equal(0, RunProfile(activity, dir));
+            Assert.Equal(0, RunProfile(activity, dir));
+            Assert.True(File.Exists(activity.Target.Path + ".bak"));
             // Chrome's roots are written only through its bar, other and synced folders.
             ImportTaskBase importer = BookmarkRegistry.GetInstance().GetFormats()["ChromeJson"].GetImporter();
             importer.Reset();
