@@ -156,8 +156,7 @@ internal sealed class BookmarkFilter
                 if (result.HasValue && !result.Value && !matched)
                     break;
 
-                if (!matched)
-                    result = false;
+                result = matched && result != false;
             }
             else if (rule.GetOperator().Value == (CombineMode.And))
             {

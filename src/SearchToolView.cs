@@ -1269,9 +1269,9 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
 
                 // process the "and", "or" or "xor" values.
                 CombineMode? combineMode = searchTerm.GetOperator();
-                // The first counted term, or any term without an and/or/xor operator, can only
-                // push the result toward false. A hit leaves didMatch as it was, and a miss sets
-                // it to false.
+                // The first counted term, or any term without an and/or/xor operator, sets didMatch
+                // from its own outcome: a hit keeps didMatch as it was, or sets it to true while it is
+                // still unset, and a miss sets it to false.
                 if (!combineMode.HasValue || isFirstTerm)
                 {
                     // Once the node has already failed, a further miss under this rule ends the
@@ -1280,10 +1280,7 @@ public sealed class SearchToolView : UserControl, IContentView, IDialogHost
                     {
                         break;
                     }
-                    if (!foundMatch)
-                    {
-                        didMatch = false;
-                    }
+                    didMatch = foundMatch && didMatch != false;
                 }
                 else if (combineMode.Value == CombineMode.And)
                 {

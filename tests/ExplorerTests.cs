@@ -106,6 +106,9 @@ namespace TransmutePro.Tests
             filter.Text = "\"bb\"";   // a quoted term matches a whole value
             Pump(() => list.Items.Count == 0);
             Assert.Empty(Names(list));
+            filter.Text = "bbc or sub";   // the first term's hit counts for the "or" term
+            Pump(() => list.Items.Count == 2);
+            Assert.Equal(new[] { "BBC", "Sub" }, Names(list));
             form.Close();
         }
 

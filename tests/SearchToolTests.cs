@@ -86,6 +86,9 @@ namespace TransmutePro.Tests
                 Assert.Equal("Mono project,Nested mono", Search(view, "mono"));
                 // none of name, url, description, keywords or tags may hold a negated term
                 Assert.Equal("Example news,Projects", Search(view, "-mono"));
+                // a first term that hits counts for the "or" or "xor" term after it
+                Assert.Equal("Example news,Nested mono", Search(view, "news or nested"));
+                Assert.Equal("Mono project", Search(view, "mono xor nested"));
                 Assert.Equal("Mono project", Search(view, "created:\"< 2021-01-01\""));
                 Field<CheckBox>(view, "uxStandardFoldersTypesCheckBox").Checked = false;   // a folder has no rating to fail
                 Assert.Equal("Mono project,Nested mono", Search(view, "rating:\">= 4\""));
