@@ -16,7 +16,8 @@ public class MovableBindingList<T> : System.ComponentModel.BindingList<T>
             int oldIndex = base.IndexOf(item);
             base.Remove(item);
             this.InsertItem(newIndex, item);
-            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemMoved, newIndex, oldIndex));
+            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemDeleted, oldIndex));
+            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemAdded, newIndex));
         }
         finally
         {
@@ -33,7 +34,8 @@ public class MovableBindingList<T> : System.ComponentModel.BindingList<T>
             T item = base[oldIndex];
             base.Remove(item);
             this.InsertItem(newIndex, item);
-            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemMoved, newIndex, oldIndex));
+            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemDeleted, oldIndex));
+            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemAdded, newIndex));
         }
         finally
         {

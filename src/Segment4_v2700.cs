@@ -168,13 +168,17 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
     public void ReselectItems(List<ExploreItem> items)
     {
         base.BeginUpdate();
-        // Clears through SelectedItems but adds through SelectedIndices. IndexOf returns -1 for an
-        // item no longer in the collection, and adding -1 to SelectedIndices is rejected by the
-        // list box.
-        base.SelectedItems.Clear();
+        // The given items are selected before the others are unselected, as an empty selection
+        // moves the bound list's position, and with it the selection (Mono), to the first item.
+        // IndexOf returns -1 for an item no longer in the collection, and adding -1 to
+        // SelectedIndices is rejected by the list box.
         for (int i = 0; i < items.Count; i++)
         {
             base.SelectedIndices.Add(this.GetExploreItems().IndexOf(items[i]));
+        }
+        for (int i = 0; i < base.Items.Count; i++)
+        {
+            base.SetSelected(i, items.Contains(this.GetExploreItems()[i]));
         }
         base.EndUpdate();
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -200,6 +201,9 @@ namespace TransmutePro.Tests
                 items.Add(editor.BuildExploreItem());
                 list.SelectedIndices.Clear();
                 list.SelectedIndices.Add(2);
+                ((ToolStrip)Find<Control>(config, "uxActionMenu")).Items["uxMoveItemsUp"].PerformClick();
+                Assert.Equal(items, list.Items.Cast<ExploreItem>());   // the rows it draws, in the new order
+                Assert.Equal(new[] { 1 }, list.SelectedIndices.Cast<int>());   // the moved one alone selected
                 ((ToolStrip)Find<Control>(config, "uxActionMenu")).Items["uxMoveItemsToTop"].PerformClick();
                 Assert.Equal("Second", items[0].Name);
                 Assert.Equal(items[1].Path, items[0].Path);
