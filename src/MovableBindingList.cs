@@ -34,8 +34,7 @@ public class MovableBindingList<T> : System.ComponentModel.BindingList<T>
             T item = base[oldIndex];
             base.Remove(item);
             this.InsertItem(newIndex, item);
-            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemDeleted, oldIndex));
-            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemAdded, newIndex));
+            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.ItemMoved, newIndex, oldIndex));
         }
         finally
         {
