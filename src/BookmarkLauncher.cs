@@ -53,7 +53,7 @@ public static class BookmarkLauncher
 		{
 			// A Win32Exception with this one error code is swallowed; every other Win32Exception
 			// propagates.
-			if (ex.ErrorCode != -2147467259)
+			if (ex.NativeErrorCode != -2147467259)
 			{
 				throw;
 			}
