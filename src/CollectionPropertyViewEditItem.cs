@@ -42,6 +42,7 @@ internal sealed class CollectionPropertyViewEditItem : UserControl
 		// Assigning Renderer switches RenderMode from the System value set in InitializeComponent
 		// to Custom. That is why this must come after InitializeComponent.
 		this.uxToolStrip.Renderer = new ColorTableRenderer(colorTable);
+		this.SetEditing(false);
 	}
 
 	public bool IsEditing()
