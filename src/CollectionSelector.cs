@@ -84,7 +84,7 @@ internal sealed class CollectionSelector : UserControl
             this.selectedNode = node;
             this.uxItem.Text = string.Empty;
         }
-        else if ((this.GetAllowedKinds().HasFlag(NodeKinds.Folder) && (node is Folder)) || (this.GetAllowedKinds().HasFlag(NodeKinds.Bookmark) && (node is PrileDex.Transmute.Bookmarks.Structure.Bookmark)))
+        else if ((this.GetAllowedKinds().HasFlag(NodeKinds.Folder) && (node is Folder)) || (this.GetAllowedKinds().HasFlag(NodeKinds.Bookmark) && (node is PrileDex.Transmute.Bookmarks.Structure.Bookmark)) || (this.GetAllowedKinds().HasFlag(NodeKinds.Separator) && (node is Separator)))
         {
             this.selectedNode = node;
             // A node without a name shows as empty text.
