@@ -84,6 +84,8 @@ internal sealed class ConstructorCall
 			{
 				// Arguments are appended in order using their string form, exactly as ArgumentList
 				// provides them.
+				if (i > 0)
+					cb.Append(", ");
 				cb.Append(args[i]);
 			}
 		}
