@@ -82,7 +82,7 @@ internal static class FormEncoder
 
             if (parameter.GetKind() == EntryKind.WithNote)
             {
-                httpForm.AppendLine(string.Format("Content-Disposition: file; name=\"{0}\"; filename=\"{1}\"", parameter.GetKey(), parameter.GetNote()));
+                httpForm.AppendLine(string.Format("Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"", parameter.GetKey(), parameter.GetNote()));
                 httpForm.AppendLine("Content-Type: text/html; charset=utf-8");
                 httpForm.AppendLine();
                 httpForm.AppendLine(parameter.GetValue());
