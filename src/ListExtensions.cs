@@ -173,11 +173,19 @@ static class ListExtensions
 		endResolved = (endResolved < 0) ? list.Count + endResolved : endResolved;
 		
 		// clamp the given indexes to the valid bounds of the list
-		startResolved = Math.Max (startResolved, 0);
-		endResolved = Math.Min (endResolved, list.Count);
+		if (step.Value < 0)
+		{
+			startResolved = start.HasValue == true ? Math.Min (startResolved, list.Count - 1) : list.Count - 1;
+			endResolved = end.HasValue == true ? Math.Max (endResolved, -1) : -1;
+		}
+		else
+		{
+			startResolved = Math.Max (startResolved, 0);
+			endResolved = Math.Min (endResolved, list.Count);
+		}
 		
 		// add all items to the list subject to the range and step conditions
-		for (int index = startResolved; index < endResolved; index = index + step.Value)
+		for (int index = startResolved; step.Value > 0 ? index < endResolved : index > endResolved; index = index + step.Value)
 		{
 			returnList.Add (list[index]);
 		}
