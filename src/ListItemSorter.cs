@@ -111,16 +111,16 @@ internal sealed class ListItemSorter : IComparer
                 if ((lvi0cs.GetNode() is Folder) || (lvi0cs.GetNode() is Link && ((Link)lvi0cs.GetNode()).GetTarget() is Folder))
                 {
                     // When both sides count as folders, the text comparison below decides their
-                    // order. A link to a folder on the other side is not treated as a folder here,
+                    // order. A link to a folder on the other side is treated as a folder too,
                     // so two such links compare only by text.
-                    if (!(lvi1cs.GetNode() is Folder))
+                    if (!((lvi1cs.GetNode() is Folder) || (lvi1cs.GetNode() is Link && ((Link)lvi1cs.GetNode()).GetTarget() is Folder)))
                     {
                         return -1;
                     }
                 }
                 if ((lvi1cs.GetNode() is Folder) || (lvi1cs.GetNode() is Link && ((Link)lvi1cs.GetNode()).GetTarget() is Folder))
                 {
-                    if (!(lvi0cs.GetNode() is Folder))
+                    if (!((lvi0cs.GetNode() is Folder) || (lvi0cs.GetNode() is Link && ((Link)lvi0cs.GetNode()).GetTarget() is Folder)))
                     {
                         return 1;
                     }
