@@ -22,6 +22,15 @@ internal sealed class MessageFilteringPanel : FlowLayoutPanel, IClickFocusable
 		UnregisterMessageFilter();
 	}
 	
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && messageFilter != null)
+		{
+			UnregisterMessageFilter();
+		}
+		base.Dispose(disposing);
+	}
+	
 	protected HoverFocusFilter GetMessageFilter()
 	{
 		return messageFilter;
