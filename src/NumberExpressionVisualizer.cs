@@ -178,6 +178,7 @@ internal sealed class NumberExpressionVisualizer : System.Windows.Forms.UserCont
             this.uxValue1.Text = expression.RightValue1;
             this.uxValue2.Text = expression.RightValue2;
         }
+        this.uxChoice_SelectionChangeCommitted(this, EventArgs.Empty);
     }
 
     #region IDisposable Members
