@@ -46,12 +46,12 @@ namespace PrileDex.Transmute.Bookmarks.Structure
     }
 
     /// <summary>
-    /// The flag read here belongs to the new instance, which always starts at true, so the source's
-    /// setting has no effect and children are only copied after the field initializer is changed.
+    /// The flag read here belongs to the source, so children are copied only when the source has
+    /// cleared its cloning suppression.
     /// </summary>
     public ContainerNode (ContainerNode containerNode) : base(containerNode)
     {
-      if (!IsCloningSuppressed())
+      if (!containerNode.IsCloningSuppressed())
         foreach (Node child in containerNode.GetChildren())
           GetChildren().Add((IBookmarkNode)child.Clone());
       // The owner is set after any children are added, so adding cloned children does not mark
