@@ -280,8 +280,8 @@ namespace PrileDex.Transmute.Bookmarks.Structure
 
       bool firstIteration = true;
       // The root is checked against the matcher here without regard to its kind or pending state,
-      // and matcher must not be null at this point.
-      if (Convert.ToBoolean(flags & TraversalFlags.IncludeRoot) && matcher(this, context))
+      // and a null matcher accepts it.
+      if (Convert.ToBoolean(flags & TraversalFlags.IncludeRoot) && (matcher == null || matcher(this, context)))
       {
         results.Add(this);
         if (Convert.ToBoolean(flags & TraversalFlags.StopAtFirst))
