@@ -74,6 +74,7 @@ namespace TransmutePro.Tests
             form.Controls.Add(view);
             form.Show();
             view.ShowView();
+            view.ShowView();   // shown again while it loads, as when the View menu comes back to it
             BookmarkListView list = Find<BookmarkListView>(view, "uxListView");
             Pump(() => view.GetCollectionModel().IsLoaded() && list.Items.Count > 0);
             return view;

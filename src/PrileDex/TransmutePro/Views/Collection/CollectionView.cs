@@ -30,7 +30,7 @@ namespace PrileDex.TransmutePro.Views.Collection
             this.ApplyLocalizedText();
             this.Dock = DockStyle.Fill;
 
-            this.exploreItem = exploreItem;
+            this.exploreItem = exploreItem ?? new ExploreItem();
 
             // This must run after InitializeComponent because it sets splitters on the
             // designer-created controls.
@@ -207,7 +207,10 @@ namespace PrileDex.TransmutePro.Views.Collection
             
             // RunWorkerAsync throws InvalidOperationException while a previous load is still
             // running. The retry button is made visible only once a load has completed.
-            this.loadWorker.RunWorkerAsync();
+            if (!this.loadWorker.IsBusy)
+            {
+                this.loadWorker.RunWorkerAsync();
+            }
         }        
 
         private void uxLoadRetry_Click(object sender, EventArgs e)
