@@ -418,7 +418,7 @@ internal sealed class ExploreListBox : OwnerDrawListBoxBase
             // left.
             return new Rectangle(((imageBounds.Right + this.GetTextGap())), bounds.Top, ((bounds.Width - ((imageBounds.Right + this.GetTextGap())))), bounds.Height);
         }
-        return new Rectangle(((imageBounds.Left - this.GetTextGap())), bounds.Top, ((bounds.Width - ((imageBounds.Right + this.GetTextGap())))), bounds.Height);
+        return new Rectangle(bounds.Left, bounds.Top, ((imageBounds.Left - this.GetTextGap()) - bounds.Left), bounds.Height);
     }
 
     protected override void OnCreateControl()
