@@ -271,6 +271,10 @@ internal sealed partial class SqliteBookmarkImporter : ImportTaskBase
 				{
 					this.ImportFolder(folder, id, false, false, FolderFlags.None);
 				}
+				catch (TaskCancelException)
+				{
+					throw;
+				}
 				catch (Exception)
 				{
 				}
