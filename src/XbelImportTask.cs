@@ -56,8 +56,8 @@ internal sealed class XbelImportTask : ImportTaskBase
         foreach (System.Xml.XmlNode childNode in xmlNode.ChildNodes)
         {
             // Any failure on one child, including a bookmark or folder that would not build, is
-            // swallowed so the rest of its siblings still import; the cancel exception is thrown
-            // before this loop and is not caught here.
+            // swallowed so the rest of its siblings still import; a cancel exception, including one
+            // from a nested level, is passed on.
             try
             {
                 // Element names are matched exactly and case-sensitively; elements such as
@@ -78,6 +78,10 @@ internal sealed class XbelImportTask : ImportTaskBase
                         this.ProcessXmlNode(newFolder, childNode, true);
                     }
                 }
+            }
+            catch (PrileDex.Transmute.Bookmarks.Processing.TaskCancelException)
+            {
+                throw;
             }
             catch (System.Exception)
             {
