@@ -237,6 +237,7 @@ internal sealed class DateTimeExpressionVisualizer : UserControl, IExpressionEdi
 			this.uxChoice.SelectedIndex = 7;
 			this.setDateTimeExpression(expression, true);
 		}
+		this.uxChoice_SelectionChangeCommitted(this, EventArgs.Empty);
 	}
 
 	#endregion//IExpressionEditor Members

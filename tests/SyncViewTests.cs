@@ -164,6 +164,30 @@ namespace TransmutePro.Tests
         }
 
         [Fact]
+        public void ABetweenRuleOpensWithItsSecondValueShown()
+        {
+            EditActivityDialog.SetCurrentMode(1);
+            Activity activity = new Activity();
+            Expression created = new Expression();
+            created.LeftValue = "Created";
+            created.RightValueKind = Expression.ValueKind.DateAndTime;
+            created.ComparisonOperator = ComparisonOperator.BetweenInc;
+            created.RightValue1 = "2021-03-04 08:00:00Z";
+            created.RightValue2 = "2021-05-06 08:00:00Z";
+            activity.Source.FilterExpressions = new List<Expression> { created };
+            using (EditActivityDialog dialog = new EditActivityDialog())
+            {
+                dialog.SetActivity(activity);
+                dialog.Show();
+                BookmarkPlacePanel source = All(dialog).OfType<BookmarkPlacePanel>().First();
+                Find<TabControl>(source, "uxTargetPages").SelectedTab = Find<TabPage>(source, "uxFilteringPage");
+                DateTimeExpressionVisualizer when = All(source).OfType<DateTimeExpressionVisualizer>().Single();
+                Assert.True(Find<DateTimePicker>(when, "uxDate2").Visible);
+                Assert.Equal(new DateTime(2021, 5, 6, 8, 0, 0, DateTimeKind.Utc), Find<DateTimePicker>(when, "uxDate2").Value.ToUniversalTime());
+            }
+        }
+
+        [Fact]
         public void MoveCommandsMoveTheSelection()
         {
             using (MainForm form = new MainForm(null))
