@@ -185,6 +185,10 @@ internal sealed class JsonBookmarkImporter : ImportTaskBase
 								// there.
 								this.ImportFolder(folder, child, false, false, FolderFlags.None);
 							}
+							catch (TaskCancelException)
+							{
+								throw;
+							}
 							catch (Exception)
 							{
 							}
