@@ -25,17 +25,17 @@ internal sealed partial class DefaultPasswordSource
         if (bookmark is OperaBookmark) {
             OperaBookmark operaBookmark = (OperaBookmark)bookmark;
 
-            this.GeneratePropertyFromString("UNIQUEID", operaBookmark.method_37());
+            this.GeneratePropertyFromString("UNIQUEID", operaBookmark.GetUniqueId());
 
-            if (operaBookmark.method_39()) {
+            if (operaBookmark.IsOnPersonalBar()) {
                 this.GeneratePropertyFromString("ON PERSONALBAR", "YES");
-                this.GeneratePropertyFromString("PERSONALBAR_POS", operaBookmark.method_41() == null ? null : operaBookmark.method_41().ToString());
+                this.GeneratePropertyFromString("PERSONALBAR_POS", operaBookmark.GetPersonalBarPosition() == null ? null : operaBookmark.GetPersonalBarPosition().ToString());
             }
-            if (operaBookmark.method_43()) {
+            if (operaBookmark.IsInPanel()) {
                 this.GeneratePropertyFromString("IN PANEL", "YES");
-                this.GeneratePropertyFromString("PANEL_POS", operaBookmark.method_45() == null ? null : operaBookmark.method_45().ToString());
+                this.GeneratePropertyFromString("PANEL_POS", operaBookmark.GetPanelPosition() == null ? null : operaBookmark.GetPanelPosition().ToString());
             }
-            if (!operaBookmark.method_35()) {
+            if (!operaBookmark.IsActive()) {
                 this.GeneratePropertyFromString("ACTIVE", "NO");
             }
         }
@@ -53,7 +53,7 @@ internal sealed partial class DefaultPasswordSource
         this.GeneratePropertyFromString("NAME", folder.GetName());
         this.GeneratePropertyFromString("CREATED", this.GenerateLocalDateHexadecimal(folder.GetCreated()));
 
-        if (folder == this.GetContext().GetDocument().GetTrashFolder() || (folder is OperaFolder && ((OperaFolder)folder).method_49())) {
+        if (folder == this.GetContext().GetDocument().GetTrashFolder() || (folder is OperaFolder && ((OperaFolder)folder).IsTrash())) {
             this.GeneratePropertyFromString("TRASH FOLDER", "YES");
             this.SetTrashWritten(true);
         }
@@ -61,14 +61,14 @@ internal sealed partial class DefaultPasswordSource
         if (folder is OperaFolder) {
             OperaFolder operaFolder = (OperaFolder)folder;
 
-            this.GeneratePropertyFromString("SHORT NAME", operaFolder.method_47());
-            this.GeneratePropertyFromString("UNIQUEID", operaFolder.method_41());
+            this.GeneratePropertyFromString("SHORT NAME", operaFolder.GetShortName());
+            this.GeneratePropertyFromString("UNIQUEID", operaFolder.GetUniqueId());
 
-            if (operaFolder.method_43()) {
+            if (operaFolder.IsOnPersonalBar()) {
                 this.GeneratePropertyFromString("ON PERSONALBAR", "YES");
-                this.GeneratePropertyFromString("PERSONALBAR_POS", operaFolder.method_45() == null ? null : operaFolder.method_45().ToString());
+                this.GeneratePropertyFromString("PERSONALBAR_POS", operaFolder.GetPersonalBarPosition() == null ? null : operaFolder.GetPersonalBarPosition().ToString());
             }
-            if (operaFolder.method_39()) {
+            if (operaFolder.IsActive()) {
                 this.GeneratePropertyFromString("ACTIVE", "YES");
             }
         }

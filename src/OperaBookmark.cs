@@ -18,67 +18,67 @@ namespace PrileDex.Transmute.Bookmarks.Formats.Opera
     private int? _panelPosition;
 
     /// <summary>Active unless ACTIVE=NO.</summary>
-    public bool method_35 ()
+    public bool IsActive ()
     {
       return _active;
     }
 
-    public void method_36 (bool value)
+    public void SetActive (bool value)
     {
       _active = value;
     }
 
     /// <summary>UNIQUEID.</summary>
-    public string method_37 ()
+    public string GetUniqueId ()
     {
       return _uniqueId;
     }
 
-    public void method_38 (string value)
+    public void SetUniqueId (string value)
     {
       _uniqueId = value;
     }
 
     /// <summary>On the personal bar (ON PERSONALBAR=YES).</summary>
-    public bool method_39 ()
+    public bool IsOnPersonalBar ()
     {
       return _onPersonalBar;
     }
 
-    public void method_40 (bool value)
+    public void SetOnPersonalBar (bool value)
     {
       _onPersonalBar = value;
     }
 
     /// <summary>PERSONALBAR_POS.</summary>
-    public int? method_41 ()
+    public int? GetPersonalBarPosition ()
     {
       return _personalBarPosition;
     }
 
-    public void method_42 (int? value)
+    public void SetPersonalBarPosition (int? value)
     {
       _personalBarPosition = value;
     }
 
     /// <summary>In the panel (IN PANEL=YES).</summary>
-    public bool method_43 ()
+    public bool IsInPanel ()
     {
       return _inPanel;
     }
 
-    public void method_44 (bool value)
+    public void SetInPanel (bool value)
     {
       _inPanel = value;
     }
 
     /// <summary>PANEL_POS.</summary>
-    public int? method_45 ()
+    public int? GetPanelPosition ()
     {
       return _panelPosition;
     }
 
-    public void method_46 (int? value)
+    public void SetPanelPosition (int? value)
     {
       _panelPosition = value;
     }

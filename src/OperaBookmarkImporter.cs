@@ -61,13 +61,13 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         OperaFolder operaFolder = new OperaFolder();
         operaFolder.SetParent(container);
         operaFolder.SetName(this.GetValue(values, "NAME"));
-        operaFolder.method_48(this.GetValue(values, "SHORT NAME"));
+        operaFolder.SetShortName(this.GetValue(values, "SHORT NAME"));
         string text = this.GetValue(values, "UNIQUEID");
         // IDs are upper-cased, so IDs differing only in case count as duplicates. The first holder
         // keeps the ID, and later duplicates get none.
         if (!string.IsNullOrEmpty(text) && !this.GetUsedIds().ContainsKey(text.ToUpperInvariant()))
         {
-            operaFolder.method_42(text.ToUpperInvariant());
+            operaFolder.SetUniqueId(text.ToUpperInvariant());
             this.GetUsedIds()[text.ToUpperInvariant()] = null;
         }
         string text2 = this.GetValue(values, "CREATED");
@@ -88,38 +88,38 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         // then, and only if it parses.
         if (!string.IsNullOrEmpty(text3) && string.Equals(text3, "YES", StringComparison.InvariantCultureIgnoreCase))
         {
-            operaFolder.method_44(true);
+            operaFolder.SetOnPersonalBar(true);
             int num;
             if (int.TryParse(this.GetValue(values, "PERSONALBAR_POS"), out num))
             {
-                operaFolder.method_46(new int?(num));
+                operaFolder.SetPersonalBarPosition(new int?(num));
             }
         }
         else
         {
-            operaFolder.method_44(false);
-            operaFolder.method_46(null);
+            operaFolder.SetOnPersonalBar(false);
+            operaFolder.SetPersonalBarPosition(null);
         }
         string text4 = this.GetValue(values, "ACTIVE");
         if (!string.IsNullOrEmpty(text4) && string.Equals(text4, "YES", StringComparison.InvariantCultureIgnoreCase))
         {
-            operaFolder.method_40(true);
+            operaFolder.SetActive(true);
         }
         else
         {
-            operaFolder.method_40(false);
+            operaFolder.SetActive(false);
         }
         // Every trash folder met is passed to the document, so the last one read is the one left
         // set.
         string text5 = this.GetValue(values, "TRASH FOLDER");
         if (!string.IsNullOrEmpty(text5) && string.Equals(text5, "YES", StringComparison.InvariantCultureIgnoreCase))
         {
-            operaFolder.method_50(true);
+            operaFolder.SetTrash(true);
             this.GetContext().GetDocument().SetTrashFolder(operaFolder);
         }
         else
         {
-            operaFolder.method_50(false);
+            operaFolder.SetTrash(false);
         }
         // Added only after all fields are filled.
         container.GetChildren().Add(operaFolder);
@@ -144,7 +144,7 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         string text = this.GetValue(values, "UNIQUEID");
         if (!string.IsNullOrEmpty(text) && !this.GetUsedIds().ContainsKey(text.ToUpperInvariant()))
         {
-            operaBookmark.method_38(text.ToUpperInvariant());
+            operaBookmark.SetUniqueId(text.ToUpperInvariant());
             this.GetUsedIds()[text.ToUpperInvariant()] = null;
         }
         string text2 = this.GetValue(values, "CREATED");
@@ -184,43 +184,43 @@ internal sealed partial class OperaBookmarkImporter : ImportTaskBase
         string text5 = this.GetValue(values, "ON PERSONALBAR");
         if (!string.IsNullOrEmpty(text5) && string.Equals(text5, "YES", StringComparison.InvariantCultureIgnoreCase))
         {
-            operaBookmark.method_40(true);
+            operaBookmark.SetOnPersonalBar(true);
             int num;
             if (int.TryParse(this.GetValue(values, "PERSONALBAR_POS"), out num))
             {
-                operaBookmark.method_42(new int?(num));
+                operaBookmark.SetPersonalBarPosition(new int?(num));
             }
         }
         else
         {
-            operaBookmark.method_40(false);
-            operaBookmark.method_42(null);
+            operaBookmark.SetOnPersonalBar(false);
+            operaBookmark.SetPersonalBarPosition(null);
         }
         string text6 = this.GetValue(values, "IN PANEL");
         if (!string.IsNullOrEmpty(text6) && string.Equals(text6, "YES", StringComparison.InvariantCultureIgnoreCase))
         {
-            operaBookmark.method_44(true);
+            operaBookmark.SetInPanel(true);
             int num;
             if (int.TryParse(this.GetValue(values, "PANEL_POS"), out num))
             {
-                operaBookmark.method_46(new int?(num));
+                operaBookmark.SetPanelPosition(new int?(num));
             }
         }
         else
         {
-            operaBookmark.method_44(false);
-            operaBookmark.method_46(null);
+            operaBookmark.SetInPanel(false);
+            operaBookmark.SetPanelPosition(null);
         }
         string text7 = this.GetValue(values, "ACTIVE");
         // Unlike folders, a bookmark counts as active unless ACTIVE is exactly "NO",
         // case-insensitively, so a missing key means active.
         if (!string.IsNullOrEmpty(text7) && string.Equals(text7, "NO", StringComparison.InvariantCultureIgnoreCase))
         {
-            operaBookmark.method_36(false);
+            operaBookmark.SetActive(false);
         }
         else
         {
-            operaBookmark.method_36(true);
+            operaBookmark.SetActive(true);
         }
         operaBookmark.SetDescription(this.GetValue(values, "DESCRIPTION"));
         container.GetChildren().Add(operaBookmark);

@@ -18,67 +18,67 @@ namespace PrileDex.Transmute.Bookmarks.Formats.Opera
     private bool _trash;
 
     /// <summary>Active (ACTIVE=YES).</summary>
-    public bool method_39 ()
+    public bool IsActive ()
     {
       return _active;
     }
 
-    public void method_40 (bool value)
+    public void SetActive (bool value)
     {
       _active = value;
     }
 
     /// <summary>UNIQUEID.</summary>
-    public string method_41 ()
+    public string GetUniqueId ()
     {
       return _uniqueId;
     }
 
-    public void method_42 (string value)
+    public void SetUniqueId (string value)
     {
       _uniqueId = value;
     }
 
     /// <summary>On the personal bar (ON PERSONALBAR=YES).</summary>
-    public bool method_43 ()
+    public bool IsOnPersonalBar ()
     {
       return _onPersonalBar;
     }
 
-    public void method_44 (bool value)
+    public void SetOnPersonalBar (bool value)
     {
       _onPersonalBar = value;
     }
 
     /// <summary>PERSONALBAR_POS.</summary>
-    public int? method_45 ()
+    public int? GetPersonalBarPosition ()
     {
       return _personalBarPosition;
     }
 
-    public void method_46 (int? value)
+    public void SetPersonalBarPosition (int? value)
     {
       _personalBarPosition = value;
     }
 
     /// <summary>SHORT NAME.</summary>
-    public string method_47 ()
+    public string GetShortName ()
     {
       return _shortName;
     }
 
-    public void method_48 (string value)
+    public void SetShortName (string value)
     {
       _shortName = value;
     }
 
     /// <summary>The trash folder (TRASH FOLDER=YES).</summary>
-    public bool method_49 ()
+    public bool IsTrash ()
     {
       return _trash;
     }
 
-    public void method_50 (bool value)
+    public void SetTrash (bool value)
     {
       _trash = value;
     }

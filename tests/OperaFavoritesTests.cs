@@ -48,13 +48,13 @@ namespace TransmutePro.Tests
                     line += "|" + node.GetCreated();
                 OperaFolder operaFolder = node as OperaFolder;
                 if (operaFolder != null)
-                    line += string.Format("|{0}|{1}|{2}|{3}|{4}|{5}", operaFolder.method_39(), operaFolder.method_41(), operaFolder.method_43(), operaFolder.method_45(), operaFolder.method_47(), operaFolder.method_49());
+                    line += string.Format("|{0}|{1}|{2}|{3}|{4}|{5}", operaFolder.IsActive(), operaFolder.GetUniqueId(), operaFolder.IsOnPersonalBar(), operaFolder.GetPersonalBarPosition(), operaFolder.GetShortName(), operaFolder.IsTrash());
                 Bookmark bookmark = node as Bookmark;
                 if (bookmark != null)
                     line += "|" + bookmark.GetUrl() + "|" + bookmark.GetUri() + (dates ? "|" + bookmark.GetVisited() + "|" + bookmark.GetDescription() : "");
                 OperaBookmark operaBookmark = node as OperaBookmark;
                 if (operaBookmark != null)
-                    line += string.Format("|{0}|{1}|{2}|{3}|{4}|{5}", operaBookmark.method_35(), operaBookmark.method_37(), operaBookmark.method_39(), operaBookmark.method_41(), operaBookmark.method_43(), operaBookmark.method_45());
+                    line += string.Format("|{0}|{1}|{2}|{3}|{4}|{5}", operaBookmark.IsActive(), operaBookmark.GetUniqueId(), operaBookmark.IsOnPersonalBar(), operaBookmark.GetPersonalBarPosition(), operaBookmark.IsInPanel(), operaBookmark.GetPanelPosition());
                 lines.Add(line);
                 if (node is Folder)
                     AddLines((Folder)node, indent + "  ", dates, lines);
