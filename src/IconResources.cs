@@ -37,61 +37,61 @@ internal static class IconResources
 	}
 
 	/// <summary>The Konqueror format icon.</summary>
-	public static Image smethod_28()
+	public static Image GetKonquerorIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The XBEL format icon.</summary>
-	public static Image smethod_34()
+	public static Image GetXbelIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The bookmark icon marked "add".</summary>
-	public static Image smethod_9()
+	public static Image GetBookmarkAddIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The plain bookmark icon.</summary>
-	public static Image smethod_10()
+	public static Image GetBookmarkBaseIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The bookmark icon marked "modify".</summary>
-	public static Image smethod_11()
+	public static Image GetBookmarkModifyIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The bookmark icon marked "remove".</summary>
-	public static Image smethod_12()
+	public static Image GetBookmarkRemoveIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The folder icon marked "add".</summary>
-	public static Image smethod_21()
+	public static Image GetFolderAddIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The plain folder icon.</summary>
-	public static Image smethod_22()
+	public static Image GetFolderBaseIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The folder icon marked "modify".</summary>
-	public static Image smethod_23()
+	public static Image GetFolderModifyIcon()
 	{
 		return CreatePlaceholder();
 	}
 
 	/// <summary>The folder icon marked "remove".</summary>
-	public static Image smethod_24()
+	public static Image GetFolderRemoveIcon()
 	{
 		return CreatePlaceholder();
 	}

@@ -84,7 +84,7 @@ internal sealed class KonquerorBrowserFormat : BrowserBase
 
     public override Image GetIcon()
     {
-        return IconResources.smethod_28();
+        return IconResources.GetKonquerorIcon();
     }
 
     public override string GetFileFilter()

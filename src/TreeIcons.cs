@@ -17,19 +17,19 @@ internal static class TreeIcons
 
 		// Register Bookmarks
 
-		TreeIcons.icons.Images.Add("Bookmark_Add", IconResources.smethod_9());
+		TreeIcons.icons.Images.Add("Bookmark_Add", IconResources.GetBookmarkAddIcon());
 		// Trees select images by these string keys, so renaming a key breaks any node that uses
 		// it.
-		TreeIcons.icons.Images.Add("Bookmark_Base", IconResources.smethod_10());
-		TreeIcons.icons.Images.Add("Bookmark_Modify", IconResources.smethod_11());
-		TreeIcons.icons.Images.Add("Bookmark_Remove", IconResources.smethod_12());
+		TreeIcons.icons.Images.Add("Bookmark_Base", IconResources.GetBookmarkBaseIcon());
+		TreeIcons.icons.Images.Add("Bookmark_Modify", IconResources.GetBookmarkModifyIcon());
+		TreeIcons.icons.Images.Add("Bookmark_Remove", IconResources.GetBookmarkRemoveIcon());
 
 		// Register Folders
 
-		TreeIcons.icons.Images.Add("Folder_Add", IconResources.smethod_21());
-		TreeIcons.icons.Images.Add("Folder_Base", IconResources.smethod_22());
-		TreeIcons.icons.Images.Add("Folder_Modify", IconResources.smethod_23());
-		TreeIcons.icons.Images.Add("Folder_Remove", IconResources.smethod_24());
+		TreeIcons.icons.Images.Add("Folder_Add", IconResources.GetFolderAddIcon());
+		TreeIcons.icons.Images.Add("Folder_Base", IconResources.GetFolderBaseIcon());
+		TreeIcons.icons.Images.Add("Folder_Modify", IconResources.GetFolderModifyIcon());
+		TreeIcons.icons.Images.Add("Folder_Remove", IconResources.GetFolderRemoveIcon());
 	}
 
 	/// <summary>

@@ -41,7 +41,7 @@ internal sealed class XbelFormat : BrowserBase
 
     public override System.Drawing.Image GetIcon()
     {
-        return IconResources.smethod_34();
+        return IconResources.GetXbelIcon();
     }
 
     public override ImportTaskBase GetImporter()
