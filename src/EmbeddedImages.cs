@@ -47,9 +47,9 @@ sealed class EmbeddedImages
 		// themselves.
 		if (EmbeddedImages.cachedImage0 == null)
 		{
-			// The text is handed to ImageCodec.smethod_2, and whatever that returns is what gets
+			// The text is handed to ImageCodec.FromBase64, and whatever that returns is what gets
 			// stored and reused for this slot.
-			EmbeddedImages.cachedImage0 = ImageCodec.smethod_2(EmbeddedImages.imageData0);
+			EmbeddedImages.cachedImage0 = ImageCodec.FromBase64(EmbeddedImages.imageData0);
 		}
 		return EmbeddedImages.cachedImage0;
 	}
@@ -58,7 +58,7 @@ sealed class EmbeddedImages
 	{
 		if (EmbeddedImages.cachedImage1 == null)
 		{
-			EmbeddedImages.cachedImage1 = ImageCodec.smethod_2(EmbeddedImages.imageData1);
+			EmbeddedImages.cachedImage1 = ImageCodec.FromBase64(EmbeddedImages.imageData1);
 		}
 		return EmbeddedImages.cachedImage1;
 	}
@@ -67,7 +67,7 @@ sealed class EmbeddedImages
 	{
 		if (EmbeddedImages.cachedImage2 == null)
 		{
-			EmbeddedImages.cachedImage2 = ImageCodec.smethod_2(EmbeddedImages.imageData2);
+			EmbeddedImages.cachedImage2 = ImageCodec.FromBase64(EmbeddedImages.imageData2);
 		}
 		return EmbeddedImages.cachedImage2;
 	}
@@ -76,7 +76,7 @@ sealed class EmbeddedImages
 	{
 		if (EmbeddedImages.cachedImage3 == null)
 		{
-			EmbeddedImages.cachedImage3 = ImageCodec.smethod_2(EmbeddedImages.imageData3);
+			EmbeddedImages.cachedImage3 = ImageCodec.FromBase64(EmbeddedImages.imageData3);
 		}
 		return EmbeddedImages.cachedImage3;
 	}
@@ -85,7 +85,7 @@ sealed class EmbeddedImages
 	{
 		if (EmbeddedImages.cachedImage4 == null)
 		{
-			EmbeddedImages.cachedImage4 = ImageCodec.smethod_2(EmbeddedImages.imageData4);
+			EmbeddedImages.cachedImage4 = ImageCodec.FromBase64(EmbeddedImages.imageData4);
 		}
 		return EmbeddedImages.cachedImage4;
 	}
@@ -94,7 +94,7 @@ sealed class EmbeddedImages
 	{
 		if (EmbeddedImages.cachedImage5 == null)
 		{
-			EmbeddedImages.cachedImage5 = ImageCodec.smethod_2(EmbeddedImages.imageData5);
+			EmbeddedImages.cachedImage5 = ImageCodec.FromBase64(EmbeddedImages.imageData5);
 		}
 		return EmbeddedImages.cachedImage5;
 	}

@@ -10,7 +10,7 @@ internal static class ImageCodec
 	/// <summary>
 	/// Decodes a base64 string holding a PNG (or any other format GDI+ reads) into an image.
 	/// </summary>
-	public static Image smethod_2(string base64)
+	public static Image FromBase64(string base64)
 	{
 		// The stream stays open: an image read from a stream needs it for its whole life.
 		return Image.FromStream(new MemoryStream(Convert.FromBase64String(base64)));
