@@ -990,8 +990,8 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
     {
         byte[] fileData = null;
             
-        // When vmethod_4 is true, the file's current bytes are read before any template copy or
-        // edit. These are the bytes UploadDatabase sends later.
+        // When GetBackupEnabled() is true, the file's current bytes are read before any template copy
+        // or edit. These are the bytes UploadDatabase sends later.
         if (GetBackupEnabled())
         {
             using (FileStream fileStream = File.OpenRead(
@@ -1438,7 +1438,7 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
         ValidateContext();
         
         // The database is written only when the collection has changes. When nothing changed but
-        // vmethod_4 is true, vmethod_6 runs instead.
+        // GetBackupEnabled() is true, BackupUnchangedTarget runs instead.
         if (GetContext().GetDocument().GetIsChanged())
         {
             WriteDatabase();
