@@ -409,14 +409,14 @@ static class NodeTreeOperations
 						List<Node> results =
 							((Folder)curPlacement).FindNodes
 							(
-								(node_0, object_0) =>
+								(existing, context) =>
 								{
 									// The match ignores case. An empty or null name never matches,
 									// so such names are kept unchanged.
-									if (node_0 != null)
+									if (existing != null)
 									{
-										string nodeName = object_0 as string;
-										if (!string.IsNullOrEmpty (nodeName) && string.Equals (node_0.GetName(), nodeName, StringComparison.InvariantCultureIgnoreCase))
+										string nodeName = context as string;
+										if (!string.IsNullOrEmpty (nodeName) && string.Equals (existing.GetName(), nodeName, StringComparison.InvariantCultureIgnoreCase))
 										{
 											return true;
 										}

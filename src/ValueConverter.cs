@@ -2,7 +2,7 @@ using System;
 
 	internal abstract class ValueConverter {
 
-		public abstract bool CanConvert (Type type_0);
+		public abstract bool CanConvert (Type objectType);
 
 		protected ValueConverter ()
 		{
@@ -18,7 +18,7 @@ using System;
 		/// Reading has no default: a subclass that reads must override this, since the base always
 		/// throws.
 		/// </summary>
-		public virtual object ReadJson (JsonReader reader, Type type_0)
+		public virtual object ReadJson (JsonReader reader, Type objectType)
 		{
 			throw new NotImplementedException (
 					String.Format ("{0} has not overriden FromJson " +

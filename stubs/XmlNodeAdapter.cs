@@ -10,9 +10,9 @@ internal sealed class XmlNodeAdapter : ValueConverter
     {
     }
 
-    public override bool CanConvert(Type type_0)
+    public override bool CanConvert(Type objectType)
     {
-        return this.converter.CanConvert(type_0);
+        return this.converter.CanConvert(objectType);
     }
 
     public override void WriteJson(JsonWriter writer, object value)
@@ -20,8 +20,8 @@ internal sealed class XmlNodeAdapter : ValueConverter
         this.converter.WriteJson(writer.GetWriter(), value, Newtonsoft.Json.JsonSerializer.CreateDefault());
     }
 
-    public override object ReadJson(JsonReader reader, Type type_0)
+    public override object ReadJson(JsonReader reader, Type objectType)
     {
-        return this.converter.ReadJson(reader.GetReader(), type_0, null, Newtonsoft.Json.JsonSerializer.CreateDefault());
+        return this.converter.ReadJson(reader.GetReader(), objectType, null, Newtonsoft.Json.JsonSerializer.CreateDefault());
     }
 }
