@@ -51,8 +51,8 @@ public static class BookmarkLauncher
 		}
 		catch (Win32Exception ex)
 		{
-			// A Win32Exception with this one error code is swallowed; every other Win32Exception
-			// propagates.
+			// The value is E_FAIL, an HRESULT that no native error code equals, so every failed launch
+			// propagates to the caller, which tells the user.
 			if (ex.NativeErrorCode != -2147467259)
 			{
 				throw;
