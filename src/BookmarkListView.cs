@@ -1303,9 +1303,16 @@ internal sealed class BookmarkListView : ListViewBase, IClickFocusable
         // reference. Search mode ignores additions.
         if (GetMode() == ViewMode.Folder && e.GetNode().GetParent() != null && (object)e.GetNode().GetParent() == GetCurrentFolder())
         {
-            // AddNode appends at the end; InsertItem then moves the item to its sorted slot.
-            NodeListItem li = AddNode(e.GetNode());
-            InsertItem(li);
+            // AddNode appends at the end; InsertItem then moves the item to its sorted slot. A
+            // node that a handler vetoes is skipped.
+            try
+            {
+                NodeListItem li = AddNode(e.GetNode());
+                InsertItem(li);
+            }
+            catch (OperationCancelledException)
+            {
+            }
         }
     }
 

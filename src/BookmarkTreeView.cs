@@ -412,7 +412,8 @@ internal sealed class BookmarkTreeView : BookmarkTreeViewBase, IClickFocusable {
 	}
 
 	private TypedTreeNode ApplyFolderAppearance(BookmarkTreeNode node, PrileDex.Transmute.Bookmarks.Structure.Folder folder) {
-		node.Text=(folder.GetName());
+		// A view without a loaded store gives its root node no folder.
+		node.Text=((folder==(null))?(null):(folder.GetName()));
 		// A null image key from the provider falls back to the default folder images.
 		node.SelectedImageKey=((GetImageProvider()==(null))?(ColumnSorter.GetOpenFolderImageKey()):(GetImageProvider().GetImageKey(folder)??ColumnSorter.GetOpenFolderImageKey()));
 		node.ImageKey=((GetImageProvider()==(null))?(ColumnSorter.GetFolderImageKey()):(GetImageProvider().GetImageKey(folder)??ColumnSorter.GetFolderImageKey()));

@@ -998,17 +998,15 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						if(firstSelectedItemRating == null)
+						if(node == GetNodes()[0])
 						{
 							firstSelectedItemRating = firstSelectedItemAsBookmark.GetRating();
 						}
 						else if(!firstSelectedItemRating.Equals(firstSelectedItemAsBookmark.GetRating()))
 						{
 							// The null result is the same as "no rating" and cannot be told apart
-							// from it. With three bookmarks rated 3, 4 and 3, the value becomes
-							// null at the second and is set again to 3 at the third, because a
-							// null value looks like the first item again. The same reset happens
-							// in every nullable field below.
+							// from it. It stays null for the later items, as only the first
+							// item sets the value; the same holds in every nullable field below.
 							firstSelectedItemRating = null;
 						}
 					}
@@ -1670,15 +1668,14 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						if(firstSelectedItemCreated == null)
+						if(node == GetNodes()[0])
 						{
 							firstSelectedItemCreated = firstSelectedItemAsBookmark.GetCreated();
 						}
 						else if(!firstSelectedItemCreated.Equals(firstSelectedItemAsBookmark.GetCreated()))
 						{
-							// The value goes back to null on a mismatch, so a third item is then
-							// taken as the new first value. With dates A, B and B the picker shows
-							// B, not blank.
+							// The value goes back to null on a mismatch and stays so. With dates
+							// A, B and B the picker is hidden.
 							firstSelectedItemCreated = null;
 						}
 					}
@@ -1789,7 +1786,7 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						if(firstSelectedItemModified == null)
+						if(node == GetNodes()[0])
 						{
 							firstSelectedItemModified = firstSelectedItemAsBookmark.GetModified();
 						}
@@ -1903,7 +1900,7 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						if(firstSelectedItemVisited == null)
+						if(node == GetNodes()[0])
 						{
 							firstSelectedItemVisited = firstSelectedItemAsBookmark.GetVisited();
 						}
@@ -2031,7 +2028,7 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						if(firstSelectedItemVisits == null)
+						if(node == GetNodes()[0])
 						{
 							firstSelectedItemVisits = firstSelectedItemAsBookmark.GetVisits();
 						}
@@ -2158,7 +2155,7 @@ public sealed class CollectionPropertyView : UserControl
 							return;
 						}
 
-						if(firstSelectedItemValidated == null)
+						if(node == GetNodes()[0])
 						{
 							firstSelectedItemValidated = firstSelectedItemAsBookmark.GetValidationSucceeded();
 						}

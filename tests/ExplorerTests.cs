@@ -111,7 +111,44 @@ namespace TransmutePro.Tests
             filter.Text = "bbc or sub";   // the first term's hit counts for the "or" term
             Pump(() => list.Items.Count == 2);
             Assert.Equal(new[] { "BBC", "Sub" }, Names(list));
+            filter.Text = "bbc";
+            Pump(() => list.Items.Count == 1);
+            Folder news = Child(view.GetCollectionModel().GetDocument().GetRootFolder(), "News");
+            view.GetCollectionModel().CopyNodes(new List<Node> { (Node)news.GetChildren()[1] }, news, SaveOptions.None);
+            Assert.Equal(new[] { "BBC" }, Names(list));   // a node added while the filter hides it stays out
             form.Close();
+        }
+
+        [Fact]
+        public void RefreshBeforeTheCollectionLoadsShowsOnlyTheRoot()
+        {
+            CollectionView view = new CollectionView(new ExploreItem { BookmarkFormat = "XBEL", Path = WriteXbel(), Name = "Mine" });
+            BookmarkTreeView tree = Find<BookmarkTreeView>(view, "uxTreeView");
+            typeof(BookmarkTreeView).GetMethod("uxListRefreshMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { null, EventArgs.Empty });
+            Assert.Equal(0, tree.Nodes[0].Nodes.Count);
+        }
+
+        [Fact]
+        public void MixedValuesOfTheSelectionShowNoCommonValue()
+        {
+            // Three bookmarks: the first differs from the other two, which agree.
+            List<Node> marks = new List<Node>();
+            for (int i = 0; i < 3; i++)
+            {
+                Bookmark mark = new Bookmark();
+                mark.SetRating(i == 0 ? 3 : 4);
+                mark.SetCreated(new DateTime(i == 0 ? 2020 : 2021, 1, 1));
+                mark.SetVisits(i == 0 ? 1 : 2);
+                marks.Add(mark);
+            }
+            using (CollectionPropertyView panel = new CollectionPropertyView())
+            {
+                panel.SetNodes(marks);
+                RatingBox rating = Find<RatingBox>(panel, "uxItemRatingValue");
+                Assert.Equal(rating.ClearText, rating.Text);
+                Assert.Equal(1970, Find<DateTimePicker>(panel, "uxItemCreatedValue").Value.Year);
+                Assert.Equal("", Find<NumericUpDown>(panel, "uxItemVisitsValue").Text);
+            }
         }
 
         [Fact]
