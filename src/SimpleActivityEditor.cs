@@ -449,20 +449,19 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 		// Throws when no format is selected, since the cast result is dereferenced. LoadActivity
 		// or the user must have picked a format first.
 		_activity.Source.BookmarkHandler = ((FormatMenuItem)uxSourceFormat.GetSelectedItem()).GetFormatKey();
-		// This stripped and trimmed path is overwritten below for file-based formats, so only
-		// other kinds keep it. For a path typed as "C:\a b.html" with quotes and spaces, NonUri
-		// and FileUri formats keep the raw text.
+		// Quote characters and the surrounding whitespace are stripped from the path, for
+		// file-based formats as for the others.
 		_activity.Source.Path = uxSourcePath.GetPath().Replace("\"", string.Empty).Trim();
 
 		var sourceHandler = BookmarkRegistry.GetInstance().GetFormats()[_activity.Source.BookmarkHandler];
 
 		if (sourceHandler.GetAccessType() == BookmarkFormat.File)
 		{
-			_activity.Source.Path = uxSourcePath.GetPath();
+			_activity.Source.Path = uxSourcePath.GetPath().Replace("\"", string.Empty).Trim();
 		}
 		else if (sourceHandler.GetAccessType() == BookmarkFormat.Folder)
 		{
-			_activity.Source.Path = uxSourcePath.GetPath();
+			_activity.Source.Path = uxSourcePath.GetPath().Replace("\"", string.Empty).Trim();
 		}
 		else
 		{
@@ -480,11 +479,11 @@ internal sealed partial class SimpleActivityEditor : UserControl, IActivityEdito
 
 		if (targetHandler.GetAccessType() == BookmarkFormat.File)
 		{
-			_activity.Target.Path = uxTargetPath.GetPath();
+			_activity.Target.Path = uxTargetPath.GetPath().Replace("\"", string.Empty).Trim();
 		}
 		else if (targetHandler.GetAccessType() == BookmarkFormat.Folder)
 		{
-			_activity.Target.Path = uxTargetPath.GetPath();
+			_activity.Target.Path = uxTargetPath.GetPath().Replace("\"", string.Empty).Trim();
 		}
 		else
 		{

@@ -84,7 +84,7 @@ namespace TransmutePro.Tests
                     using (EditActivityDialog dialog = new EditActivityDialog())
                     {
                         dialog.Show();
-                        Find<FileSelector>(dialog, "uxSourcePath").SetPath("/tmp/" + name + ".json");
+                        Find<FileSelector>(dialog, "uxSourcePath").SetPath(" \"/tmp/" + name + ".json\" ");   // pasted with its quotes
                         Find<FileSelector>(dialog, "uxTargetPath").SetPath("/tmp/" + name + ".xbel");
                         ActionDropDownButton action = Find<ActionDropDownButton>(dialog, "uxAction");
                         action.SetSelectedItem(action.GetMenu().Items[name == "a" ? "uxActionMirrorMenuItem" : "uxActionUpdateMenuItem"]);
