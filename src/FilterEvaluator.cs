@@ -92,13 +92,15 @@ internal sealed class FilterEvaluator
     }
 
     /// <summary>
-    /// Both sides are reduced to bool, either directly or through bool.TryParse on their text. Text
-    /// that does not parse makes the expression fail rather than throw. Only Equal and NotEqual are
-    /// supported; any other operator throws.
+    /// Both sides are reduced to bool, either directly or through bool.TryParse on their text. A
+    /// null, or text that does not parse, makes the expression fail rather than throw. Only Equal
+    /// and NotEqual are supported; any other operator throws.
     /// </summary>
     private static bool EvaluateBoolean(object propertyValue, Expression expression)
     {
         object generalizedValue = (object)propertyValue;
+        if (generalizedValue == null)
+            return false;
 
         bool booleanValue = false;
 
@@ -112,13 +114,13 @@ internal sealed class FilterEvaluator
         }
         else
         {
-            // A null property value reaches ToString here and throws, because this method has no
-            // null check, unlike the others.
             if (bool.TryParse(generalizedValue.ToString(), out booleanValue) == false)
                 return false;
         }
 
         object generalizedRightEvaluator1 = expression.RightValue1;
+        if (generalizedRightEvaluator1 == null)
+            return false;
         bool booleanValue1 = false;
         if (generalizedRightEvaluator1 is bool)
             booleanValue1 = (bool)generalizedRightEvaluator1;

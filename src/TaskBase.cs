@@ -453,10 +453,14 @@ public class TaskBase : IBookmarkHost
 
 	public void StartAsync(object argument)
 	{
+		// Throws while a run is active, as Reset does; the busy worker keeps its handlers.
+		if (this.IsBusy())
+		{
+			throw new Exception("Can not start while task is busy.");
+		}
 		this.DetachWorkerHandlers();
 		this.SetWorker(new BackgroundWorker());
 		this.AttachWorkerHandlers();
-		// Throws if this worker is already running.
 		this.GetWorker().RunWorkerAsync(argument);
 	}
 

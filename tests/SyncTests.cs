@@ -116,6 +116,15 @@ namespace TransmutePro.Tests
             activity.Target.CreateNamedFolder = false;
             activity.Target.Placement = "Missing";
             Assert.IsType<DirectoryNotFoundException>(new MergeTask().Execute(new PortingSession(activity, source, target, null)).Error);
+
+            // A yes/no rule on a value the bookmarks lack leaves them out instead of failing the run.
+            Expression described = new Expression();
+            described.LeftValue = "Description";
+            described.RightValueKind = Expression.ValueKind.Boolean;
+            described.RightValue1 = "true";
+            activity.Source.FilterExpressions.Add(described);
+            activity.Target.Placement = "Imported";
+            Assert.Null(new MergeTask().Execute(new PortingSession(activity, source, Doc(F("Imported")), null)).Error);
         }
 
         [Fact]
@@ -307,6 +316,7 @@ namespace TransmutePro.Tests
             {
                 task.Reset();
                 task.StartAsync(new ActivityContainer(new List<Activity> { activity }));
+                Assert.Throws<Exception>(() => task.StartAsync(new ActivityContainer(new List<Activity> { activity })));   // not a second run beside it
                 task.Cancel();
                 Assert.True(done.WaitOne(20000));   // the view learns that the run ended
             }
