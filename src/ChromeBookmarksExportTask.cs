@@ -308,6 +308,10 @@ internal sealed partial class ChromeBookmarksExportTask : BackgroundTask
                         ExportFolder((Folder)inode, entry, false);
                     }
                 }
+                catch (TaskCancelException)
+                {
+                    throw;
+                }
                 catch (Exception)
                 {
                 }

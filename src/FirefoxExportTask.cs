@@ -110,8 +110,9 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                     CreateFolder(folder, folder.GetParent());
                         
                     // In the create and delete branches, errors from a single child are swallowed.
-                    // One bad child therefore does not stop its siblings, but TaskCancelException
-                    // is caught here too. In the other branch, errors propagate.
+                    // One bad child therefore does not stop its siblings; a TaskCancelException
+                    // from a nested folder still ends the export. In the other branch, errors
+                    // propagate.
                     foreach (IBookmarkNode child in folder.GetChildren())
                     {
                         if (GetContext().GetProgressReporter() != null &&
@@ -132,6 +133,10 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                 CreateBookmark((Bookmark)child,
                                     child.GetParent());
                             }
+                        }
+                        catch (TaskCancelException)
+                        {
+                            throw;
                         }
                         catch (Exception)
                         {
@@ -163,6 +168,10 @@ internal sealed partial class FirefoxExportTask : BackgroundTask
                                 // cleaned up as well.
                                 DeleteBookmark((Bookmark)child);
                             }
+                        }
+                        catch (TaskCancelException)
+                        {
+                            throw;
                         }
                         catch (Exception)
                         {

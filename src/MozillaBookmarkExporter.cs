@@ -140,8 +140,8 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
                 throw new PrileDex.Transmute.Bookmarks.Processing.TaskCancelException();
             }
             // An exception from one child folder is swallowed, so that subtree is dropped and the
-            // loop goes on with the next sibling. Anything that subtree already appended to the
-            // JSON stays in place.
+            // loop goes on with the next sibling; a cancel from it still ends the export. Anything
+            // that subtree already appended to the JSON stays in place.
             try
             {
                 if (node is PrileDex.Transmute.Bookmarks.Structure.Folder)
@@ -157,6 +157,10 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
                         this.WriteFolder((PrileDex.Transmute.Bookmarks.Structure.Folder)node, target, false);
                     }
                 }
+            }
+            catch (PrileDex.Transmute.Bookmarks.Processing.TaskCancelException)
+            {
+                throw;
             }
             catch (Exception)
             {

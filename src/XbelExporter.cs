@@ -120,6 +120,10 @@ internal partial class XbelExporter : BackgroundTask
                         }
                     }
                 }
+                catch (TaskCancelException)
+                {
+                    throw;
+                }
                 catch (Exception)
                 {
                 }
