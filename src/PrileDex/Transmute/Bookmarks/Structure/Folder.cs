@@ -294,9 +294,8 @@ namespace PrileDex.Transmute.Bookmarks.Structure
         node = stack.Pop();
         if (node.HasPendingChange())
         {
-          // With IncludeRoot set the root can be tested a second time below, so it may be added
-          // twice.
-          if (!firstIteration || Convert.ToBoolean(flags & TraversalFlags.IncludeRoot))
+          // The root was tested above, so only the nodes below it are tested here.
+          if (!firstIteration)
             if ((node is Bookmark && Convert.ToBoolean(flags & TraversalFlags.IncludeBookmarks)) ||
                 (node is Link && Convert.ToBoolean(flags & TraversalFlags.IncludeShortcuts)) ||
                 (node is Separator && Convert.ToBoolean(flags & TraversalFlags.IncludeSeparators)) ||
