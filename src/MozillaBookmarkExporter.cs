@@ -15,7 +15,8 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
     {
         base.ResetState();
         this.itemCount = 0;
-        this.nextId = 0;
+        // The fixed containers take ids 1 to 5, so generated ids start after them.
+        this.nextId = 6;
         // A fresh buffer per run keeps text from a previous run from leaking into the next one.
         this.buffer = new StringBuilder();
     }
@@ -194,7 +195,7 @@ internal sealed partial class MozillaBookmarkExporter : BackgroundTask
         root = new JsonObject();
         root.Add("title", string.Empty);
         // Ids and indexes are written as JSON strings, not numbers. The fixed containers take ids
-        // "1" to "5", while nextId starts at 0 after ResetState.
+        // "1" to "5", and nextId starts at 6 after ResetState.
         root.Add("id", "1");
         root.Add("dateAdded", timestamp);
         root.Add("lastModified", timestamp);

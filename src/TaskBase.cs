@@ -324,7 +324,8 @@ public class TaskBase : IBookmarkHost
 
 	public bool GetSupportsCancellation()
 	{
-		return this.worker.WorkerSupportsCancellation;
+		// No worker once a run has completed, as in IsBusy.
+		return this.worker != null && this.worker.WorkerSupportsCancellation;
 	}
 
 	protected void SetSupportsCancellation(bool value)
@@ -344,7 +345,7 @@ public class TaskBase : IBookmarkHost
 
 	public bool IsCancellationPending()
 	{
-		return this.worker.CancellationPending;
+		return this.worker != null && this.worker.CancellationPending;
 	}
 
 	public bool IsPaused()

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using PrileDex.Transmute.Bookmarks.Porting;
 using PrileDex.Transmute.Bookmarks.Structure;
 using Xunit;
@@ -104,6 +106,9 @@ namespace TransmutePro.Tests
             // new dates); the unsorted root keeps its own id.
             string copy = NewPath("copy.json");
             Export("FirefoxJson", copy, document);
+            var ids = Regex.Matches(File.ReadAllText(copy), "\"id\"\\s*:\\s*\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(16, ids.Count);
+            Assert.Equal(ids.Count, ids.Distinct().Count());   // the entries' and tags' ids after the containers' own
             Document read = Import("FirefoxJson", copy);
             Assert.Equal(DescribeRoots(document, false), DescribeRoots(read, false));
             Assert.Equal("5", read.GetOtherFolder().GetId());

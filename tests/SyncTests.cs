@@ -326,6 +326,7 @@ namespace TransmutePro.Tests
             }
             Assert.True(result.Cancelled);
             Assert.False(task.IsBusy());
+            Assert.False(task.GetSupportsCancellation() || task.IsCancellationPending());   // the view's Stop asks this after the run
         }
 
         [Fact]
