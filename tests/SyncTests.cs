@@ -326,7 +326,7 @@ namespace TransmutePro.Tests
             }
             Assert.True(result.Cancelled);
             Assert.False(task.IsBusy());
-            Assert.False(task.GetSupportsCancellation() || task.IsCancellationPending());   // the view's Stop asks this after the run
+            Assert.False(task.GetSupportsCancellation() || task.IsCancellationPending());   // asked once the run has dropped its worker
         }
 
         [Fact]
